@@ -1,0 +1,100 @@
+using LanriLix.Entities;
+using HmGeometry;
+
+using System.Collections.Generic;
+using System.Linq;
+
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
+
+namespace LanriLix
+{
+    public static class ExUtill
+    {
+        /// <summary>
+        /// UCS 변환유무
+        /// </summary>
+        public static bool IsUseUcs(this HmEntity hmEnt, DravoTo doc)
+        {
+            Database db = doc.GetDatabase();
+            ObjectId eId;
+            if (!db.TryGetObjectId(new Handle(hmEnt.Handle), out eId))
+                return false;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            using (Entity ent = tr.GetObject(eId, OpenMode.ForRead) as Entity)
+            {
+                CoordinateSystem3d cs = ent.Ecs.CoordinateSystem3d;
+                Vector3d x = cs.Xaxis, y = cs.Yaxis, z = cs.Zaxis;
+
+                if (x == new Vector3d(1, 0, 0) && y == new Vector3d(0, 1, 0) && z == new Vector3d(0, 0, 1))
+                    return false;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// UCS 좌표 -> WCS 좌표로 변환
+        /// </summary>
+        public static List<HmEntity> ConvertGcsEntities(this List<HmEntity> hmEnts, DravoTo doc)
+        {
+            Database db = doc.GetDatabase();
+            List<HmEntity> ents = new List<HmEntity>();
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                foreach (HmEntity item in hmEnts)
+                {
+                    ObjectId eId;
+                    if (!db.TryGetObjectId(new Handle(item.Handle), out eId))
+                        continue;
+                    using (Entity ent = tr.GetObject(eId, OpenMode.ForRead) as Entity)
+                    {
+                        CoordinateSystem3d cs = ent.Ecs.CoordinateSystem3d;
+                        Vector3d x = cs.Xaxis, y = cs.Yaxis, z = cs.Zaxis;
+
+                        if (x == new Vector3d(1, 0, 0) && y == new Vector3d(0, 1, 0) && z == new Vector3d(0, 0, 1))
+                        {
+                            ents.Add(item);
+                            continue;
+                        }
+                        Polyline2d p2d = ent as Polyline2d;
+                        if (p2d != null)
+                        {
+                            Hm2DPolyline hmpl = item as Hm2DPolyline;
+                            List<HmPoint3D> hmps = new List<HmPoint3D>();
+                            Point3d origin = cs.Origin + new Vector3d(0, 0, p2d.Elevation);
+                            foreach (ObjectId vId in p2d)
+                            {
+                                using (Vertex2d v2d = tr.GetObject(vId, OpenMode.ForRead) as Vertex2d)
+                                {
+                                    Point3d point=v2d.Position;
+                                    Vector3d vector = point.GetAsVector();
+                                    Vector3d ps = ExUtill.ConvertUcsToGcsVector(vector, origin, x, y, z);
+                                    hmps.Add(new HmPoint3D(ps.ToArray()));
+                                }
+                            }
+                            hmpl.Geometry = new HmGeometry.HmPolyline3D(hmps);
+                            ents.Add(hmpl);
+                            continue;
+                        }
+                        ents.Add(item);
+                    }
+                }
+            }
+            return ents;
+        }
+
+      
+
+        /// <summary>
+        /// UCS좌표의 설정값을 WCS 좌표로 변환하여 반환
+        /// </summary>
+        public static Vector3d ConvertUcsToGcsVector(Vector3d ucsPoint,Point3d ucsOrigin,Vector3d ucsXAxis,Vector3d ucsYAxis,Vector3d ucsZAxis)
+        {
+            Matrix3d UcsMat = new Matrix3d(new double[] { ucsXAxis.X, ucsYAxis.X, ucsZAxis.X, 0,
+                        ucsXAxis.Y, ucsYAxis.Y, ucsZAxis.Y, 0,
+                        ucsXAxis.Z, ucsYAxis.Z, ucsZAxis.Z, 0,
+                        ucsOrigin.X, ucsOrigin.Y, ucsOrigin.Z, 1});
+            return ucsPoint.TransformBy(UcsMat);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using LanriLix.Util;
+
+namespace LanriLix
+{
+    internal static class MathExtension
+    {
+        public static double AngRad(this double ang)
+        {
+            if (DravoTo.Options.Instance.AngleMode != AngleMode.Degree)
+                return ang;
+            return MathExtensions.DegeeToRadian(ang);
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using LanriLix;
+using LanriLix.Entities;
+using LanriLix.View.Wpf;
+using HmGeometry;
+using Teigha.GraphicsInterface;
+using Teigha.GraphicsSystem;
+using Teigha.Runtime;
+using static LanriLix.View.Wpf.Controls.EditingControls.GridControl;
+
+namespace LanriLix.View.Wpf.Controls.EditingControls;
+
+public class OffsetControl : BaseEditingControl
+{
+
+    public OffsetControl(Teigha.GraphicsSystem.View view, DravoTo doc) : base(view, doc)
+    {
+
+    }
+    protected override bool SubWorldDraw(WorldDraw i_worldDraw)
+    {
+        if (SelectedEntities.Count == 0)
+        {
+            return false;
+        }
+        if (Points.Count == 1)
+        {
+            using Teigha.DatabaseServices.Line line = new(Points[0], MovePoint);
+
+            i_worldDraw.SubEntityTraits.Color = 1;
+            line.WorldDraw(i_worldDraw);
+
+        }
+        else if (Points.Count == 2)
+        {
+            Teigha.Geometry.Vector3d vec = Points[1] - Points[0];
+            double dist = vec.Length;
+            i_worldDraw.SubEntityTraits.Color = 2;
+            
+            Teigha.DatabaseServices.Database db = dravoTo.GetDatabase();
+
+            List<object> GEs = new List<object>();
+            using (Teigha.DatabaseServices.Transaction trans = db.TransactionManager.StartTransaction())
+            {
+                foreach (Teigha.DatabaseServices.ObjectId objectId in SelectedEntities)
+                {
+                    using Teigha.DatabaseServices.Entity entity = trans.GetObject(objectId, Teigha.DatabaseServices.OpenMode.ForRead) as Teigha.DatabaseServices.Entity;
+                    GEs.Add(entity.Clone());
+                }
+                trans.Commit();
+            }
+            foreach (Teigha.DatabaseServices.Entity entity in GEs)
+            {
+                if (entity is Teigha.DatabaseServices.Line line)
+                {
+                    Teigha.Geometry.Point3d offsetPnt1 = line.StartPoint;
+                    Teigha.Geometry.Point3d offsetPnt2 = line.EndPoint;
+                    dist = (offsetPnt2.X - offsetPnt1.X) * (MovePoint.Y - offsetPnt1.Y) - (offsetPnt2.Y - offsetPnt1.Y) * (MovePoint.X - offsetPnt1.X) > 0
+                        ? dist
+                        : -dist;
+                    Teigha.DatabaseServices.Entity offsetCurve = line.GetOffsetCurves(dist)[0];
+                    offsetCurve.WorldDraw(i_worldDraw);
+                }
+                else if (entity is Teigha.DatabaseServices.Polyline poly)
+                {
+                    Teigha.DatabaseServices.Entity offsetCurve = poly.GetOffsetCurves(3)[0];
+                    offsetCurve.WorldDraw(i_worldDraw);
+                }
+                else if (entity is Teigha.DatabaseServices.Arc arc)
+                {
+                    arc.GetClosestPointTo(MovePoint, false);
+                    dist = (MovePoint - arc.Center).Length - arc.Radius > 0
+                        ? dist
+                        : -dist;
+                    Teigha.DatabaseServices.Entity offsetCurve = arc.GetOffsetCurves(dist)[0];
+                    offsetCurve.WorldDraw(i_worldDraw);
+                }
+                else if (entity is Teigha.DatabaseServices.Circle circle)
+                {
+                    dist = (MovePoint - circle.Center).Length - circle.Radius > 0
+                        ? dist
+                        : -dist;
+                    Teigha.DatabaseServices.Entity offsetCurve = circle.GetOffsetCurves(20)[0];
+                    offsetCurve.WorldDraw(i_worldDraw);
+                }
+
+            }
+            foreach (Teigha.DatabaseServices.Entity obj in GEs)
+            {
+                ((Teigha.DatabaseServices.Entity)obj).Dispose();
+            }
+            
+            
+        }
+        return false;
+    }
+    protected override void SetDatabase()
+    {
+    }
+}
