@@ -34,7 +34,7 @@ namespace log4netManager
             try
             {
                 var executePath = new System.IO.FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).DirectoryName;
-                var combineExecutePath = executePath + "\\" + this.m_configPath;
+                var combineExecutePath = System.IO.Path.Combine(executePath, this.m_configPath);
                 curDirFile = new System.IO.FileInfo(combineExecutePath);
             }
             catch (Exception ex)
@@ -173,7 +173,7 @@ namespace log4netManager
         {
             if (IsDebugEnabled == false)
                 return;
-            Debug(type, string.Format(format, args));
+            Debug(type, (object)string.Format(format, args));
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace log4netManager
         {
             if (IsInfoEnabled == false)
                 return;
-            Info(type, string.Format(format, args));
+            Info(type, (object)string.Format(format, args));
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace log4netManager
         {
             if (IsWarnEnabled == false)
                 return;
-            Warn(type, string.Format(format, args));
+            Warn(type, (object)string.Format(format, args));
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace log4netManager
         {
             if (IsErrorEnabled == false)
                 return;
-            Error(type, string.Format(format, args));
+            Error(type, (object)string.Format(format, args));
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace log4netManager
         {
             if (IsFatalEnabled == false)
                 return;
-            Fatal(type, string.Format(format, args));
+            Fatal(type, (object)string.Format(format, args));
         }
 
 
