@@ -23,6 +23,7 @@ namespace HmGeometry
         public double EndAngle => StartAngle + SweepAngle;
         public HmPoint3D StartPoint => PointAtAngle(StartAngle);
         public HmPoint3D EndPoint => PointAtAngle(EndAngle);
+        public HmPoint3D MidPoint => PointAtAngle(StartAngle + SweepAngle / 2);
 
         HmPoint3D PointAtAngle(double i_ang) => Center + Plane.AxisX.Normal * (Radius * Math.Cos(i_ang)) + Plane.InPlaneAxisY * (Radius * Math.Sin(i_ang));
 

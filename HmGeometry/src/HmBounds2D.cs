@@ -30,7 +30,7 @@ namespace HmGeometry
         /// <summary>
         /// i_other와의 포함 관계: 0 겹치지 않음, 1 일부 겹침, 2 i_other가 이 상자 안에 모두 들어옴
         /// </summary>
-        public int Include(HmBounds2D i_other, double i_tol)
+        public int Include(HmBounds2D i_other, double i_tol = Constants.Tolerance_LowLength)
         {
             if (i_other.xMin > xMax + i_tol || i_other.xMax < xMin - i_tol || i_other.yMin > yMax + i_tol || i_other.yMax < yMin - i_tol)
                 return 0;

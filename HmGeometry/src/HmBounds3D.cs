@@ -22,6 +22,10 @@ namespace HmGeometry
             if (i_src is HmBounds3D b3) { zMin = b3.zMin; zMax = b3.zMax; }
         }
 
+        public double Depth => zMax - zMin;
+        public HmPoint3D LowerLeft => new HmPoint3D(xMin, yMin, zMin);
+        public HmPoint3D UpperRight => new HmPoint3D(xMax, yMax, zMax);
+
         /// <summary>평행이동</summary>
         public void Move(double i_dx, double i_dy, double i_dz)
         {

@@ -9,6 +9,9 @@ namespace HmGeometry
         public HmPoint3D EndPoint { get; set; }
 
         public HmLine3D(HmPoint3D i_start, HmPoint3D i_end) { StartPoint = i_start; EndPoint = i_end; }
+        /// <summary>XY 평면(Z = 0) 위의 선분</summary>
+        public HmLine3D(double i_x1, double i_y1, double i_x2, double i_y2) : this(new HmPoint3D(i_x1, i_y1), new HmPoint3D(i_x2, i_y2)) { }
+        public HmLine3D(HmLine3D i_src) : this(i_src.StartPoint.Clone(), i_src.EndPoint.Clone()) { }
 
         public HmPoint3D MidPoint => (StartPoint + EndPoint) / 2;
         public double Length => new HmVector3D(StartPoint, EndPoint).Length();

@@ -20,6 +20,7 @@ namespace HmGeometry
         public HmVector2D ToVector => new HmVector2D(X, Y);
         public double[] ToArray() => new[] { X, Y };
         public HmPoint2D Clone() => new HmPoint2D(X, Y);
+        public double GetDistance(HmPoint2D i_other) => (i_other - this).Length();
 
         public bool Equals(HmPoint2D i_other, double i_tol)
             => !(i_other is null) && Math.Abs(X - i_other.X) < i_tol && Math.Abs(Y - i_other.Y) < i_tol;

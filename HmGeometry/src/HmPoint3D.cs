@@ -21,6 +21,12 @@ namespace HmGeometry
         public double[] ToArray() => new[] { X, Y, Z };
         public HmPoint3D Clone() => new HmPoint3D(X, Y, Z);
 
+        /// <summary>원점 기준으로 축마다 배율을 곱함</summary>
+        public void ScaleTransform(double i_sx, double i_sy, double i_sz)
+        {
+            X *= i_sx; Y *= i_sy; Z *= i_sz;
+        }
+
         public bool Equals(HmPoint3D i_other, double i_tol)
             => !(i_other is null) && Math.Abs(X - i_other.X) < i_tol && Math.Abs(Y - i_other.Y) < i_tol && Math.Abs(Z - i_other.Z) < i_tol;
         public bool Equals(HmPoint3D i_other) => Equals(i_other, Constants.Tolerance_LowLength);

@@ -66,7 +66,14 @@ namespace HmGeometry
                         Vertices.RemoveAt(i);
                 }
             }
-            if (i_closeIfEndsMeet && Vertices.Count > 2 && Vertices[0].Point.Equals(Vertices[Vertices.Count - 1].Point))
+            if (i_closeIfEndsMeet)
+                SetClose();
+        }
+
+        /// <summary>첫 점과 끝 점이 같으면 끝 점을 지우고 닫힌 폴리라인으로 함</summary>
+        public void SetClose()
+        {
+            if (Vertices.Count > 2 && Vertices[0].Point.Equals(Vertices[Vertices.Count - 1].Point))
             {
                 Vertices.RemoveAt(Vertices.Count - 1);
                 Closed = true;

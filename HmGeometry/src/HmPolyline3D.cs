@@ -12,6 +12,7 @@ namespace HmGeometry
         public bool Closed { get; set; }
 
         public HmPolyline3D() { }
+        public HmPolyline3D(List<HmPoint3D> i_vertices) { Vertices = i_vertices; }
 
         public bool IsClosed => Closed;
         public int VertexCount => Vertices.Count;

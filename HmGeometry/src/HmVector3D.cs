@@ -33,6 +33,8 @@ namespace HmGeometry
         }
 
         public double[] ToArray() => new[] { X, Y, Z };
+        /// <summary>성분 배열과 허용오차 이상 다르면 true</summary>
+        public bool NotEquals(double[] i_xyz) => !(this == new HmVector3D(i_xyz[0], i_xyz[1], i_xyz[2]));
 
         public static HmVector3D Cross(HmVector3D a, HmVector3D b) => new HmVector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
         public static double Dot(HmVector3D a, HmVector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
@@ -42,6 +44,7 @@ namespace HmGeometry
         public static HmVector3D operator -(HmVector3D a) => new HmVector3D(-a.X, -a.Y, -a.Z);
         public static HmVector3D operator *(HmVector3D a, double s) => new HmVector3D(a.X * s, a.Y * s, a.Z * s);
         public static HmVector3D operator *(double s, HmVector3D a) => a * s;
+        public static HmVector3D operator /(HmVector3D a, double s) => new HmVector3D(a.X / s, a.Y / s, a.Z / s);
 
         /// <summary>성분별로 허용오차 안이면 같음</summary>
         public static bool operator ==(HmVector3D a, HmVector3D b)

@@ -8,9 +8,6 @@ namespace HmGeometry
         public HmPoint2D Point { get; set; }
         public double Bulge { get; set; }
 
-        public double X => Point.X;
-        public double Y => Point.Y;
-
         public HmVertex2D(double i_x, double i_y, double i_bulge = 0) : this(new HmPoint2D(i_x, i_y), i_bulge) { }
         public HmVertex2D(HmPoint2D i_pt, double i_bulge = 0) { Point = i_pt; Bulge = i_bulge; }
 
