@@ -25,8 +25,6 @@ namespace HmGeometry
         public bool Equals(HmPoint2D i_other, double i_tol)
             => !(i_other is null) && Math.Abs(X - i_other.X) < i_tol && Math.Abs(Y - i_other.Y) < i_tol;
         public bool Equals(HmPoint2D i_other) => Equals(i_other, Constants.Tolerance_LowLength);
-        public bool Equals(double[] i_xy) => i_xy != null && i_xy.Length >= 2 && Equals(new HmPoint2D(i_xy));
-        public bool NotEquals(double[] i_xy) => !Equals(i_xy);
         public override bool Equals(object obj) => obj is HmPoint2D p && Equals(p);
         public override int GetHashCode() => HashOf(X, Y, 0);
 
