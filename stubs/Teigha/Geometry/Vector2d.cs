@@ -1,0 +1,53 @@
+// Stand-in for Teigha.Geometry.Vector2d (ODA Teigha .NET API); not the real product.
+using System;
+
+namespace Teigha.Geometry
+{
+  public partial struct Vector2d : IFormattable
+  {
+    public Vector2d(double x, double y) { X = x; Y = y; }
+
+    public static Vector2d XAxis => new Vector2d(1, 0);
+    public static Vector2d YAxis => new Vector2d(0, 1);
+
+    public double X { get; }
+    public double Y { get; }
+
+    public double Length => Math.Sqrt(X * X + Y * Y);
+
+    /// <summary>Angle in 0..2pi from the X axis.</summary>
+    public double Angle
+    {
+      get
+      {
+        double a = Math.Atan2(Y, X);
+        return a < 0 ? a + 2 * Math.PI : a;
+      }
+    }
+
+    public Vector2d GetNormal()
+    {
+      double len = Length;
+      return len == 0 ? this : this / len;
+    }
+
+    public double DotProduct(Vector2d v) => X * v.X + Y * v.Y;
+
+    public static Vector2d operator +(Vector2d a, Vector2d b) => new Vector2d(a.X + b.X, a.Y + b.Y);
+    public static Vector2d operator -(Vector2d a, Vector2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
+    public static Vector2d operator -(Vector2d a) => new Vector2d(-a.X, -a.Y);
+    public static Vector2d operator *(Vector2d a, double s) => new Vector2d(a.X * s, a.Y * s);
+    public static Vector2d operator *(double s, Vector2d a) => a * s;
+    public static Vector2d operator /(Vector2d a, double s) => new Vector2d(a.X / s, a.Y / s);
+    public static bool operator ==(Vector2d a, Vector2d b) => a.X == b.X && a.Y == b.Y;
+    public static bool operator !=(Vector2d a, Vector2d b) => !(a == b);
+
+    public override bool Equals(object obj) => obj is Vector2d v && v == this;
+
+    public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 397);
+
+    public override string ToString() => ToString(null, null);
+
+    public string ToString(string format, IFormatProvider provider) => "(" + X.ToString(format, provider) + "," + Y.ToString(format, provider) + ")";
+  }
+}

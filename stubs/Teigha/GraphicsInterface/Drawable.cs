@@ -1,0 +1,12 @@
+// Stand-in for Teigha.GraphicsInterface.Drawable (ODA Teigha .NET API); not the real product.
+using System;
+
+namespace Teigha.GraphicsInterface
+{
+  public abstract partial class Drawable : Teigha.Runtime.RXObject
+  {
+    protected Drawable() { }
+
+    protected internal Drawable(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+  }
+}

@@ -1,0 +1,12 @@
+// Stand-in for Teigha.Runtime.Exception (ODA Teigha .NET API); not the real product.
+namespace Teigha.Runtime
+{
+  public partial class Exception : System.Exception
+  {
+    public Exception(ErrorStatus errorStatus) : base(errorStatus.ToString()) { ErrorStatus = errorStatus; }
+
+    public Exception(ErrorStatus errorStatus, string message) : base(message) { ErrorStatus = errorStatus; }
+
+    public ErrorStatus ErrorStatus { get; }
+  }
+}
