@@ -431,7 +431,7 @@ namespace Teigha.DatabaseServices
 namespace Teigha.DatabaseServices
 {
   [Wrapper("OdDbGraph")]
-  public class Graph : DisposableWrapper
+  public partial class Graph : DisposableWrapper
   {
     internal unsafe OdDbGraph* GetImpObj()
     {

@@ -865,6 +865,10 @@ namespace LanlaZa.Windows
 
     public sealed class Pane : StatusBarItem
     {
+        public Pane() : base(IntPtr.Zero, false)
+        {
+        }
+
         internal unsafe IcUiPane* GetImpObj()
         {
             return (IcUiPane*) base.UnmanagedObject.ToPointer();
@@ -994,6 +998,10 @@ namespace LanlaZa.Windows
 
     public sealed class TrayItem : StatusBarItem
     {
+        public TrayItem() : base(IntPtr.Zero, false)
+        {
+        }
+
         internal unsafe void* GetImpObj()
         {
             return base.UnmanagedObject.ToPointer();

@@ -14,7 +14,7 @@ namespace Teigha.Export_Import
     using OdString = Teigha.Core.OdString;
 
     [Wrapper("PDFExportParams")]
-    public sealed class mPDFExportParams : DisposableWrapper
+    public sealed partial class mPDFExportParams : DisposableWrapper
     {
         internal unsafe uint* pal;
 
@@ -732,13 +732,20 @@ namespace Teigha.Export_Import
                 {
                     do
                     {
-                        ret.Add(new string((System.Char*)(sit)));
-                        sit = (OdString*)((byte*)(sit) + (long)4);
+                        ret.Add(new string(NativeHelpers.GetStringBuffer(sit)));
+                        sit = (OdString*)((byte*)(sit) + (long)sizeof(OdString));
                     }
                     while ((sit != NativeModule.StringArrayEnd(&GetImpObj()->m_Layouts._NameArr)));
                 }
                 GC.KeepAlive(this);
                 return ret;
+            }
+            set
+            {
+                NativeModule.StringArrayClear(&GetImpObj()->m_Layouts._NameArr);
+                foreach (string layout in value)
+                    NativeModule.StringArrayAppend(&GetImpObj()->m_Layouts._NameArr, layout);
+                GC.KeepAlive(this);
             }
         }
 

@@ -18,6 +18,22 @@ namespace Teigha.DatabaseServices
 
     protected internal DBObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
 
+    IntPtr m_stub;
+
+    /// <summary>The object's native stub: a pointer that leads back to it (see NativeObjects).</summary>
+    internal IntPtr StubPtr
+    {
+      get
+      {
+        if (m_stub == IntPtr.Zero)
+        {
+          m_stub = NativeObjects.NewHandle();
+          NativeObjects.Bind(m_stub, this);
+        }
+        return m_stub;
+      }
+    }
+
     public ObjectId ObjectId => m_db == null ? ObjectId.Null : new ObjectId(this);
 
     public ObjectId Id => ObjectId;
@@ -89,6 +105,7 @@ namespace Teigha.DatabaseServices
     {
       var copy = (DBObject)base.Clone();
       copy.m_db = null;
+      copy.m_stub = IntPtr.Zero;
       copy.m_handle = default(Handle);
       copy.OwnerId = ObjectId.Null;
       copy.ExtensionDictionary = ObjectId.Null;

@@ -11,6 +11,11 @@ namespace Teigha.DatabaseServices
 
     internal ObjectId(DBObject obj) { m_obj = obj; }
 
+    /// <summary>The id whose native stub pointer this is (see DBObject.StubPtr).</summary>
+    public ObjectId(IntPtr stub) { m_obj = NativeObjects.Target(stub) as DBObject; }
+
+    public IntPtr OldIdPtr => m_obj == null ? IntPtr.Zero : m_obj.StubPtr;
+
     internal DBObject Object => m_obj;
 
     public static ObjectId Null => default(ObjectId);

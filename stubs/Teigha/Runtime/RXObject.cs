@@ -11,6 +11,11 @@ namespace Teigha.Runtime
 
     public static RXClass GetClass(Type type) => RXClass.Of(type);
 
+    /// <summary>The wrapper of a stand-in native object (see NativeObjects); null for a null pointer.</summary>
+    public static RXObject Create(IntPtr unmanagedPointer, bool autoDelete) => NativeObjects.Target(unmanagedPointer) as RXObject;
+
+    internal unsafe OdRxObject* GetImpObj() => (OdRxObject*)UnmanagedObject.ToPointer();
+
     public virtual object Clone() => MemberwiseClone();
   }
 }

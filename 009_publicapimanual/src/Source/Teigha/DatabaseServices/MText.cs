@@ -11,7 +11,7 @@ namespace Teigha.DatabaseServices
   /// </summary>
   [Teigha.Runtime.Wrapper("AcDbMText")]
   [TypeDescriptionProvider(typeof(Teigha.ComponentModel.TypeDescriptionProvider<Teigha.DatabaseServices.MText>))]
-  public class MText : Entity
+  public partial class MText : Entity
   {
     internal unsafe OdDbMText * GetImpObj()
     {

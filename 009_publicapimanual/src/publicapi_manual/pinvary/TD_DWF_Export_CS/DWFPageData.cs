@@ -83,7 +83,7 @@ namespace Teigha.Export_Import
     }
 
     [Wrapper("Dwf3dExportParams")]
-    public sealed class mDwf3dExportParams : DisposableWrapper
+    public sealed partial class mDwf3dExportParams : DisposableWrapper
     {
         internal unsafe uint* pal;
 

@@ -7,7 +7,7 @@ using TD_DWF_EXPORT;
 namespace Teigha.Export_Import
 {
     [Wrapper("DwExportParams")]
-    public sealed class mDwfExportParams : DisposableWrapper
+    public sealed partial class mDwfExportParams : DisposableWrapper
     {
         internal unsafe uint* pal;
 
@@ -303,7 +303,7 @@ namespace Teigha.Export_Import
             }
         }
 
-        public unsafe Export_Import.DwfPageDataCollection PageData
+        public unsafe DwfPageDataCollection PageData
         {
             get
             {

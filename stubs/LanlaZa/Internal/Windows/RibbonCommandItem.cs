@@ -1,0 +1,10 @@
+// Stand-in for LanlaZa.Internal.Windows.RibbonCommandItem (the LanlaZa host's CUI API); not the real product.
+namespace LanlaZa.Internal.Windows
+{
+  public partial class RibbonCommandItem : IRibbonRowItem
+  {
+    unsafe IcRibbonRowItem* m_imp;
+
+    internal unsafe IcRibbonRowItem* GetImpObj() => m_imp;
+  }
+}

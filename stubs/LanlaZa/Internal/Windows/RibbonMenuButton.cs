@@ -1,0 +1,10 @@
+// Stand-in for LanlaZa.Internal.Windows.RibbonMenuButton (the LanlaZa host's CUI API); not the real product.
+namespace LanlaZa.Internal.Windows
+{
+  public partial class RibbonMenuButton : IRibbonRowItem
+  {
+    unsafe IcRibbonRowItem* m_imp;
+
+    internal unsafe IcRibbonRowItem* GetImpObj() => m_imp;
+  }
+}
