@@ -1,4 +1,4 @@
-using HmEditor;
+using static LanriLix.HmEditor;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
@@ -35,7 +35,7 @@ namespace LanriLix.HmCommand
 
         public bool Select()
         {
-            Editor.MouseMode = Modes.NoMode;
+            Editor.MouseMode = Modes.Quiescent;
             Editor.GetSelectionEnd += Editor_GetSelectionEnd;
             SystemMessageBox("객체선택 :", 0);
             while (!IsCancel)
@@ -76,7 +76,7 @@ namespace LanriLix.HmCommand
             }
             else if (AskLevel == 2)
             {
-                if (enterMode == EnterMode.EntKey && text.Equals(""))
+                if (enterMode == EnterMode.OnlyEnter && text.Equals(""))
                 {
                     if (SelectedEntities.Count > 0)
                     {
@@ -84,13 +84,13 @@ namespace LanriLix.HmCommand
                         return;
                     }
                 }
-                else if (enterMode == EnterMode.EntKey || enterMode == EnterMode.EntLeftClickUp)
+                else if (enterMode == EnterMode.OnlyEnter || enterMode == EnterMode.LeftClick)
                 {
                     HistoryTextBox("윈도우 지정이 유효하지 않음.");
                     SystemMessageBox("반대 구석 지정 :", 0);
                     return;
                 }
-                else if (enterMode == EnterMode.EntRightClickUp)
+                else if (enterMode == EnterMode.RightClick)
                 {
                     AskLevel = 1;
                     return;
@@ -98,7 +98,7 @@ namespace LanriLix.HmCommand
             }
             else if (AskLevel == 3)
             {
-                if (enterMode == EnterMode.EntKey && SelectedEntities.Count > 0)
+                if (enterMode == EnterMode.OnlyEnter && SelectedEntities.Count > 0)
                 {
                     IsCommit = true;
                     return;

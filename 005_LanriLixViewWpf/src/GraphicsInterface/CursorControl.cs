@@ -1,4 +1,4 @@
-using HmEditor;
+using static LanriLix.HmEditor;
 using System;
 using System.Globalization;
 using Teigha.Geometry;
@@ -8,7 +8,7 @@ namespace LanriLix.GraphicsInterface
 {
     public class CursorControl : DrawableImp
     {
-        private HmEditor.HmEditor editor;
+        private HmEditor editor;
         private readonly HmGraphics graphics;
 
         public Point3d Center { get; set; }
@@ -21,7 +21,7 @@ namespace LanriLix.GraphicsInterface
 
         public bool IsDrawCoordinate { get { return graphics.IsDrawCoordinate; } }
 
-        public CursorControl(HmEditor.HmEditor i_editor, HmGraphics i_graphics, Point3d i_center,
+        public CursorControl(HmEditor i_editor, HmGraphics i_graphics, Point3d i_center,
 Point3d i_point5, Point3d i_point6, Point3d i_point7, Point3d i_point8)
         {
             editor = i_editor;
@@ -53,7 +53,7 @@ Point3d i_point5, Point3d i_point6, Point3d i_point7, Point3d i_point8)
                         switch (mouseMode)
                         {
                             case Modes.AutoTrace:
-                            case Modes.Select:
+                            case Modes.Selection:
                                 break;
                             default:
                                 if (mouseMode != Modes.GetRotation)

@@ -41,15 +41,7 @@ namespace LanriLix
                 return;
             }
 
-            if (editor.MouseMode != Modes.AEDIT && editor.MouseMode != Modes.LSEDIT && editor.MouseMode != Modes.CMD) return;
-            if (editor.MouseMode == Modes.CMD
-                && editor.CommandType != Modes.CROSSINGPPOLY
-                && editor.CommandType != Modes.WINDOWPOLY
-                && editor.CommandType != Modes.WINDOW
-                && editor.CommandType != Modes.DYNAMICSTRETCH
-                && editor.CommandType != Modes.FRAMESELECT
-                && editor.CommandType != Modes.CROSSING
-                ) return;
+            if (editor.MouseMode != Modes.Draw && editor.MouseMode != Modes.Selecting && editor.MouseMode != Modes.GetRotation) return;
 
             var p = EyeToWorld(new Point3d(screenPoint.X, screenPoint.Y, 0));
             p = new Point3d(p.X, p.Y, 0);
@@ -196,15 +188,7 @@ namespace LanriLix
                 return;
             }
 
-            if (editor.MouseMode != Modes.AEDIT && editor.MouseMode != Modes.LSEDIT && editor.MouseMode != Modes.CMD) return;
-            if (editor.MouseMode == Modes.CMD
-                && editor.CommandType != Modes.CROSSINGPPOLY
-                && editor.CommandType != Modes.WINDOWPOLY
-                && editor.CommandType != Modes.WINDOW
-                && editor.CommandType != Modes.DYNAMICSTRETCH
-                 && editor.CommandType != Modes.FRAMESELECT
-                && editor.CommandType != Modes.CROSSING
-                ) return;
+            if (editor.MouseMode != Modes.Draw && editor.MouseMode != Modes.Selecting && editor.MouseMode != Modes.GetRotation) return;
 
             if (SnapPoint != null)
             {

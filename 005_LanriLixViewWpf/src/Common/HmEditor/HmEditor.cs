@@ -60,35 +60,35 @@ namespace LanriLix {
 
         public void CheckingEnd(LanriLix.CommandTypes type) {
             switch (type) {
-                case LanriLix.CommandTypes.CHECKING_DIST:
+                case LanriLix.CommandTypes.Dist:
                     if (distControl != null) {
                         distControl.CheckingEnd();
                         distControl = null;
                     }
                     break;
-                case LanriLix.CommandTypes.CHECKING_LIST:
+                case LanriLix.CommandTypes.List:
                     if (listControl != null) {
                         listControl.CheckingEnd();
                         listControl = null;
                     }
                     break;
             }
-            MouseMode = Modes.NONE;
-            CommandType = LanriLix.CommandTypes.NONE;
+            MouseMode = Modes.Quiescent;
+            CommandType = LanriLix.CommandTypes.Default;
         }
 
         public void CheckingStart(LanriLix.CommandTypes commandType, params object[] param) {
             CommandType = commandType;
             switch (CommandType) {
-                case LanriLix.CommandTypes.CHECKING_DIST:
+                case LanriLix.CommandTypes.Dist:
                     DisableCommand();
-                    MouseMode = Modes.SELECTING;
+                    MouseMode = Modes.Selecting;
                     break;
 
-                case LanriLix.CommandTypes.CHECKING_LIST:
+                case LanriLix.CommandTypes.List:
                     if (Selected.Count > 0) {
                         SelectingForCommand = false;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                         if (listControl == null) {
                             listControl = new LanriLix.View.Wpf.Controls.CheckingControls.ListControl(viewPanel.Graphics.GetActiveView(), viewPanel.Document);
                             listControl.SelectedEntities = Selected;
@@ -98,7 +98,7 @@ namespace LanriLix {
                     }
                     else {
                         SelectingForCommand = true;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                     }
                     break;
             }
@@ -161,61 +161,61 @@ namespace LanriLix {
                     }
                     break;
             }
-            MouseMode = Modes.NONE;
+            MouseMode = Modes.Quiescent;
             DrawingType = DrawingTypes.NONE;
         }
 
         public void OverlayEnd(CommandTypes type) {
             switch (type) {
-                case CommandTypes.TOOL_COPYIMAGECLIPBOARD:
+                case CommandTypes.ExportClipboard:
                     if (imageClipboardControl != null) {
                         imageClipboardControl.OverlayEnd();
                         imageClipboardControl = null;
                     }
                     break;
-                case CommandTypes.TOOL_ZOOM_WINDOW:
+                case CommandTypes.ZoomWindow:
                     if (zoomWindowControl != null) {
                         zoomWindowControl.OverlayEnd();
                         zoomWindowControl = null;
                     }
                     break;
             }
-            MouseMode = Modes.NONE;
+            MouseMode = Modes.Quiescent;
         }
 
         public bool DrawingCurve(CommandTypes i_command, params object[] i_params) {
             bool flag = true;
             DisableCommand();
-            MouseMode = Modes.DRAWING;
+            MouseMode = Modes.Draw;
             switch (i_command) {
-                case CommandTypes.DRAWING_POLYLINE:
+                case CommandTypes.PLine:
                     DrawingPolyline();
                     break;
-                case CommandTypes.DRAWING_LINE:
+                case CommandTypes.Line:
                     DrawingType = LanriLix.DrawingTypes.LINE;
                     break;
-                case CommandTypes.DRAWING_CIRCLE:
+                case CommandTypes.NewCircle:
                     DrawingType = LanriLix.DrawingTypes.CIRCLE;
                     break;
-                case CommandTypes.DRAWING_ELLIPSE:
+                case CommandTypes.Ellipse:
                     DrawingType = LanriLix.DrawingTypes.ELLIPSE;
                     break;
-                case CommandTypes.DRAWING_ARC:
+                case CommandTypes.Arc:
                     DrawingType = LanriLix.DrawingTypes.ARC;
                     break;
-                case CommandTypes.DRAWING_RAY:
+                case CommandTypes.Ray:
                     DrawingType = LanriLix.DrawingTypes.RAY;
                     break;
-                case CommandTypes.DRAWING_XLINE:
+                case CommandTypes.Xline:
                     DrawingType = LanriLix.DrawingTypes.XLINE;
                     break;
-                case CommandTypes.DRAWING_ALIGNEDDIM:
+                case CommandTypes.AlignedDim:
                     DrawingType = LanriLix.DrawingTypes.ALIGNEDDIM;
                     break;
-                case CommandTypes.DRAWING_RADIUSDIM:
+                case CommandTypes.RadiusDim:
                     DrawingType = LanriLix.DrawingTypes.RADIUSDIM;
                     break;
-                case CommandTypes.DRAWING_ARCDIM:
+                case CommandTypes.ArcDim:
                     DrawingType = LanriLix.DrawingTypes.ARCDIM;
                     break;
                 default:
@@ -262,77 +262,77 @@ namespace LanriLix {
 
         public void EditingEnd(CommandTypes type) {
             switch (type) {
-                case CommandTypes.EDITING_MOVE:
+                case CommandTypes.Move:
                     if (moveControl != null) {
                         moveControl.OverlayEnd();
                         moveControl = null;
                     }
                     break;
-                case CommandTypes.EDITING_COPY:
+                case CommandTypes.Copy:
                     if (copyControl != null) {
                         copyControl.OverlayEnd();
                         copyControl = null;
                     }
                     break;
-                case CommandTypes.EDITING_ROTATE:
+                case CommandTypes.Rotate:
                     if (rotateControl != null) {
                         rotateControl.OverlayEnd();
                         rotateControl = null;
                     }
                     break;
-                case CommandTypes.EDITING_MIRROR:
+                case CommandTypes.Mirror:
                     if (mirrorControl != null) {
                         mirrorControl.OverlayEnd();
                         mirrorControl = null;
                     }
                     break;
-                case CommandTypes.EDITING_OFFSET:
+                case CommandTypes.Offset:
                     if (offsetControl != null) {
                         offsetControl.OverlayEnd();
                         offsetControl = null;
                     }
                     break;
-                case CommandTypes.EDITING_TRIM:
+                case CommandTypes.Trim:
                     if (trimControl != null) {
                         trimControl.OverlayEnd();
                         trimControl = null;
                     }
                     break;
-                case CommandTypes.EDITING_EXTEND:
+                case CommandTypes.Extend:
                     if (extendControl != null) {
                         extendControl.OverlayEnd();
                         extendControl = null;
                     }
                     break;
             }
-            MouseMode = Modes.NONE;
-            CommandType = CommandTypes.NONE;
+            MouseMode = Modes.Quiescent;
+            CommandType = CommandTypes.Default;
         }
 
         public void EditingStart(CommandTypes i_command, params object[] i_params) {
             CommandType = i_command;
             switch (i_command) {
-                case CommandTypes.EDITING_ERASE:
+                case CommandTypes.Erase:
                     if (Selected.Count > 0) {
                         SelectingForCommand = false;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                         Erase();
                         MakeSelectionEndEvent();
                     }
                     else {
                         SelectingForCommand = true;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                     }
                     break;
-                case CommandTypes.EDITING_UNDO:
+                case CommandTypes.Undo:
                     DisableCommand();
-                    MouseMode = Modes.NONE;
+                    MouseMode = Modes.Quiescent;
                     GetViewPanel().Document.Undo();
                     GetViewPanel().Update();
                     break;
-                case CommandTypes.EDITING_REDO:
+                case CommandTypes.Redo:
                     DisableCommand();
-                    MouseMode = Modes.NONE;
+                    MouseMode = Modes.Quiescent;
                     GetViewPanel().Document.Redo();
                     GetViewPanel().Update();
                     break;
@@ -386,46 +386,46 @@ namespace LanriLix {
             if ((int)i_command < 1000) {
                 CommandFunction(i_command, i_params);
             }
-            else if (i_command == CommandTypes.FILE_OPEN) {
+            else if (i_command == CommandTypes.Open) {
                 viewPanel.Editor.OpenFile();
             }
             else if ((int)i_command < 3000) {
-                if (i_command == CommandTypes.EDITING_MOVE || i_command == CommandTypes.EDITING_COPY || i_command == CommandTypes.EDITING_ROTATE ||
-                    i_command == CommandTypes.EDITING_OFFSET || i_command == CommandTypes.EDITING_TRIM || i_command == CommandTypes.EDITING_EXTEND ||
-                    i_command == CommandTypes.EDITING_MIRROR || i_command == CommandTypes.EDITING_MJOIN) {
+                if (i_command == CommandTypes.Move || i_command == CommandTypes.Copy || i_command == CommandTypes.Rotate ||
+                    i_command == CommandTypes.Offset || i_command == CommandTypes.Trim || i_command == CommandTypes.Extend ||
+                    i_command == CommandTypes.Mirror || i_command == CommandTypes.MJoin) {
                     CommandType = i_command;
                     if (Selected.Count > 0) {
                         SelectingForCommand = false;
-                        MouseMode = Modes.SELECTING;
+                        MouseMode = Modes.Selecting;
                     }
                     else {
                         SelectingForCommand = true;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                     }
                 }
-                else if (i_command == CommandTypes.EDITING_UNDO || i_command == CommandTypes.EDITING_REDO || i_command == CommandTypes.EDITING_ERASE) {
+                else if (i_command == CommandTypes.Undo || i_command == CommandTypes.Redo || i_command == CommandTypes.Erase) {
                     EditingStart(i_command, i_params);
                 }
-                else if (i_command == CommandTypes.CHECKING_DIST || i_command == CommandTypes.CHECKING_LIST) {
+                else if (i_command == CommandTypes.Dist || i_command == CommandTypes.List) {
                     CheckingStart(i_command, i_params);
                 }
-                else if (i_command == CommandTypes.DRAWING_POLYLINE || i_command == CommandTypes.DRAWING_LINE || i_command == CommandTypes.DRAWING_CIRCLE ||
-                    i_command == CommandTypes.DRAWING_ARC || i_command == CommandTypes.DRAWING_ARCDIM || i_command == CommandTypes.DRAWING_RADIUSDIM ||
-                    i_command == CommandTypes.DRAWING_ALIGNEDDIM || i_command == CommandTypes.DRAWING_RAY || i_command == CommandTypes.DRAWING_XLINE ||
-                    i_command == CommandTypes.DRAWING_ELLIPSE) {
+                else if (i_command == CommandTypes.PLine || i_command == CommandTypes.Line || i_command == CommandTypes.NewCircle ||
+                    i_command == CommandTypes.Arc || i_command == CommandTypes.ArcDim || i_command == CommandTypes.RadiusDim ||
+                    i_command == CommandTypes.AlignedDim || i_command == CommandTypes.Ray || i_command == CommandTypes.Xline ||
+                    i_command == CommandTypes.Ellipse) {
                     DrawingCurve(i_command, i_params);
                 }
                 else {
                     CommandDrawing(i_command, i_params);
                 }
             }
-            else if (i_command == LanriLix.CommandTypes.ROAD_CREATE) {
+            else if (i_command == LanriLix.CommandTypes.Road) {
                 CommandRoad();
             }
-            else if (i_command == LanriLix.CommandTypes.ROAD_CLOTHOIDEND) {
+            else if (i_command == LanriLix.CommandTypes.RoadEnd) {
                 CommandClothoidEnd();
             }
-            else if (i_command == LanriLix.CommandTypes.ROAD_CURVESELECTION) {
+            else if (i_command == LanriLix.CommandTypes.RoadSelection) {
                 CommandRoadSelection();
             }
             return true;
@@ -433,47 +433,47 @@ namespace LanriLix {
 
         public bool CommandFunction(CommandTypes i_command, params object[] i_params) {
             switch (i_command) {
-                case CommandTypes.FILE_NEW:
+                case CommandTypes.New:
                     DisableCommand();
-                    viewPanel.Document.StartNew(LanriLix.NewTypes.DEFAULT);
+                    viewPanel.Document.StartNew(LanriLix.NewTypes.Default);
                     if (viewPanel.Editor != null) {
                         viewPanel.Editor.GripManager = new ExGripManager();
-                        viewPanel.Editor.MouseMode = Modes.NONE;
+                        viewPanel.Editor.MouseMode = Modes.Quiescent;
                     }
                     viewPanel.NewGraphics();
                     LoadDatabaseAll();
                     break;
-                case CommandTypes.FILE_OPEN:
+                case CommandTypes.Open:
                     DisableCommand();
                     CursorControlDispose();
                     viewPanel.Editor.OpenFile();
                     break;
-                case CommandTypes.FILE_OPENPATH:
+                case CommandTypes.FileOpen:
                     if (i_params != null && i_params[0].GetType() == typeof(string) && System.IO.File.Exists((string)i_params[0])) {
                         DisableCommand();
                         CursorControlDispose();
                         viewPanel.Document.FileOpen((string)i_params[0], true, false, false);
                     }
                     break;
-                case CommandTypes.FILE_SAVE:
+                case CommandTypes.Save:
                     viewPanel.Document.Save();
                     break;
-                case CommandTypes.FILE_SAVEAS:
+                case CommandTypes.SaveAs:
                     viewPanel.Document.SaveAs();
                     break;
-                case CommandTypes.LAYER_LOCK:
+                case CommandTypes.LayerLock:
                     break;
-                case CommandTypes.LAYER_UNLOCK:
+                case CommandTypes.LayerUnlock:
                     break;
-                case CommandTypes.MENU_REGEN:
+                case CommandTypes.Regen:
                     Regenerate();
                     break;
-                case CommandTypes.MENU_TOPVIEW:
+                case CommandTypes.TopView:
                     LanriLix.Aux.ActiveTopView(viewPanel.Document.GetDatabase(), viewPanel.Graphics.HelperDevice);
                     break;
-                case CommandTypes.QUERY_LIST:
+                case CommandTypes.QueryList:
                     break;
-                case CommandTypes.LAYER_ON:
+                case CommandTypes.LayerOn:
                     if (i_params.Length < 1) {
                         return false;
                     }
@@ -486,7 +486,7 @@ namespace LanriLix {
                     }
                     break;
 
-                case CommandTypes.LAYER_OFF:
+                case CommandTypes.LayerOff:
                     if (i_params.Length < 1) {
                         return false;
                     }
@@ -499,7 +499,7 @@ namespace LanriLix {
                     }
                     break;
 
-                case CommandTypes.LAYER_FREEZE:
+                case CommandTypes.LayerFreezeOn:
                     if (i_params.Length < 1) {
                         return false;
                     }
@@ -512,7 +512,7 @@ namespace LanriLix {
                     }
                     break;
 
-                case CommandTypes.LAYER_THAW:
+                case CommandTypes.LayerFreezeOff:
                     if (i_params.Length < 1) {
                         return false;
                     }
@@ -525,32 +525,32 @@ namespace LanriLix {
                     }
                     break;
 
-                case CommandTypes.TOOL_COPYIMAGECLIPBOARD:
+                case CommandTypes.ExportClipboard:
                     DisableCommand();
-                    CommandType = CommandTypes.TOOL_COPYIMAGECLIPBOARD;
-                    MouseMode = Modes.DRAWING;
+                    CommandType = CommandTypes.ExportClipboard;
+                    MouseMode = Modes.Draw;
                     break;
-                case CommandTypes.TOOL_ORBIT:
+                case CommandTypes.Orbit:
                     Orbit();
                     break;
-                case CommandTypes.TOOL_ZOOM:
+                case CommandTypes.Zoom:
                     Zoom();
                     break;
-                case CommandTypes.TOOL_ZOOM_WINDOW:
+                case CommandTypes.ZoomWindow:
                     DisableCommand();
-                    CommandType = CommandTypes.TOOL_ZOOM_WINDOW;
-                    MouseMode = Modes.DRAWING;
+                    CommandType = CommandTypes.ZoomWindow;
+                    MouseMode = Modes.Draw;
                     break;
-                case CommandTypes.TOOL_CANCEL:
+                case CommandTypes.Escape:
                     DisableCommand();
                     break;
-                case CommandTypes.EDITING_UNDO:
+                case CommandTypes.Undo:
                     if (this.DrawCommand == DrawCommandTypes.POLYLINE && this.PolylineTracker.GetPoints().Count > 0) {
                         this.PolylineTracker.Undo();
                         viewPanel.Update();
                     }
                     break;
-                case CommandTypes.EDITING_REDO:
+                case CommandTypes.Redo:
                     if (this.DrawCommand == DrawCommandTypes.POLYLINE) {
                         this.PolylineTracker.Redo();
                         viewPanel.Update();
@@ -593,7 +593,7 @@ namespace LanriLix {
         }
 
         internal void CommandDrawCircle() {
-            MouseMode = Modes.DRAWING;
+            MouseMode = Modes.Draw;
             DrawCommand = LanriLix.DrawCommandTypes.CIRCLE;
             this.MoveNextStep(DrawSubCommandTypesForCircle.Default);
         }
@@ -619,7 +619,7 @@ namespace LanriLix {
                     if (LineTracker != null) {
                         LineTracker.LineEnd();
                         LineTracker = null;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                     }
                     break;
                 case DrawCommandTypes.POLYLINE:
@@ -635,7 +635,7 @@ namespace LanriLix {
                     }
                     break;
             }
-            MouseMode = Modes.NONE;
+            MouseMode = Modes.Quiescent;
             DrawCommand = DrawCommandTypes.NONE;
         }
 
@@ -643,16 +643,16 @@ namespace LanriLix {
             bool flag = true;
             DisableCommand();
             switch (i_command) {
-                case CommandTypes.DRAWING:
+                case CommandTypes.Lines:
                     this.CommandDrawLine();
                     break;
-                case CommandTypes.DRAWING_ARC:
+                case CommandTypes.Arc:
                     flag = false;
                     break;
-                case CommandTypes.DRAWING_RADIUSDIM:
+                case CommandTypes.RadiusDim:
                     flag = false;
                     break;
-                case CommandTypes.DRAWING_ARCDIM:
+                case CommandTypes.ArcDim:
                     flag = false;
                     break;
                 default:
@@ -663,7 +663,7 @@ namespace LanriLix {
 
         public void CommandDrawLine() {
             DisableCommand();
-            MouseMode = Modes.DRAWING;
+            MouseMode = Modes.Draw;
             this.DrawCommand = DrawCommandTypes.LINE;
             this.MoveNextStep(DrawSubCommandTypesForLine.Default);
         }
@@ -685,7 +685,7 @@ namespace LanriLix {
 
         public void CommandDrawPolyline() {
             DisableCommand();
-            MouseMode = Modes.DRAWING;
+            MouseMode = Modes.Draw;
             DrawCommand = DrawCommandTypes.POLYLINE;
             this.MoveNextStep(DrawSubCommandTypesForPolyline.Default);
         }
@@ -735,25 +735,25 @@ namespace LanriLix {
 
         public void RoadAlignmentMode(List<ClothoidSelection> i_selection) {
             DisableCommand();
-            MouseMode = Modes.ROADALIGNMENT;
+            MouseMode = Modes.RoadClick;
             this.mustSelections = i_selection;
         }
 
         public void RoadAlignmentModeEnd() {
-            MouseMode = Modes.NONE;
+            MouseMode = Modes.Quiescent;
             this.mustSelections = null;
             DisableCommand();
         }
 
         public void RoadAlignmentSelectionMode(List<ClothoidSelection> i_selection) {
             DisableCommand();
-            MouseMode = Modes.ROADCURVESELECTION;
+            MouseMode = Modes.MustClick;
             this.mustSelections = i_selection;
         }
 
         public void ArcToCircleMode() {
             DisableCommand();
-            MouseMode = Modes.ROADALIGNMENT;
+            MouseMode = Modes.RoadClick;
         }
 
 
@@ -838,10 +838,10 @@ namespace LanriLix {
                 LanriLix.HmCommand.BaseCommand command = this.GetCurrentCommand();
                 if (command != null) {
                     if (mode == 0) {
-                        command.Enter(LanriLix.EnterMode.SELECTION);
+                        command.Enter(LanriLix.EnterMode.Selection);
                     }
                     else {
-                        command.Enter(LanriLix.EnterMode.PLIST);
+                        command.Enter(LanriLix.EnterMode.PList);
                     }
                 }
                 Teigha.Geometry.Point3d point = new Teigha.Geometry.Point3d();
@@ -857,7 +857,7 @@ namespace LanriLix {
                 this.SelectionRect = new SelectionFrame(point);
                 view.Add(this.SelectionRect);
             }
-            this.MouseMode = LanriLix.Modes.SELECTION;
+            this.MouseMode = LanriLix.Modes.Selection;
         }
 
         public void MouseMoveEvent(int i_x, int i_y) {
@@ -880,7 +880,7 @@ namespace LanriLix {
                 GetMovePoint(new HmGeometry.HmPoint3D(point.X, point.Y, 0.0));
             }
             switch (MouseMode) {
-                case Modes.NONE:
+                case Modes.Quiescent:
                     if (this.Selected.Count > 0 && GripManager.OnMouseMove(i_x, i_y)) {
                         ExGripData data = GripManager.SnapData;
                         if (data.Point != Teigha.Geometry.Point3d.Origin) {
@@ -904,15 +904,15 @@ namespace LanriLix {
                     }
                     break;
 
-                case LanriLix.Modes.DRAG:
+                case LanriLix.Modes.DragDrop:
                     GripManager.SetValue(LanriLix.Aux.EyeToWorld(device, i_x, i_y));
                     break;
 
-                case LanriLix.Modes.SELECTION:
+                case LanriLix.Modes.Selection:
                     this.SelectionRect.SetValue(point);
                     break;
 
-                case LanriLix.Modes.SELECTING: {
+                case LanriLix.Modes.Selecting: {
                         Teigha.Geometry.Point3d position = new Teigha.Geometry.Point3d();
                         bool ortho = false;
                         if (graphics.OsnapControl?.SnapPoint != null) {
@@ -924,7 +924,7 @@ namespace LanriLix {
                             }
                             position = point;
                         }
-                        if (this.CommandType == CommandTypes.EDITING_MOVE) {
+                        if (this.CommandType == CommandTypes.Move) {
                             if (this.moveControl != null) {
                                 if (ortho) {
                                     position = this.viewPanel.GetOrthoPoint(this.moveControl.Points[0], position);
@@ -932,7 +932,7 @@ namespace LanriLix {
                                 this.moveControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.EDITING_COPY) {
+                        else if (this.CommandType == CommandTypes.Copy) {
                             if (this.copyControl != null) {
                                 if (ortho) {
                                     position = this.viewPanel.GetOrthoPoint(this.copyControl.Points[0], position);
@@ -940,7 +940,7 @@ namespace LanriLix {
                                 this.copyControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.EDITING_ROTATE) {
+                        else if (this.CommandType == CommandTypes.Rotate) {
                             if (this.rotateControl != null) {
                                 if (ortho) {
                                     position = this.viewPanel.GetOrthoPoint(this.rotateControl.Points[0], position);
@@ -948,7 +948,7 @@ namespace LanriLix {
                                 this.rotateControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.EDITING_MIRROR) {
+                        else if (this.CommandType == CommandTypes.Mirror) {
                             if (this.mirrorControl != null) {
                                 if (ortho) {
                                     position = this.viewPanel.GetOrthoPoint(this.mirrorControl.Points[0], position);
@@ -956,22 +956,22 @@ namespace LanriLix {
                                 this.mirrorControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.EDITING_OFFSET) {
+                        else if (this.CommandType == CommandTypes.Offset) {
                             if (this.offsetControl != null) {
                                 this.offsetControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.EDITING_TRIM) {
+                        else if (this.CommandType == CommandTypes.Trim) {
                             if (this.trimControl != null) {
                                 this.trimControl.ChangingLastPoint(point);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.EDITING_EXTEND) {
+                        else if (this.CommandType == CommandTypes.Extend) {
                             if (this.extendControl != null && this.SelectionRect != null) {
                                 this.SelectionRect.SetValue(LanriLix.Aux.EyeToWorld(device, i_x, i_y));
                             }
                         }
-                        else if (this.CommandType == CommandTypes.CHECKING_DIST) {
+                        else if (this.CommandType == CommandTypes.Dist) {
                             if (this.distControl != null) {
                                 if (ortho) {
                                     position = this.viewPanel.GetOrthoPoint(this.distControl.Points[0], position);
@@ -979,20 +979,20 @@ namespace LanriLix {
                                 this.distControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.CHECKING_LIST) {
+                        else if (this.CommandType == CommandTypes.List) {
                             // list는 점을 별도로 추가하지 않는다.
                         }
                     }
                     break;
 
-                case LanriLix.Modes.ORBIT:
+                case LanriLix.Modes.Orbit:
                     if (this.OrbitTracker == null) {
                         this.OrbitTracker = new OrbitTracker();
                     }
                     this.OrbitTracker.setValue(LanriLix.Aux.EyeToWorld(device, i_x, i_y));
                     break;
 
-                case LanriLix.Modes.DOLLY:
+                case LanriLix.Modes.Dolly:
                     if (this.IsDolly) {
                         using (Teigha.DatabaseServices.Transaction tran = db.TransactionManager.StartTransaction()) {
                             double x = i_x;
@@ -1030,7 +1030,7 @@ namespace LanriLix {
                         }
                     }
                     break;
-                case LanriLix.Modes.DRAWING: {
+                case LanriLix.Modes.Draw: {
                         if (DrawCommand == DrawCommandTypes.LINE) {
                             if (LineTracker != null) {
                                 LineTracker.DrawLastLine(LanriLix.Aux.EyeToWorld(device, i_x, i_y));
@@ -1133,12 +1133,12 @@ namespace LanriLix {
                                 radiusDimControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.TOOL_ZOOM_WINDOW) {
+                        else if (this.CommandType == CommandTypes.ZoomWindow) {
                             if (zoomWindowControl != null) {
                                 zoomWindowControl.ChangingLastPoint(position);
                             }
                         }
-                        else if (this.CommandType == CommandTypes.TOOL_COPYIMAGECLIPBOARD) {
+                        else if (this.CommandType == CommandTypes.ExportClipboard) {
                             if (imageClipboardControl != null) {
                                 imageClipboardControl.ChangingLastPoint(position);
                             }
@@ -1146,7 +1146,7 @@ namespace LanriLix {
                     }
                     break;
 
-                case LanriLix.Modes.ROADCURVESELECTION:
+                case LanriLix.Modes.MustClick:
                     this.OsnapManager.OnMouseMove(i_x, i_y);
                     break;
             }
@@ -1186,17 +1186,17 @@ namespace LanriLix {
                 return;
             }
             switch (MouseMode) {
-                case LanriLix.Modes.ORBIT:
+                case LanriLix.Modes.Orbit:
                     this.OrbitTracker.reset();
                     break;
-                case LanriLix.Modes.DOLLY:
+                case LanriLix.Modes.Dolly:
                     this.IsDolly = false;
-                    if (this.ReturnMode != LanriLix.Modes.NONE) {
+                    if (this.ReturnMode != LanriLix.Modes.Quiescent) {
                         MouseMode = this.ReturnMode;
-                        this.ReturnMode = Modes.NONE;
+                        this.ReturnMode = Modes.Quiescent;
                     }
                     else {
-                        MouseMode = LanriLix.Modes.NONE;
+                        MouseMode = LanriLix.Modes.Quiescent;
                     }
                     break;
                 default:
@@ -1261,7 +1261,7 @@ namespace LanriLix {
                             if (this.IsAutoRegen) {
                                 this.RegenControl.StartRegen();
                             }
-                            if (this.ReturnMode != Modes.NONE) {
+                            if (this.ReturnMode != Modes.Quiescent) {
                                 flag = true;
                             }
                             else {
@@ -1308,7 +1308,7 @@ namespace LanriLix {
                 return;
             }
             Teigha.Geometry.Point3d point = LanriLix.Aux.EyeToWorld(device, i_x, i_y);
-            if (this.MouseMode != Modes.KEY_INPUT_TEXT) {
+            if (this.MouseMode != Modes.KeyInputText) {
                 if (viewPanel.Graphics.IsDrawCursor) {
                     if (Selected.Count == 1) {
                         using (Teigha.DatabaseServices.Transaction tran = viewPanel.Document.GetDatabase().TransactionManager.StartTransaction()) {
@@ -1412,16 +1412,16 @@ namespace LanriLix {
         }
 
         public void KeyDownEvent(Key i_key, int special, char chr = '\0') {
-            if (this.MouseMode == Modes.KEY_INPUT_TEXT) {
+            if (this.MouseMode == Modes.KeyInputText) {
                 bool isShift = special == 2;
                 this.TextBoxKeyDown?.Invoke(i_key, chr, isShift);
                 return;
             }
             if (this.KeyEvent != null) {
-                if (this.MouseMode != Modes.KEY_INPUT_TEXT && DrawCommand == DrawCommandTypes.NONE) {
+                if (this.MouseMode != Modes.KeyInputText && DrawCommand == DrawCommandTypes.NONE) {
                     if (chr != '\0') {
                         this.KeyEvent(chr);
-                        if (this.MouseMode == Modes.KEY_INPUT_TEXT) return;
+                        if (this.MouseMode == Modes.KeyInputText) return;
                     }
                 }
             }
@@ -1440,21 +1440,21 @@ namespace LanriLix {
                 case Key.Space:
                 case Key.Enter:
                     if (this.SelectingForCommand) {
-                        this.MouseMode = Modes.SELECTING;
-                        if (this.CommandType == CommandTypes.EDITING_ERASE) {
-                            this.EditingStart(CommandTypes.EDITING_ERASE);
+                        this.MouseMode = Modes.Selecting;
+                        if (this.CommandType == CommandTypes.Erase) {
+                            this.EditingStart(CommandTypes.Erase);
                         }
-                        else if (this.CommandType == CommandTypes.CHECKING_LIST) {
-                            this.CheckingStart(CommandTypes.CHECKING_LIST);
+                        else if (this.CommandType == CommandTypes.List) {
+                            this.CheckingStart(CommandTypes.List);
                         }
                         this.SelectingForCommand = false;
                     }
-                    else if (this.CommandType == CommandTypes.EDITING_COPY || this.CommandType == CommandTypes.EDITING_EXTEND || this.CommandType == CommandTypes.EDITING_TRIM) {
+                    else if (this.CommandType == CommandTypes.Copy || this.CommandType == CommandTypes.Extend || this.CommandType == CommandTypes.Trim) {
                         this.EditingEnd(CommandType);
                         this.DisableCommand();
                     }
 
-                    if (this.MouseMode == Modes.DRAWING) {
+                    if (this.MouseMode == Modes.Draw) {
                         this.DrawEnd(DrawCommand);
                         if (DrawingType != DrawingTypes.NONE) {
                             DrawingEnd(DrawingType);
@@ -1467,15 +1467,15 @@ namespace LanriLix {
                     break;
                 case Key.Z:
                     if (special == 1) {
-                        if (this.MouseMode == Modes.DRAWING) {
+                        if (this.MouseMode == Modes.Draw) {
                             if (DrawingType == DrawingTypes.POLYLINE && polylineControl != null) {
                                 this.polylineControl.OverlayUndo();
                                 viewPanel?.Update();
                                 return;
                             }
                         }
-                        else if (this.MouseMode == Modes.SELECTING) {
-                            if (CommandType == CommandTypes.EDITING_COPY && copyControl != null) {
+                        else if (this.MouseMode == Modes.Selecting) {
+                            if (CommandType == CommandTypes.Copy && copyControl != null) {
                                 copyControl.OverlayUndo();
                                 viewPanel?.Update();
                                 return;
@@ -1524,7 +1524,7 @@ namespace LanriLix {
                     }
                     break;
                 case Key.L:
-                    if (this.MouseMode == Modes.DRAWING) {
+                    if (this.MouseMode == Modes.Draw) {
                         if (DrawingType == DrawingTypes.POLYLINE && polylineControl != null) {
                             this.polylineControl.ConvertDrawingLine();
                             viewPanel?.Update();
@@ -1532,7 +1532,7 @@ namespace LanriLix {
                     }
                     break;
                 case Key.A:
-                    if (this.MouseMode == Modes.DRAWING) {
+                    if (this.MouseMode == Modes.Draw) {
                         if (DrawingType == DrawingTypes.POLYLINE && polylineControl != null) {
                                 this.polylineControl.ConvertDrawingArc();
                             viewPanel?.Update();
@@ -1541,12 +1541,12 @@ namespace LanriLix {
                     break;
                 case Key.C:
                     if (special == 1) {//컨트롤
-                        if (this.MouseMode == Modes.NONE) {
-                            Command(CommandTypes.TOOL_COPYIMAGECLIPBOARD);
+                        if (this.MouseMode == Modes.Quiescent) {
+                            Command(CommandTypes.ExportClipboard);
                         }
                     }
                     else {
-                        if (this.MouseMode == Modes.DRAWING) {
+                        if (this.MouseMode == Modes.Draw) {
                             if (DrawingType == DrawingTypes.ARC) {
                                 if (arcControl != null && arcControl.Points.Count == 1) {
                                     arcControl.ConvertDrawingType(DrawingArcTypes.StartCenterEndPoint);
@@ -1563,7 +1563,7 @@ namespace LanriLix {
                     }
                     break;
                 case Key.P:
-                    if (this.MouseMode == Modes.DRAWING) {
+                    if (this.MouseMode == Modes.Draw) {
                         if (DrawingType == DrawingTypes.ARC) {
                             if (arcControl != null && arcControl.Points.Count == 1) {
                                 arcControl.ConvertDrawingType(DrawingArcTypes.ThreePoints);
@@ -1589,14 +1589,14 @@ namespace LanriLix {
             if (device == null) {
                 return;
             }
-            if (this.MouseMode != Modes.ROADALIGNMENT) {
+            if (this.MouseMode != Modes.RoadClick) {
                 this.isPossibleAnyClickFlag = false;
             }
-            if (this.MouseMode != Modes.ORBIT && i_button == MouseButton.Middle) {
+            if (this.MouseMode != Modes.Orbit && i_button == MouseButton.Middle) {
                 if (viewPanel?.Preset?.IsUsePan ?? false) {
                     viewPanel.Document.StartUndo(undoGrouping: false, undoActive: false);
                     this.ReturnMode = this.MouseMode;
-                    this.MouseMode = Modes.DOLLY;
+                    this.MouseMode = Modes.Dolly;
                 }
                 else {
                     return;
@@ -1605,42 +1605,42 @@ namespace LanriLix {
             Teigha.Geometry.Point3d point = LanriLix.Aux.EyeToWorld(device, i_x, i_y);
             this.MakeGetClickPointEvent(i_button, point);
             switch (MouseMode) {
-                case LanriLix.Modes.NONE:
+                case LanriLix.Modes.Quiescent:
                     this.QuiescentModeExecute(i_button, i_x, i_y);
                     break;
-                case LanriLix.Modes.SELECTION:
+                case LanriLix.Modes.Selection:
                     this.SelectionModeExecute(i_button, i_x, i_y);
                     break;
-                case LanriLix.Modes.SELECTING:
+                case LanriLix.Modes.Selecting:
                     this.SelectingModeExecute(i_button, i_x, i_y);
                     break;
-                case LanriLix.Modes.DRAG:
+                case LanriLix.Modes.DragDrop:
                     this.DragDropModeExecute(i_button, i_x, i_y);
                     break;
-                case LanriLix.Modes.ORBIT:
+                case LanriLix.Modes.Orbit:
                     this.OrbitTracker.init(graphics.GetActiveView(), LanriLix.Aux.EyeToWorld(device, i_x, i_y));
                     break;
-                case LanriLix.Modes.DOLLY:
+                case LanriLix.Modes.Dolly:
                     this.StartSelPoint = new Teigha.Geometry.Point2d(i_x, i_y);
                     this.IsDolly = true;
                     break;
-                case LanriLix.Modes.DRAWING:
+                case LanriLix.Modes.Draw:
                     this.DrawModeExecute(i_button, i_x, i_y);
                     break;
-                case LanriLix.Modes.ROADALIGNMENT:
+                case LanriLix.Modes.RoadClick:
                     this.RoadClickModeExecute(i_button, i_x, i_y);
                     break;
-                case LanriLix.Modes.ROADCURVESELECTION:
+                case LanriLix.Modes.MustClick:
                     if (i_button == MouseButton.Left) {
                         this.MakeGetClickPointEvent(i_button, point);
                         OsnapManager.LastPoint = point;
                     }
                     break;
-                case LanriLix.Modes.KEY_INPUT_TEXT: {
+                case LanriLix.Modes.KeyInputText: {
                         TextBoxMouseDown?.Invoke(new HmGeometry.HmPoint3D(point.X, point.Y, point.Z));
                     }
                     break;
-                case LanriLix.Modes.AUTOCOMMAND:
+                case LanriLix.Modes.AutoCommand:
                     break;
                 default:
                     break;
@@ -1655,25 +1655,25 @@ namespace LanriLix {
             }
             else if (i_button == MouseButton.Right) {
                 if (SelectingForCommand) {
-                    this.MouseMode = Modes.SELECTING;
-                    if (this.CommandType == CommandTypes.EDITING_ERASE) {
-                        this.EditingStart(CommandTypes.EDITING_ERASE);
+                    this.MouseMode = Modes.Selecting;
+                    if (this.CommandType == CommandTypes.Erase) {
+                        this.EditingStart(CommandTypes.Erase);
 
                     }
-                    else if (this.CommandType == CommandTypes.CHECKING_LIST) {
-                        this.CheckingStart(CommandTypes.CHECKING_LIST);
+                    else if (this.CommandType == CommandTypes.List) {
+                        this.CheckingStart(CommandTypes.List);
                     }
                     this.SelectingForCommand = false;
                 }
                 LanriLix.HmCommand.BaseCommand ecommand = GetCurrentCommand();
                 if (ecommand != null) {
-                    ecommand.Enter(LanriLix.EnterMode.RETURN);
+                    ecommand.Enter(LanriLix.EnterMode.OnlyEnter);
                 }
             }
             else {
                 if (i_button == MouseButton.Left && GripManager.IsHoverMode) {
                     var data = GripManager.SnapData;
-                    if (data != null && data.pointType == GripPointType.Base) { 
+                    if (data != null && data.pointType == GripPointType.VertexPoint) { 
                         var path = data.SubentityPath;
                         var handles = path.GetObjectIds().Select(id => id.Handle.Value).ToList();
 
@@ -1692,7 +1692,7 @@ namespace LanriLix {
                         LanriLix.Entities.HmEntity ent = this.viewPanel.Document.Entities.GetEntityByHandle(id.Handle.Value);
                         this.olds.Add(ent);
                     }
-                    this.MouseMode = Modes.DRAG;
+                    this.MouseMode = Modes.DragDrop;
                     this.viewPanel.Document.StartUndo(undoGrouping: false, undoActive: false);
                 }
                 else if (!this.viewPanel.Graphics.IsDrawSelectionRect) {
@@ -1772,7 +1772,7 @@ namespace LanriLix {
             Teigha.DatabaseServices.Database db = viewPanel.Document.GetDatabase();
             LanriLix.HmCommand.BaseCommand command = this.GetCurrentCommand();
             if (command != null && i_button == MouseButton.Right) {
-                command.Enter(LanriLix.EnterMode.RETURN);
+                command.Enter(LanriLix.EnterMode.OnlyEnter);
             }
             else {
                 using (Teigha.GraphicsSystem.View view = graphics.GetActiveView()) {
@@ -1786,7 +1786,7 @@ namespace LanriLix {
                     }
                 }
                 if (command != null) {
-                    command.Enter(LanriLix.EnterMode.SELECTION);
+                    command.Enter(LanriLix.EnterMode.Selection);
                 }
 
                 Teigha.DatabaseServices.ObjectIdCollection selected = new Teigha.DatabaseServices.ObjectIdCollection();
@@ -1848,7 +1848,7 @@ namespace LanriLix {
 
                 this.Selected = selected;
                 UpdateSelection(selected);
-                this.MouseMode = Modes.NONE;
+                this.MouseMode = Modes.Quiescent;
                 this.viewPanel.Update();
             }
         }
@@ -1871,7 +1871,7 @@ namespace LanriLix {
                 ortho = true;
             }
             if (button == MouseButton.Left) {
-                if (this.CommandType == CommandTypes.EDITING_MOVE) {
+                if (this.CommandType == CommandTypes.Move) {
                     if (this.moveControl == null) {
                         this.moveControl = new LanriLix.View.Wpf.Controls.EditingControls.MoveControl(graphics.GetActiveView(), viewPanel.Document);
                         this.moveControl.SelectedEntities = this.Selected;
@@ -1886,7 +1886,7 @@ namespace LanriLix {
                         this.DisableCommand();
                     }
                 }
-                else if (this.CommandType == CommandTypes.EDITING_COPY) {
+                else if (this.CommandType == CommandTypes.Copy) {
                     if (this.copyControl == null) {
                         this.copyControl = new LanriLix.View.Wpf.Controls.EditingControls.CopyControl(graphics.GetActiveView(), viewPanel.Document);
                         this.copyControl.SelectedEntities = this.Selected;
@@ -1896,7 +1896,7 @@ namespace LanriLix {
                     }
                     this.copyControl.AddPoint(position);
                 }
-                else if (this.CommandType == CommandTypes.EDITING_ROTATE) {
+                else if (this.CommandType == CommandTypes.Rotate) {
                     if (this.rotateControl == null) {
                         this.rotateControl = new LanriLix.View.Wpf.Controls.EditingControls.RotateControl(graphics.GetActiveView(), viewPanel.Document);
                         this.rotateControl.SelectedEntities = this.Selected;
@@ -1911,7 +1911,7 @@ namespace LanriLix {
                         this.DisableCommand();
                     }
                 }
-                else if (this.CommandType == CommandTypes.EDITING_MIRROR) {
+                else if (this.CommandType == CommandTypes.Mirror) {
                     if (this.mirrorControl == null) {
                         this.mirrorControl = new LanriLix.View.Wpf.Controls.EditingControls.MirrorControl(graphics.GetActiveView(), viewPanel.Document);
                         this.mirrorControl.SelectedEntities = this.Selected;
@@ -1926,7 +1926,7 @@ namespace LanriLix {
                         this.DisableCommand();
                     }
                 }
-                else if (this.CommandType == CommandTypes.EDITING_OFFSET) {
+                else if (this.CommandType == CommandTypes.Offset) {
                     if (this.offsetControl == null) {
                         this.offsetControl = new LanriLix.View.Wpf.Controls.EditingControls.OffsetControl(graphics.GetActiveView(), viewPanel.Document);
                         this.offsetControl.SelectedEntities = this.Selected;
@@ -1938,7 +1938,7 @@ namespace LanriLix {
                         this.DisableCommand();
                     }
                 }
-                else if (this.CommandType == CommandTypes.EDITING_TRIM) {
+                else if (this.CommandType == CommandTypes.Trim) {
                     if (this.trimControl == null) {
                         this.trimControl = new LanriLix.View.Wpf.Controls.EditingControls.TrimControl(graphics.GetActiveView(), viewPanel.Document);
                         this.trimControl.SelectedEntities = this.Selected;
@@ -1948,7 +1948,7 @@ namespace LanriLix {
                         viewPanel.Update();
                     }
                 }
-                else if (this.CommandType == CommandTypes.EDITING_EXTEND) {
+                else if (this.CommandType == CommandTypes.Extend) {
                     if (this.extendControl == null) {
                         this.extendControl = new LanriLix.View.Wpf.Controls.EditingControls.ExtendControl(graphics.GetActiveView(), viewPanel.Document);
                         this.extendControl.SelectedEntities = this.Selected;
@@ -1958,7 +1958,7 @@ namespace LanriLix {
                         viewPanel.Update();
                     }
                 }
-                else if (this.CommandType == CommandTypes.CHECKING_DIST) {
+                else if (this.CommandType == CommandTypes.Dist) {
                     if (this.distControl == null) {
                         this.distControl = new LanriLix.View.Wpf.Controls.CheckingControls.DistControl(graphics.GetActiveView(), viewPanel.Document);
                     }
@@ -1970,10 +1970,10 @@ namespace LanriLix {
                         this.CheckingEnd(this.CommandType);
                     }
                 }
-                else if (this.CommandType == CommandTypes.CHECKING_LIST) {
+                else if (this.CommandType == CommandTypes.List) {
 
                 }
-                else if (this.CommandType == CommandTypes.EDITING_MJOIN) {
+                else if (this.CommandType == CommandTypes.MJoin) {
                     if (this.mjoinControl == null) {
                         this.mjoinControl = new LanriLix.View.Wpf.Controls.EditingControls.MJoinControl(graphics.GetActiveView(), viewPanel.Document);
                         this.mjoinControl.SelectedEntities = this.Selected;
@@ -1987,9 +1987,9 @@ namespace LanriLix {
                 }
             }
             else if (button == MouseButton.Right) {
-                if (this.CommandType == CommandTypes.EDITING_COPY ||
-                            this.CommandType == CommandTypes.EDITING_EXTEND ||
-                            this.CommandType == CommandTypes.EDITING_TRIM) {
+                if (this.CommandType == CommandTypes.Copy ||
+                            this.CommandType == CommandTypes.Extend ||
+                            this.CommandType == CommandTypes.Trim) {
                     this.EditingEnd(this.CommandType);
                     this.viewPanel?.Update();
                     this.DisableCommand();
@@ -2158,7 +2158,7 @@ namespace LanriLix {
                         DrawingEnd(DrawingType);
                     }
                 }
-                else if (this.CommandType == CommandTypes.TOOL_ZOOM_WINDOW) {
+                else if (this.CommandType == CommandTypes.ZoomWindow) {
                     if (zoomWindowControl == null) {
                         zoomWindowControl = new LanriLix.View.Wpf.Controls.ViewingControls.ZoomWindowControl(graphics.GetActiveView(), viewPanel.Document);
                     }
@@ -2180,10 +2180,10 @@ namespace LanriLix {
                         viewPanel.ZoomExtents(new HmGeometry.HmPoint3D(minX, minY), new HmGeometry.HmPoint3D(maxX, maxY), -1, true);
                         zoomWindowControl.OverlayEnd();
                         zoomWindowControl = null;
-                        this.MouseMode = LanriLix.Modes.NONE;
+                        this.MouseMode = LanriLix.Modes.Quiescent;
                     }
                 }
-                else if (this.CommandType == CommandTypes.TOOL_COPYIMAGECLIPBOARD) {
+                else if (this.CommandType == CommandTypes.ExportClipboard) {
                     if (imageClipboardControl == null) {
                         imageClipboardControl = new LanriLix.View.Wpf.Controls.SystemControls.ImageClipboardControl(graphics.GetActiveView(), viewPanel.Document);
                     }
@@ -2192,7 +2192,7 @@ namespace LanriLix {
                         imageClipboardControl.Confirm();
                         imageClipboardControl.OverlayEnd();
                         imageClipboardControl = null;
-                        MouseMode = Modes.NONE;
+                        MouseMode = Modes.Quiescent;
                     }
                 }
             }
@@ -2300,7 +2300,7 @@ namespace LanriLix {
                 if (DrawCommand == DrawCommandTypes.NONE) {
                     viewPanel.Document.StartUndo(undoGrouping: true, undoActive: false);
                 }
-                this.MouseMode = Modes.KEY_INPUT_TEXT;
+                this.MouseMode = Modes.KeyInputText;
                 viewPanel.IsDrawCursor = false;
             }
         }
@@ -2476,7 +2476,7 @@ namespace LanriLix {
         public Modes ReturnMode { get; set; }
 
         internal void DollyMode() {
-            this.MouseMode = LanriLix.Modes.DOLLY;
+            this.MouseMode = LanriLix.Modes.Dolly;
         }
 
         public Modes GetMouseMode() {
@@ -2505,25 +2505,25 @@ namespace LanriLix {
 
         public void DisableCommand() {
             switch (this.MouseMode) {
-                case LanriLix.Modes.DRAG:
+                case LanriLix.Modes.DragDrop:
                     using (viewPanel.Graphics.GetActiveView()) {
                         this.GripManager.DragFinal(Teigha.Geometry.Point3d.Origin, false);
                         this.Regenerate();
                     }
                     break;
-                case LanriLix.Modes.SELECTION:
+                case LanriLix.Modes.Selection:
                     this.InterruptSelection();
                     break;
-                case LanriLix.Modes.SELECTING:
-                    if (this.CommandType != CommandTypes.NONE) {
+                case LanriLix.Modes.Selecting:
+                    if (this.CommandType != CommandTypes.Default) {
                         this.EditingEnd(this.CommandType);
                     }
-                    if (this.CommandType == CommandTypes.EDITING_EXTEND) {
+                    if (this.CommandType == CommandTypes.Extend) {
                         this.InterruptSelection();
                         viewPanel.Update();
                     }
                     break;
-                case LanriLix.Modes.ORBIT:
+                case LanriLix.Modes.Orbit:
                     if (this.OrbitTracker != null) {
                         using (Teigha.GraphicsSystem.View view = viewPanel.Graphics.GetActiveView()) {
                             if (this.OrbitTracker.Orbit != null) {
@@ -2537,7 +2537,7 @@ namespace LanriLix {
                         }
                     }
                     break;
-                case LanriLix.Modes.DRAWING:
+                case LanriLix.Modes.Draw:
                     if (DrawingType != DrawingTypes.NONE) {
                         DrawingEnd(DrawingType);
                     }
@@ -2547,11 +2547,11 @@ namespace LanriLix {
                     break;
 
 
-                case LanriLix.Modes.ROADALIGNMENT:
+                case LanriLix.Modes.RoadClick:
                     this.InterruptSelection();
                     this.CommandClothoidEnd();
                     break;
-                case LanriLix.Modes.ROADCURVESELECTION:
+                case LanriLix.Modes.MustClick:
                     this.InterruptSelection();
                     break;
             }
@@ -2569,8 +2569,8 @@ namespace LanriLix {
                 GripManager.InitilaizeShowGrip();
             }
             this.drawSubCommand = 0;
-            if (this.MouseMode != Modes.ROADCURVESELECTION) {
-                this.MouseMode = LanriLix.Modes.NONE;
+            if (this.MouseMode != Modes.MustClick) {
+                this.MouseMode = LanriLix.Modes.Quiescent;
             }
             this.DrawCommand = LanriLix.DrawCommandTypes.NONE;
             if (this.SelectingForCommand) {
@@ -2649,7 +2649,7 @@ namespace LanriLix {
         }
 
         internal void Orbit() {
-            this.MouseMode = LanriLix.Modes.ORBIT;
+            this.MouseMode = LanriLix.Modes.Orbit;
         }
 
         public bool CheckClothoidSelectionTypes(int i_startCount, Teigha.Geometry.Point3d i_point) {

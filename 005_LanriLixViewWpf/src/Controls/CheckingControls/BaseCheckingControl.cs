@@ -9,7 +9,7 @@ namespace LanriLix.View.Wpf.Controls.CheckingControls
 {
     public class BaseCheckingControl : BaseControl
     {
-        protected BaseCheckingControl(View view, DravoTo doc) : base(view, doc)
+        protected BaseCheckingControl(Teigha.GraphicsSystem.View view, DravoTo doc) : base(view, doc)
         {
         }
 

@@ -18,7 +18,7 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls
         private Point3d SelectedXline1Point { get; set; }
         private Point3d SelectedXline2Point { get; set; }
 
-        public DrawingArcDimensionControl(View view, DravoTo doc) : base(view, doc)
+        public DrawingArcDimensionControl(Teigha.GraphicsSystem.View view, DravoTo doc) : base(view, doc)
         {
 
         }

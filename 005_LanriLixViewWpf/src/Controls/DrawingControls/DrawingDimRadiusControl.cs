@@ -18,7 +18,7 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls
         private Point3d SelectedCenterPoint { get; set; }
         private Double SelectedRadius { get; set; }
         private Point3d SelectedChordPoint { get; set; }
-        public DrawingDimRadiusControl(View view, DravoTo doc) : base(view, doc)
+        public DrawingDimRadiusControl(Teigha.GraphicsSystem.View view, DravoTo doc) : base(view, doc)
         {
 
         }

@@ -28,7 +28,7 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls
         private double tmpAngle;
         private Boolean tmpIsPositive = true;
 
-        public DrawingPolylineControl(View view, DravoTo doc) : base(view, doc)
+        public DrawingPolylineControl(Teigha.GraphicsSystem.View view, DravoTo doc) : base(view, doc)
         {
         }
 

@@ -1,5 +1,5 @@
 using LanriLix.GraphicsInterface;
-using HmEditor;
+using static LanriLix.HmEditor;
 using HmGeometry;
 using System.Threading;
 using System.Windows;
@@ -97,7 +97,7 @@ namespace LanriLix.HmCommand
 
         private void End(CommandDrawingControl control)
         {
-            Editor.MouseMode = Modes.NoMode;
+            Editor.MouseMode = Modes.Quiescent;
             Editor.DisableCommand();
             if (control != null && !control.IsDisposed)
             {

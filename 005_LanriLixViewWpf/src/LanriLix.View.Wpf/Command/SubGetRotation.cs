@@ -1,4 +1,4 @@
-using HmEditor;
+using static LanriLix.HmEditor;
 using System;
 using Teigha.Geometry;
 using Teigha.Runtime;

@@ -42,7 +42,7 @@ namespace LanriLix.HmCommand
             basePoint = ((SubGetPoint)curBehavior).ResultPt;
             System.Windows.Point cp = System.Windows.Input.Mouse.GetPosition(Editor.GetViewPanel());
             control.AddPoint(basePoint);
-            control.MovePoint = LanriLix.Visualization.Aux.EyeToWorld(Editor.GetViewPanel().Graphics.HelperDevice, cp.X, cp.Y);
+            control.MovePoint = LanriLix.Aux.EyeToWorld(Editor.GetViewPanel().Graphics.HelperDevice, cp.X, cp.Y);
             LanriLix.HmEditor.MouseMoveEventHandler handler = (i_point) => control.MovePoint = new Point3d(i_point.ToArray());
             Editor.GetMovePoint += handler;
             #endregion
@@ -77,7 +77,7 @@ namespace LanriLix.HmCommand
         private void End() { End(null); HistoryTextBox(""); }
         private void End(LanriLix.GraphicsInterface.DrawingLineControl control)
         {
-            Editor.MouseMode = LanriLix.HmGraphics.Modes.None;
+            Editor.MouseMode = LanriLix.Modes.Quiescent;
             Editor.DisableCommand();
             if (control != null && !control.IsDisposed) { control.Dispose(); }
             LastPoint = lastPoint;

@@ -43,7 +43,7 @@ namespace LanriLix.HmCommand
             basePoint = ((SubGetPoint)curBehavior).ResultPt;
             System.Windows.Point cp = System.Windows.Input.Mouse.GetPosition(Editor.GetViewPanel());
             control.AddPoint(basePoint);
-            control.MovePoint = LanriLix.Visualization.Aux.EyeToWorld(Editor.GetViewPanel().Graphics.HelperDevice, cp.X, cp.Y);
+            control.MovePoint = LanriLix.Aux.EyeToWorld(Editor.GetViewPanel().Graphics.HelperDevice, cp.X, cp.Y);
             LanriLix.HmEditor.MouseMoveEventHandler handler = (i_point) => control.MovePoint = new Point3d(i_point.ToArray());
             Editor.GetMovePoint += handler;
             #endregion
@@ -76,7 +76,7 @@ namespace LanriLix.HmCommand
         private void End() { End(null); HistoryTextBox(""); }
         private void End(LanriLix.GraphicsInterface.DrawingLineControl control) 
         {
-            Editor.MouseMode = LanriLix.HmGraphics.Modes.None;
+            Editor.MouseMode = LanriLix.Modes.Quiescent;
             Editor.DisableCommand();
             if (control != null && !control.IsDisposed) { control.Dispose(); }
             LastPoint = Editor.GetPreviousCommand()?.LastPoint;

@@ -1,5 +1,5 @@
 using LanriLix.GraphicsInterface;
-using HmEditor;
+using static LanriLix.HmEditor;
 using Teigha.Geometry;
 using Teigha.Runtime;
 

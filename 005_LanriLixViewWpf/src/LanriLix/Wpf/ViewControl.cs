@@ -1,6 +1,6 @@
 using Airhack;
 using LanriLix.Entities;
-using LanriLix.ICommand;
+using LanriLix.HmCommand;
 using LanriLix.IService;
 using HmGeometry;
 using System;
@@ -777,7 +777,7 @@ namespace LanriLix.View.Wpf
         public void Repaint(bool bZoomExtents = true)
         {
             viewPanel.RemoveGraphics();
-            viewPanel.CreateGraphics(GetDocument(), NewTypes.NewDocument);
+            viewPanel.CreateGraphics(GetDocument(), NewTypes.Default);
             if (bZoomExtents && GetDocument().Entities.Count > 0)
             {
                 viewPanel.ZoomExtents(-1, false);
@@ -915,7 +915,7 @@ namespace LanriLix.View.Wpf
             GetViewPanel().RemoveGraphics();
             GetViewPanel().Document = document;
             GetViewPanel().Document.SetDatabase(document.GetDatabase());
-            StartNew(NewTypes.ReConnect);
+            StartNew(NewTypes.FromDocument);
             GetViewPanel().ResizeEnd();
             HmServiceLocator.SetCurrentService<IEditableService>(document.FileName);
         }
@@ -1436,11 +1436,11 @@ namespace LanriLix.View.Wpf
                 return;
             }
 
-            NewTypes newType = NewTypes.NewDocument;
+            NewTypes newType = NewTypes.Default;
             if (isDisposedFlag)
             {
                 isDisposedFlag = false;
-                newType = NewTypes.ReConnect;
+                newType = NewTypes.FromDocument;
             }
 
             StartNew(newType);
@@ -1452,7 +1452,7 @@ namespace LanriLix.View.Wpf
                 viewPanel.Update();
             }
 
-            if (newType == NewTypes.NewDocument)
+            if (newType == NewTypes.Default)
             {
                 LoadComplete?.Invoke();
                 WhoisLoadComplete?.Invoke(this.GetHashCode());
@@ -1466,10 +1466,10 @@ namespace LanriLix.View.Wpf
         /// 새 클래스 초기화
         /// </summary>
         /// <param name="i_newType">새 타입</param>
-        public void StartNew(NewTypes i_newType = NewTypes.NewDocument)
+        public void StartNew(NewTypes i_newType = NewTypes.Default)
         {
             DravoTo document = null;
-            if (i_newType == NewTypes.NewDocument)
+            if (i_newType == NewTypes.Default)
             {
                 viewPanel.Graphics?.Dispose();
                 GetDocument()?.Dispose();
@@ -1504,7 +1504,7 @@ namespace LanriLix.View.Wpf
             GetDocument().EntityChanged += OnEntityChanged;
             GetDocument().PolylineVertexSelectionChanged += this.OnPolylineVertexSelectionChanged;
 
-            if (i_newType != NewTypes.ReConnect)
+            if (i_newType != NewTypes.FromDocument)
             {
                 document.Entities.LoadDatabase(false);
                 document.Blocks.LoadDatabase();

@@ -56,7 +56,7 @@ namespace LanriLix
 
     public enum GripPointType
     {
-        VerTex = 0,
+        VertexPoint = 0,
         MidPoint = 1,
         ArcPoint = 2,
         ControlPoint = 3

@@ -18,7 +18,7 @@ namespace LanriLix.View.Wpf.Controls.CheckingControls
         public double DeltaY { get; set; }
         public double DeltaZ { get; set; }
 
-        public DistControl(View view, DravoTo doc) : base(view, doc)
+        public DistControl(Teigha.GraphicsSystem.View view, DravoTo doc) : base(view, doc)
         {
 
         }

@@ -7,7 +7,7 @@ using System.Windows.Media;
 
 
 using HmGeometry;
-using LanriLix.DravoTo;
+using static LanriLix.DravoTo;
 using LanriLix.Entities;
 using Teigha.Geometry;
 using Teigha.DatabaseServices;
@@ -16,6 +16,7 @@ using Teigha.DatabaseServices;
 namespace LanriLix.View.Wpf
 {
     using EntityHandle = System.Int64;
+    using Key = System.Windows.Input.Key;
 
     /// <summary>
     /// ViewControlUI.xaml에 대한 상호 작용 논리

@@ -15,6 +15,7 @@ using Airhack;
 
 namespace LanriLix.GraphicsInterface
 {
+	using Key = System.Windows.Input.Key;
 	public class UserDefinedGripDrawingControl : DrawableImp
 	{
 		private LayoutHelperDevice layoutHelperDevice;

@@ -27,7 +27,7 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls {
                         geom.WorldLine(refPnt, MovePoint);
                     }
                     else {
-                        if (DrawingArcType == DrawingArcTypes.ThreePoint) {
+                        if (DrawingArcType == DrawingArcTypes.ThreePoints) {
                             geom.CircularArc(Points[0], refPnt, MovePoint, Teigha.GraphicsInterface.ArcType.ArcSimple);
                         }
                         else if (DrawingArcType == DrawingArcTypes.StartCenterEndPoint) {
