@@ -1,0 +1,6 @@
+// Stand-in for the Autodesk.AutoCAD.GraphicsInterface namespace (Autodesk AutoCAD .NET API, as called by CalreNo); not the real product.
+namespace Autodesk.AutoCAD.GraphicsInterface
+{
+  // CalreNo names this namespace in a using directive and calls nothing in it: the stand-in only declares it.
+  internal static class NamespaceDeclaration { }
+}
