@@ -18,7 +18,7 @@ namespace Teigha.DatabaseServices
 
     public ObjectId AppendAttribute(AttributeReference attribute)
     {
-      if (m_owner.Database == null) throw new Teigha.Runtime.Exception(ErrorStatus.NotInDatabase);
+      if (m_owner.Database == null) throw new Teigha.Runtime.Exception(ErrorStatus.NullObjectId);
       ObjectId id = m_owner.Database.AddDBObject(attribute, m_owner.ObjectId);
       m_ids.Add(id);
       return id;

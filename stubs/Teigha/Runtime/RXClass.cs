@@ -14,7 +14,7 @@ namespace Teigha.Runtime
       { "Polyline2d", "POLYLINE" }, { "Polyline3d", "POLYLINE" }, { "AttributeReference", "ATTRIB" },
       { "AttributeDefinition", "ATTDEF" }, { "BlockTableRecord", "BLOCK_RECORD" }, { "LayerTableRecord", "LAYER" },
       { "LinetypeTableRecord", "LTYPE" }, { "TextStyleTableRecord", "STYLE" }, { "RegAppTableRecord", "APPID" },
-      { "DimStyleTableRecord", "DIMSTYLE" }, { "DBDictionary", "DICTIONARY" },
+      { "DimStyleTableRecord", "DIMSTYLE" }, { "DBDictionary", "DICTIONARY" }, { "MLeader", "MULTILEADER" }, { "Table", "ACAD_TABLE" },
     };
 
     RXClass(Type type)

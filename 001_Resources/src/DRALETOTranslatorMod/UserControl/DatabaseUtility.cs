@@ -106,7 +106,7 @@ namespace PRIDAVAN
             using (var connection = new SQLiteConnection(connectionString))
             {
                 connection.Open();
-                foreach (string table in tables.Reverse())
+                foreach (string table in Enumerable.Reverse(tables))
                 {
                     using (var command = new SQLiteCommand("DROP TABLE IF EXISTS " + table, connection)) command.ExecuteNonQuery();
                 }
