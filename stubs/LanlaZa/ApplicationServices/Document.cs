@@ -48,21 +48,4 @@ namespace LanlaZa.ApplicationServices
 
     internal void CancelInput() => m_input.Clear();
   }
-
-  public sealed partial class DocumentLock : IDisposable
-  {
-    Document m_document;
-
-    internal DocumentLock(Document document)
-    {
-      m_document = document;
-      document.LockCount++;
-    }
-
-    public void Dispose()
-    {
-      if (m_document != null) m_document.LockCount--;
-      m_document = null;
-    }
-  }
 }
