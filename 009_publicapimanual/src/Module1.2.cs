@@ -10,16 +10,15 @@ using Teigha.GraphicsInterface;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe extern int GetRefCount(OdRefCounter* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe extern int IncrementRefCount(OdRefCounter* p0);
 
 	[DllImport("msvcrt.dll", EntryPoint = "memmove", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe extern void* memmove(void* p0, void* p1, uint p2);
 

@@ -47,17 +47,16 @@ using iv;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal static unsafe extern int xre(OdRefCounter* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal static unsafe extern int xrf(OdRefCounter* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	internal static unsafe extern void yrw(OdDbLoftOptions* A_0);

@@ -383,9 +383,6 @@ partial class Module1 {
         *(int*)self = (int)pObject;
         return self;
     }
-    internal static unsafe OdDbObject* GetDbObject(vu* self) {
-        return (OdDbObject*)(*(int*)self);
-    }
     internal static unsafe OdGiTransientManager* GetTransientManager(bjz* self) {
         return (OdGiTransientManager*)(*(int*)self);
     }

@@ -601,12 +601,6 @@ internal partial class Module1
 		return (cep.Buffer*)(*(int*)self - 16);
 	}
 
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool UseRealloc()
-	{
-		return false;
-	}
-
 	internal static unsafe void CopyConstructColors(OdCmColor* pDestination, OdCmColor* pSource, uint numElements)
 	{
 		if (numElements == 0)
@@ -836,11 +830,6 @@ internal partial class Module1
 	internal static unsafe void DestroyHighlightOverrule(OdDbHighlightOverrule* self)
 	{
 		aabd((OdRxOverrule*)self);
-	}
-
-	internal static unsafe void FreeOverruleMemory(void* p)
-	{
-		odrxFree(p);
 	}
 
 	[SecurityCritical]

@@ -9,24 +9,6 @@ using System.Security;
 internal unsafe partial class Module1
 {
     // Method declaration :
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal extern static int xre(OdRefCounter* p0);
-    // Method declaration :
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal extern static int xrf(OdRefCounter* p0);
-    // Method declaration :
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal extern static void odrxFree(void* p0);
-    // Method declaration :
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", ExactSpelling = false, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal extern static void xri(OdRxObject* p0);
-    // Method declaration :
     internal static void* @new(uint __unnamed000, void* _Where, pi.__clr_placement_new_t __unnamed002)
     {
         return ((void*)_Where);

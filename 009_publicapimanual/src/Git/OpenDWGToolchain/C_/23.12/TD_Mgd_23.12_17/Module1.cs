@@ -6,16 +6,10 @@ using System.Security;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int xre(OdRefCounter *p0);
-
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int xrf(OdRefCounter *p0);
-
-	[MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), SuppressUnmanagedCodeSecurity]
+	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.Cdecl, EntryPoint = "odrxFree", SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void odrxFree(void* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged), DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true), SuppressUnmanagedCodeSecurity]
+	[DllImport("TD_Mgd_23.12_18", CallingConvention = CallingConvention.ThisCall, EntryPoint = "xri", SetLastError = true), SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void xri(OdRxObject *p0);
 
 	internal unsafe static void otz(bkx* self, ushort* dest, ushort* source, uint len)
@@ -843,7 +837,7 @@ internal partial class Module1
 				int num2 = i + 1;
 				i = num2;
 			}
-			while (num2 < N);
+			while (i < N);
 		}
 		return array;
 	}
