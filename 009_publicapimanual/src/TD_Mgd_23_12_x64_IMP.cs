@@ -198,7 +198,7 @@ internal unsafe partial class Module1
 
   internal static unsafe void* @new(uint __unnamed000, void* _Where, gp.__clr_placement_new_t __unnamed002) => _Where;
 
-  internal static unsafe OdDb.ReferenceType ror(OdDbTypedId* a) => (OdDb.ReferenceType) *(int*) ((nint) a + 4L);
+  internal static unsafe OdDb.ReferenceType ror(OdDbTypedId* a) => (OdDb.ReferenceType) (*(int*) ((nint) a + 4L));
 
   internal static unsafe OdDbObjectId* ros(cbb* a, uint index)
   {

@@ -1,0 +1,5 @@
+// Stand-in for Teigha.DatabaseServices.BeginWblockEntireDatabaseEventArgs (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+namespace Teigha.DatabaseServices
+{
+    public unsafe partial class BeginWblockEntireDatabaseEventArgs { internal BeginWblockEntireDatabaseEventArgs(Teigha.DatabaseServices.Database p0) { } }
+}

@@ -1,0 +1,5 @@
+// Stand-in for Teigha.DatabaseServices.WblockNoticeEventArgs (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+namespace Teigha.DatabaseServices
+{
+    public unsafe partial class WblockNoticeEventArgs { internal WblockNoticeEventArgs(Teigha.DatabaseServices.Database p0) { } }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Teigha.Geometry.Scale3d (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+namespace Teigha.Geometry
+{
+    public unsafe partial struct Scale3d {
+        public double m_x;
+        public double m_y;
+        public double m_z;
+        internal Scale3d(double p0, double p1, double p2) { }
+    }
+}
