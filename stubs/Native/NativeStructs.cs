@@ -45,6 +45,8 @@ internal unsafe struct OdStringArray
 internal unsafe struct ParamsArray
 {
   internal byte* m_pData;
+
+  internal struct Buffer { }
 }
 
 /// <summary>The layouts a PDF export covers: their names.</summary>
@@ -53,10 +55,12 @@ internal struct ParamsHandle
   internal OdStringArray _NameArr;
 }
 
-/// <summary>A smart pointer to an engine object.</summary>
+/// <summary>A smart pointer to an engine object (m_pObject is the Module1 slices' name for the same pointer).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit)]
 internal unsafe struct OdRxObjectPtr
 {
-  internal OdRxObject* m_pRawPtr;
+  [System.Runtime.InteropServices.FieldOffset(0)] internal OdRxObject* m_pRawPtr;
+  [System.Runtime.InteropServices.FieldOffset(0)] internal OdRxObject* m_pObject;
 }
 
 /// <summary>AcArray of AcDbObjectId: the layer records of a layer group, as native object pointers (see NativeArray).</summary>

@@ -45,7 +45,7 @@ public unsafe partial struct OdAnsiString { }
 public unsafe partial struct OdAuditInfo { }
 public unsafe partial struct OdBaseFileBuf { }
 public unsafe partial struct OdBaseFileBufPtr { }
-public unsafe partial struct OdBaseObjectPtr { public OdRxObject* m_pObject; }
+public unsafe partial struct OdBaseObjectPtr { internal OdRxObject* m_pObject; }
 public unsafe partial struct OdBinaryData { }
 public unsafe partial struct OdCellRange { }
 public unsafe partial struct OdCmColor { }
@@ -75,13 +75,11 @@ public unsafe partial struct OdDbBlockReference { }
 public unsafe partial struct OdDbBlockTableRecord { }
 public unsafe partial struct OdDbCircle { }
 public unsafe partial struct OdDbCommandContext { }
-public unsafe partial struct OdDbCompoundObjectId { }
 public unsafe partial struct OdDbCurve { }
 public unsafe partial struct OdDbCurvePtr { }
 public unsafe partial struct OdDbDataCell { }
 public unsafe partial struct OdDbDataColumn { }
 public unsafe partial struct OdDbDataTable { }
-public unsafe partial struct OdDbDatabase { }
 public unsafe partial struct OdDbDatabasePtr { }
 public unsafe partial struct OdDbDatabaseReactor { }
 public unsafe partial struct OdDbDate { }
@@ -118,7 +116,6 @@ public unsafe partial struct OdDbGeoData { }
 public unsafe partial struct OdDbGeoPositionMarker { }
 public unsafe partial struct OdDbGeometryOverrule { }
 public unsafe partial struct OdDbGradientBackground { }
-public unsafe partial struct OdDbGraph { }
 public unsafe partial struct OdDbGraphNode { }
 public unsafe partial struct OdDbGripData { }
 public unsafe partial struct OdDbGripOperations { public enum DrawType {  } public enum GripStatus {  } }
@@ -151,8 +148,6 @@ public unsafe partial struct OdDbMInsertBlock { }
 public unsafe partial struct OdDbMLeader { }
 public unsafe partial struct OdDbMLeaderStyle { }
 public unsafe partial struct OdDbMPolygon { }
-public unsafe partial struct OdDbMText { }
-public unsafe partial struct OdDbMTextFragment { }
 public unsafe partial struct OdDbMaterial { }
 public unsafe partial struct OdDbMentalRayRenderSettings { }
 public unsafe partial struct OdDbMgdPointRef { }
@@ -254,7 +249,6 @@ public unsafe partial struct OdDbWipeout { }
 public unsafe partial struct OdDbXline { }
 public unsafe partial struct OdDbXrecord { }
 public unsafe partial struct OdDbXrefFullSubentPath { }
-public unsafe partial struct OdDbXrefGraph { }
 public unsafe partial struct OdDbXrefGraphNode { }
 public unsafe partial struct OdDwfExport { }
 public unsafe partial struct OdEdBaseIO { }
@@ -278,8 +272,6 @@ public unsafe partial struct OdFdFieldEvaluator { }
 public unsafe partial struct OdFdFieldEvaluatorLoader { }
 public unsafe partial struct OdFdFieldResult { }
 public unsafe partial struct OdFieldValue { }
-public unsafe partial struct OdFileDependencyInfo { }
-public unsafe partial struct OdFileDependencyManager { }
 public unsafe partial struct OdFlatMemStream { }
 public unsafe partial struct OdFont { }
 public unsafe partial struct OdFontServices { }
@@ -420,7 +412,6 @@ public unsafe partial struct OdGsDevice { }
 public unsafe partial struct OdGsLayoutHelper { }
 public unsafe partial struct OdGsModel { }
 public unsafe partial struct OdGsModule { }
-public unsafe partial struct OdGsPageParams { }
 public unsafe partial struct OdGsReactor { }
 public unsafe partial struct OdGsSelectionReactor { }
 public unsafe partial struct OdGsSimpleParam { }
@@ -455,10 +446,8 @@ public unsafe partial struct OdPsPlotStyleTable { }
 public unsafe partial struct OdRdFileBuf { public ulong m_nBufferEnd; public ulong m_nBufferPos; public int m_nInBuffer; }
 public unsafe partial struct OdRdFileBufPtr { }
 public unsafe partial struct OdRectangle3d { }
-public unsafe partial struct OdRefCounter { }
 public unsafe partial struct OdResBuf { }
 public enum OdResult { eOk, eKeyNotFound }
-public unsafe partial struct OdRxClass { }
 public unsafe partial struct OdRxDLinkerReactor { }
 public unsafe partial struct OdRxDictionary { }
 public unsafe partial struct OdRxDictionaryIterator { }
@@ -467,8 +456,6 @@ public unsafe partial struct OdRxEventReactor { }
 public unsafe partial struct OdRxIterator { }
 public unsafe partial struct OdRxModule { }
 public unsafe partial struct OdRxObjMod { }
-public unsafe partial struct OdRxObject { }
-public unsafe partial struct OdRxObjectPtr { public OdRxObject* m_pObject; }
 public unsafe partial struct OdRxOverrule { }
 public unsafe partial struct OdRxRasterServices { }
 public unsafe partial struct OdRxSystemServices { }
@@ -476,8 +463,6 @@ public unsafe partial struct OdRxVariant { }
 public unsafe partial struct OdSelectionSet { }
 public unsafe partial struct OdSelectionSetIterator { }
 public unsafe partial struct OdStreamBuf { }
-public unsafe partial struct OdString { }
-public unsafe partial struct OdStringArray { }
 public unsafe partial struct OdStringData { }
 public unsafe partial struct OdStringDataA { }
 public unsafe partial struct OdTimeStamp { }
@@ -487,8 +472,6 @@ public unsafe partial struct OdVariant { }
 public unsafe partial struct OdWrFileBuf { public int m_bAlwaysFlush; public byte m_buffer; public uint m_uBufferPos; }
 public unsafe partial struct OdWrFileBufPtr { }
 public enum OdXrefSubCommand { kAttach, kBind, kDetach, kOverlay, kPath, kReload, kResolve, kUnload, kXBind }
-public unsafe partial struct ParamsArray { public unsafe partial struct Buffer { } }
-public unsafe partial struct ParamsHandle { }
 public unsafe partial struct PdfExportPlacement { public unsafe partial struct __clr_placement_new_t { } }
 public unsafe partial struct PlacementScopeA { public unsafe partial struct __clr_placement_new_t { } }
 public unsafe partial struct PlacementScopeB { public unsafe partial struct __clr_placement_new_t { } }
@@ -523,7 +506,7 @@ public unsafe partial struct aaj { }
 public unsafe partial struct aak { }
 public unsafe partial struct aam { }
 public unsafe partial struct aan { }
-public unsafe partial struct aao { public OdDbDatabase* m_pDatabase; }
+public unsafe partial struct aao { internal OdDbDatabase* m_pDatabase; }
 public unsafe partial struct aau { }
 public unsafe partial struct aav { }
 public unsafe partial struct aay { public unsafe partial struct Buffer { } public unsafe partial struct reallocator { } }
@@ -767,9 +750,9 @@ public unsafe partial struct ayq { public OdEdCommandStack* m_pObject; }
 public unsafe partial struct ays { public OdEdCommand* m_pObject; }
 public unsafe partial struct az { public unsafe partial struct __clr_placement_new_t { } }
 public unsafe partial struct ba { public unsafe partial struct __clr_placement_new_t { } }
-public unsafe partial struct bav { public OdRefCounter m_Counter; }
+public unsafe partial struct bav { internal OdRefCounter m_Counter; }
 public unsafe partial struct bb { public unsafe partial struct __clr_placement_new_t { } }
-public unsafe partial struct bbf { public OdRefCounter m_Counter; }
+public unsafe partial struct bbf { internal OdRefCounter m_Counter; }
 public unsafe partial struct bbj { }
 public unsafe partial struct bc { public unsafe partial struct __clr_placement_new_t { } }
 public unsafe partial struct bcn { public unsafe partial struct Buffer { } public unsafe partial struct reallocator { } }
@@ -1058,7 +1041,7 @@ public unsafe partial struct cig { public unsafe partial struct Buffer { } }
 public unsafe partial struct cih { public unsafe partial struct Buffer { } }
 public unsafe partial struct cim { }
 public unsafe partial struct ck { public unsafe partial struct __clr_placement_new_t { } }
-public unsafe partial struct cmf { public OdRefCounter m_Counter; }
+public unsafe partial struct cmf { internal OdRefCounter m_Counter; }
 public unsafe partial struct co { public unsafe partial struct __clr_placement_new_t { } }
 public unsafe partial struct cp { public unsafe partial struct __clr_placement_new_t { } }
 public unsafe partial struct cq { public unsafe partial struct __clr_placement_new_t { } }
@@ -1113,8 +1096,8 @@ public unsafe partial struct dh { public unsafe partial struct __clr_placement_n
 public unsafe partial struct dhw { public unsafe partial struct Buffer { } public axg* m_pData; }
 public unsafe partial struct dhz { public void* m_pObject; }
 public unsafe partial struct dia { public void* m_pObject; public void* m_pReference; }
-public unsafe partial struct dib { public OdRefCounter m_Counter; }
-public unsafe partial struct dic { public OdRefCounter m_Counter; }
+public unsafe partial struct dib { internal OdRefCounter m_Counter; }
+public unsafe partial struct dic { internal OdRefCounter m_Counter; }
 public unsafe partial struct did { public void* m_handle; }
 public unsafe partial struct dih { public unsafe partial struct Buffer { } public OdLyRelExpr** m_pData; }
 public unsafe partial struct dii { public unsafe partial struct Buffer { } public System.IntPtr m_pData; }
@@ -1468,7 +1451,6 @@ namespace OdPs
 }
 namespace PDF3D_ENUMS
 {
-    public enum PRCCompressionLevel {  }
 }
 namespace Qualenix
 {
@@ -1481,21 +1463,15 @@ namespace System
 namespace TD_DWF_EXPORT
 {
     public enum DW_FORMAT {  }
-    public unsafe partial struct DwExportParams { }
-    public unsafe partial struct Dwf3dExportParams { }
     public unsafe partial struct DwfExportModule { }
-    public unsafe partial struct DwfPageData { }
     public enum DwfVersion {  }
-    public unsafe partial struct ImageResource { }
 }
 namespace TD_DWF_IMPORT
 {
-    public unsafe partial struct OdDwfImport { }
     public unsafe partial struct OdDwfImportModule { }
 }
 namespace TD_PDF_2D_EXPORT
 {
-    public unsafe partial struct PDFExportParams { public enum ColorPolicy {  } public enum ExportHatchesType {  } public enum PDFExportFlags {  } public enum PDFExportVersions {  } public enum PDF_A_mode {  } public enum PRCSupport {  } public enum SearchableTextType {  } }
     public unsafe partial struct PdfExportModule { }
 }
 namespace TD_STL_EXPORT
@@ -1668,7 +1644,7 @@ namespace pw
 }
 namespace q
 {
-    public unsafe partial struct CommandContext { public OdRxObject* m_pDataObj; public OdEdUserIO* m_pUserIO; }
+    public unsafe partial struct CommandContext { internal OdRxObject* m_pDataObj; public OdEdUserIO* m_pUserIO; }
 }
 namespace qb
 {

@@ -18,5 +18,10 @@ namespace Teigha.DatabaseServices
     public int LeftColumn { get; }
     public int BottomRow { get; }
     public int RightColumn { get; }
+
+    internal int mnTopRow => TopRow;
+    internal int mnLeftColumn => LeftColumn;
+    internal int mnBottomRow => BottomRow;
+    internal int mnRightColumn => RightColumn;
   }
 }

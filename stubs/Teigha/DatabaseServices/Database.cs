@@ -35,7 +35,7 @@ namespace Teigha.DatabaseServices
       m_store = (Store)NativeObjects.Target(unmanagedPointer);
     }
 
-    internal new unsafe OdDbDatabase* GetImpObj() => (OdDbDatabase*)UnmanagedObject.ToPointer();
+    internal new IntPtr GetImpObj() => UnmanagedObject;
 
     public override bool Equals(object obj) => obj is Database db && db.m_store == m_store;
 

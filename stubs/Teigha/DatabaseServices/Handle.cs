@@ -19,5 +19,9 @@ namespace Teigha.DatabaseServices
 
     /// <summary>Hexadecimal, upper case, no leading zeros.</summary>
     public override string ToString() => Value.ToString("X", CultureInfo.InvariantCulture);
+
+    internal unsafe Handle(OdDbHandle* handle) : this(*(long*)handle) { }
+
+    internal long m_Value => Value;
   }
 }

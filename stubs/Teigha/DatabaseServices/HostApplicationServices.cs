@@ -4,5 +4,7 @@ namespace Teigha.DatabaseServices
   public abstract partial class HostApplicationServices
   {
     public static Database WorkingDatabase { get; set; }
+
+    public Teigha.Runtime.DisposableWrapper NewProgressMeter() { throw new System.NotImplementedException(); }
   }
 }

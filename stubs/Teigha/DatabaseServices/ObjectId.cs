@@ -53,5 +53,11 @@ namespace Teigha.DatabaseServices
     public override int GetHashCode() => m_obj == null ? 0 : System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(m_obj);
 
     public override string ToString() => "(" + (m_obj == null ? "0" : Handle.Value.ToString()) + ")";
+
+    internal unsafe ObjectId(OdDbStub* stub) : this(new IntPtr(stub)) { }
+
+    internal unsafe ObjectId(OdDbObjectId* id) : this(*(IntPtr*)id) { }
+
+    internal int m_id => (int)(long)OldIdPtr;
   }
 }

@@ -9,5 +9,7 @@ namespace Teigha.DatabaseServices
     public ObjectIdCollection() { }
 
     public ObjectIdCollection(ObjectId[] ids) : base(new List<ObjectId>(ids)) { }
+
+    internal ObjectIdCollection(System.IntPtr p0, bool p1) { }
   }
 }

@@ -23,5 +23,7 @@ namespace Teigha.DatabaseServices
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
     public override string ToString() => "(" + string.Join(",", m_values) + ")";
+
+    internal ResultBuffer(System.IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
   }
 }

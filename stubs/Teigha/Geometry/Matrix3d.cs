@@ -138,5 +138,16 @@ namespace Teigha.Geometry
       foreach (double d in E) h = h * 31 + d.GetHashCode();
       return h;
     }
+
+    internal unsafe Matrix3d(OdGeMatrix3d* native)
+    {
+      m_e = new double[16];
+      for (int i = 0; i < 16; i++) m_e[i] = ((double*)native)[i];
+    }
+
+    public static unsafe void ToNative(OdGeMatrix3d* native, Matrix3d matrix)
+    {
+      for (int i = 0; i < 16; i++) ((double*)native)[i] = matrix.E[i];
+    }
   }
 }

@@ -31,5 +31,8 @@ namespace Teigha.Geometry
     public override string ToString() => ToString(null, null);
 
     public string ToString(string format, IFormatProvider provider) => "(" + X.ToString(format, provider) + "," + Y.ToString(format, provider) + ")";
+
+    internal double x => X;
+    internal double y => Y;
   }
 }

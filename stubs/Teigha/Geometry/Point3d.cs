@@ -54,5 +54,11 @@ namespace Teigha.Geometry
 
     public string ToString(string format, IFormatProvider provider) =>
       "(" + X.ToString(format, provider) + "," + Y.ToString(format, provider) + "," + Z.ToString(format, provider) + ")";
+
+    internal unsafe Point3d(OdGePoint3d* p) : this(((double*)p)[0], ((double*)p)[1], ((double*)p)[2]) { }
+
+    internal double x => X;
+    internal double y => Y;
+    internal double z => Z;
   }
 }

@@ -49,5 +49,8 @@ namespace Teigha.Geometry
     public override string ToString() => ToString(null, null);
 
     public string ToString(string format, IFormatProvider provider) => "(" + X.ToString(format, provider) + "," + Y.ToString(format, provider) + ")";
+
+    internal double m_x => X;
+    internal double m_y => Y;
   }
 }

@@ -74,5 +74,11 @@ namespace Teigha.Geometry
 
     public string ToString(string format, IFormatProvider provider) =>
       "(" + X.ToString(format, provider) + "," + Y.ToString(format, provider) + "," + Z.ToString(format, provider) + ")";
+
+    internal unsafe Vector3d(OdGeVector3d* v) : this(((double*)v)[0], ((double*)v)[1], ((double*)v)[2]) { }
+
+    internal double m_x => X;
+    internal double m_y => Y;
+    internal double m_z => Z;
   }
 }

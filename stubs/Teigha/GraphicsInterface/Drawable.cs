@@ -8,5 +8,10 @@ namespace Teigha.GraphicsInterface
     protected Drawable() { }
 
     protected internal Drawable(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
+
+    public int SubRegenSupportFlags() { throw new System.NotImplementedException(); }
+    public void SubViewportDraw(ImpViewportDraw p0) { throw new System.NotImplementedException(); }
+    public uint SubViewportDrawLogicalFlags(ImpViewportDraw p0) { throw new System.NotImplementedException(); }
+    public bool SubWorldDraw(ImpWorldDraw p0) { throw new System.NotImplementedException(); }
   }
 }

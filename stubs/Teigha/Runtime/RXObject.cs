@@ -17,5 +17,7 @@ namespace Teigha.Runtime
     internal unsafe OdRxObject* GetImpObj() => (OdRxObject*)UnmanagedObject.ToPointer();
 
     public virtual object Clone() => MemberwiseClone();
+
+    internal static unsafe RXObject Create(OdRxObject* p0) { throw new System.NotImplementedException(); }
   }
 }

@@ -9,5 +9,7 @@ namespace Teigha.Runtime
     protected StreamBuf() : base(NativeObjects.NewHandle(), false) { NativeObjects.Bind(UnmanagedObject, this); }
 
     internal abstract System.IO.Stream Stream { get; }
+
+    public uint ShareMode { get; set; }
   }
 }

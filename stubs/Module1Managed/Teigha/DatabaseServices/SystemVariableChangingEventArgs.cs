@@ -1,5 +1,0 @@
-// Stand-in for Teigha.DatabaseServices.SystemVariableChangingEventArgs (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
-namespace Teigha.DatabaseServices
-{
-    public unsafe partial class SystemVariableChangingEventArgs { internal SystemVariableChangingEventArgs(string p0) { } }
-}

@@ -1,0 +1,8 @@
+// Stand-in for Teigha.DatabaseServices.Extents2d (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+namespace Teigha.DatabaseServices
+{
+  public partial struct Extents2d
+  {
+    public Extents2d(double minX, double minY, double maxX, double maxY) { }
+  }
+}
