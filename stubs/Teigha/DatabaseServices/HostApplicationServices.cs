@@ -5,6 +5,6 @@ namespace Teigha.DatabaseServices
   {
     public static Database WorkingDatabase { get; set; }
 
-    public Teigha.Runtime.DisposableWrapper NewProgressMeter() { throw new System.NotImplementedException(); }
+    public virtual Teigha.Runtime.ProgressMeter NewProgressMeter() { throw new System.NotImplementedException(); }
   }
 }

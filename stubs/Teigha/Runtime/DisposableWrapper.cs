@@ -41,7 +41,5 @@ namespace Teigha.Runtime
 
     /// <summary>Frees the native block of a wrapper that owns one; a managed-only wrapper owns none.</summary>
     protected virtual void DeleteUnmanagedObject() { }
-
-    public unsafe OdDbHostAppProgressMeter* GetImpObj() { throw new System.NotImplementedException(); }
   }
 }
