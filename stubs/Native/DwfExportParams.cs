@@ -15,8 +15,8 @@ namespace TD_DWF_EXPORT
   [StructLayout(LayoutKind.Sequential, Size = 32)]
   internal struct Dwf3dExportParams { }
 
-  /// <summary>DwfPageData: layout name and other strings, thumbnail 40, preview 56, fonts 72.</summary>
-  [StructLayout(LayoutKind.Sequential, Size = 88)]
+  /// <summary>DwfPageData: layout name and other strings, thumbnail 40, preview 56, fonts 72; 76 bytes, the step the wrapper walks arrays of them by.</summary>
+  [StructLayout(LayoutKind.Sequential, Size = 76)]
   internal struct DwfPageData { }
 
   /// <summary>

@@ -15,9 +15,10 @@ internal partial class Module1
 
   internal static unsafe char* OdStringCStr(OdString* s) => NativeStrings.Buffer(s);
 
-  internal static unsafe OdString* OdStringArrayBegin(OdStringArray* a) => (OdString*)a->m_pData;
+  /// <summary>The font list of a DWF page (4 bytes at offset 72): the stand-in module embeds no fonts, so it is empty.</summary>
+  internal static unsafe OdString* OdStringArrayBegin(OdStringArray* a) => null;
 
-  internal static unsafe OdString* OdStringArrayEnd(OdStringArray* a) => (OdString*)NativeArray.End(a->m_pData, sizeof(OdString));
+  internal static unsafe OdString* OdStringArrayEnd(OdStringArray* a) => null;
 
   static unsafe byte* PageArrayData(DwfPageDataArray* a) => (byte*)s_dwfPageArrays[a->m_id].ToPointer();
 
