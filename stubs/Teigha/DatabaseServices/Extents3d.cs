@@ -1,7 +1,8 @@
-// Stand-in for Teigha.Geometry.Extents3d (ODA Teigha .NET API); not the real product.
+// Stand-in for Teigha.DatabaseServices.Extents3d (ODA Teigha .NET API); not the real product.
 using System;
+using Teigha.Geometry;
 
-namespace Teigha.Geometry
+namespace Teigha.DatabaseServices
 {
   public partial struct Extents3d
   {
@@ -13,6 +14,8 @@ namespace Teigha.Geometry
       MaxPoint = max;
       m_used = true;
     }
+
+    internal unsafe Extents3d(OdGeExtents3d* native) : this(new Point3d((OdGePoint3d*)native), new Point3d((OdGePoint3d*)((double*)native + 3))) { }
 
     public Point3d MinPoint { get; private set; }
 
