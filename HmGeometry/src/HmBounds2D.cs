@@ -39,6 +39,9 @@ namespace HmGeometry
             return 1;
         }
 
+        /// <summary>점과의 포함 관계: 0 밖, 2 안(경계 포함)</summary>
+        public int Include(HmPoint2D i_pt, double i_tol = Constants.Tolerance_LowLength) => Include(new HmBounds2D(i_pt, i_pt), i_tol);
+
         /// <summary>점을 포함하도록 넓힘</summary>
         public void Add(HmPoint2D i_pt)
         {

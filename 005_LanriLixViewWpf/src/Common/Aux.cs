@@ -1,5 +1,6 @@
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
+using Teigha.GraphicsInterface;
 using Teigha.GraphicsSystem;
 
 namespace LanriLix
@@ -10,7 +11,7 @@ namespace LanriLix
         /// <summary>Converts a device (window pixel) point to world coordinates; with <paramref name="i_isPlanar"/> the result lies in the XY plane.</summary>
         public static Point3d EyeToWorld(LayoutHelperDevice i_device, double i_x, double i_y, bool i_isPlanar = false)
         {
-            using (View view = i_device.ActiveView)
+            using (Teigha.GraphicsSystem.View view = i_device.ActiveView)
             {
                 Point3d point = new Point3d(i_x, i_y, 0).TransformBy(view.WorldToDeviceMatrix.Inverse());
                 return i_isPlanar ? new Point3d(point.X, point.Y, 0) : point;
@@ -20,7 +21,7 @@ namespace LanriLix
         /// <summary>Converts a world point to device (window pixel) coordinates; with <paramref name="i_isPlanar"/> the depth is dropped.</summary>
         public static Point3d WorldToEye(LayoutHelperDevice i_device, double i_x, double i_y, bool i_isPlanar = false)
         {
-            using (View view = i_device.ActiveView)
+            using (Teigha.GraphicsSystem.View view = i_device.ActiveView)
             {
                 Point3d point = new Point3d(i_x, i_y, 0).TransformBy(view.WorldToDeviceMatrix);
                 return i_isPlanar ? new Point3d(point.X, point.Y, 0) : point;
@@ -30,7 +31,7 @@ namespace LanriLix
         /// <summary>Turns the active view to look down the Z axis at its current target and stores it as the current viewport's view.</summary>
         public static void ActiveTopView(Database i_database, LayoutHelperDevice i_device)
         {
-            using (View view = i_device.ActiveView)
+            using (Teigha.GraphicsSystem.View view = i_device.ActiveView)
             {
                 Point3d target = view.Target;
                 double distance = (view.Position - target).Length;
@@ -52,7 +53,7 @@ namespace LanriLix
         /// <summary>Prepares the context's plot styles for display: the view shows the drawing as on screen, not as plotted.</summary>
         public static void PreparePlotstyles(Database i_database, ContextForDbDatabase i_context)
         {
-            i_context.IsPlotGeneration = false;
+            i_context.SetPlotGeneration(false);
         }
     }
 }

@@ -203,7 +203,7 @@ namespace LanriLix.GraphicsInterface
         {
             using (Database database = new Database(false, true))
             {
-                database.ReadDwgFile(dwgName, FileOpenMode.OpenForReadAndAllShare, true, "");
+                database.ReadDwgFile(dwgName, Teigha.DatabaseServices.FileOpenMode.OpenForReadAndAllShare, true, "");
                 using (Transaction tr = database.TransactionManager.StartTransaction())
                 {
                     BlockTable blocks = (BlockTable)tr.GetObject(database.BlockTableId, OpenMode.ForRead);
@@ -217,7 +217,7 @@ namespace LanriLix.GraphicsInterface
                             int steps = curve is Line ? 1 : 32;
                             for (int k = 0; k <= steps; k++)
                             {
-                                points.Add(curve.GetPointAtParameter(start + (end - start) * k / steps));
+                                points.Add(curve.GetGeCurve().EvaluatePoint(start + (end - start) * k / steps));
                             }
 
                             AddShape(key, points, false, (short)curve.ColorIndex, curve.Layer, LineWeight.width00);

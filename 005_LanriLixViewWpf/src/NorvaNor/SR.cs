@@ -39,7 +39,7 @@ namespace LanriLix
             return true;
         }
 
-        public override SelectionReactorResult Selected(PathNode A_0, Viewport A_1)
+        public override SelectionReactorResult Selected(PathNode A_0, Teigha.GraphicsInterface.Viewport A_1)
         {
             return SelectionReactorResult.kNotImplemented;
         }

@@ -44,7 +44,7 @@ namespace LanriLix
                     i_viewportDraw.SubEntityTraits.Color = 5;
                 }
                 i_viewportDraw.SubEntityTraits.FillType = FillType.FillAlways;
-                i_viewportDraw.SubEntityTraits.Transparency = new Transparency(179);
+                i_viewportDraw.SubEntityTraits.Transparency = new Teigha.Colors.Transparency(179);
                 var polygon = new Point3dCollection(new[] { points[0], mid1, points[1], mid2 });
                 i_viewportDraw.Geometry.Polygon(polygon);
                 i_viewportDraw.SubEntityTraits.Color = 7;

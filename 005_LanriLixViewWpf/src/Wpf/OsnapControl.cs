@@ -58,7 +58,7 @@ namespace LanriLix
             HmQuadTree<HmQuadTreeObject> qtree = doc.Entities.QuadTree;
             if (qtree != null)
             {
-                qtree.FindOSnapPoint(hp, SnapMode, distance, distance / 2, out HmPoint2D hsnap, out List<HmEntity> ents);
+                qtree.FindOSnapPoint(hp, (HmObjectSnapModes)SnapMode, distance, distance / 2, out HmPoint2D hsnap, out List<HmEntity> ents);
                 if (ents.Any())
                 {
                     ents = ents.OrderByDescending(ent => ent.Handle).ToList();

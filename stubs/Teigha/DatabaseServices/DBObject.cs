@@ -36,7 +36,9 @@ namespace Teigha.DatabaseServices
 
     public ObjectId ObjectId => m_db == null ? ObjectId.Null : new ObjectId(this);
 
-    public ObjectId Id => ObjectId;
+    public override ObjectId Id => ObjectId;
+
+    public override bool IsPersistent => true;
 
     public Handle Handle => m_handle;
 

@@ -3,5 +3,8 @@ namespace Teigha.GraphicsInterface
 {
   public enum ArcType
   {
+    ArcSimple = 0,
+    ArcSector = 1,
+    ArcChord = 2,
   }
 }

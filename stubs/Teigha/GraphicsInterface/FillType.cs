@@ -3,5 +3,7 @@ namespace Teigha.GraphicsInterface
 {
   public enum FillType
   {
+    FillAlways = 1,
+    FillNever = 2,
   }
 }

@@ -3,6 +3,6 @@ namespace Teigha.GraphicsSystem
 {
     public unsafe partial class SelectionReactor {
         public uint Selected(Teigha.GraphicsInterface.PathNode p0, Teigha.GraphicsInterface.ImpViewport p1) { throw new System.NotImplementedException(); }
-        public bool Selected(Teigha.GraphicsSystem.DrawableDesc p0) { throw new System.NotImplementedException(); }
+        public virtual bool Selected(Teigha.GraphicsSystem.DrawableDesc p0) { return true; }
     }
 }

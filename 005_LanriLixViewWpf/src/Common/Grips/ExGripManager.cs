@@ -223,8 +223,11 @@ namespace LanriLix
                     int segments = polyline.Closed ? polyline.NumberOfVertices : polyline.NumberOfVertices - 1;
                     for (int i = 0; i < segments; i++)
                     {
-                        bool isArc = polyline.GetBulgeAt(i) != 0;
-                        grips.Add(new ExGripData(i_id, i, polyline.GetPointAtParameter(i + 0.5), isArc ? GripPointType.ArcPoint : GripPointType.MidPoint));
+                        double bulge = polyline.GetBulgeAt(i);
+                        Point3d a = polyline.GetPoint3dAt(i), b = polyline.GetPoint3dAt((i + 1) % polyline.NumberOfVertices);
+                        // the middle of the segment: of the chord, moved onto the arc by half the bulge times the chord turned right
+                        Point3d middle = a + (b - a) / 2 + new Vector3d(b.Y - a.Y, a.X - b.X, 0) * (bulge / 2);
+                        grips.Add(new ExGripData(i_id, i, middle, bulge != 0 ? GripPointType.ArcPoint : GripPointType.MidPoint));
                     }
                     break;
                 case Line line:
@@ -235,7 +238,7 @@ namespace LanriLix
                 case Arc arc:
                     grips.Add(new ExGripData(i_id, 0, arc.StartPoint, GripPointType.VertexPoint));
                     grips.Add(new ExGripData(i_id, 1, arc.EndPoint, GripPointType.VertexPoint));
-                    grips.Add(new ExGripData(i_id, 2, arc.GetPointAtParameter((arc.StartParam + arc.EndParam) / 2), GripPointType.ArcPoint));
+                    grips.Add(new ExGripData(i_id, 2, arc.GetGeCurve().EvaluatePoint((arc.StartParam + arc.EndParam) / 2), GripPointType.ArcPoint));
                     grips.Add(new ExGripData(i_id, 3, arc.Center, GripPointType.ControlPoint));
                     break;
                 case Circle circle:
@@ -282,7 +285,7 @@ namespace LanriLix
                         // the arc through the two ends and the middle, with the moved grip in its new place
                         Point3d start = i_data.Index == 0 ? i_point : arc.StartPoint;
                         Point3d end = i_data.Index == 1 ? i_point : arc.EndPoint;
-                        Point3d middle = i_data.Index == 2 ? i_point : arc.GetPointAtParameter((arc.StartParam + arc.EndParam) / 2);
+                        Point3d middle = i_data.Index == 2 ? i_point : arc.GetGeCurve().EvaluatePoint((arc.StartParam + arc.EndParam) / 2);
                         if (CircleThrough(start, middle, end, out Point3d center))
                         {
                             arc.Center = center;

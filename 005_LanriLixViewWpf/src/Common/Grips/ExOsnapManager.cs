@@ -83,7 +83,7 @@ namespace LanriLix
 
         private static Point3d[] SnapPoints(Curve i_curve)
         {
-            Point3d middle = i_curve.GetPointAtParameter((i_curve.StartParam + i_curve.EndParam) / 2);
+            Point3d middle = i_curve.GetGeCurve().EvaluatePoint((i_curve.StartParam + i_curve.EndParam) / 2);
             switch (i_curve)
             {
                 case Circle circle:

@@ -184,7 +184,7 @@ namespace LanriLix
     }
 
     /// <summary>
-    /// ORBIT by dragging: from the view and point of <see cref="init"/>, each <see cref="setValue"/> turns the view about its target by angles
+    /// ORBIT by dragging: from the view and point of <see cref="init"/>, each <see cref="setValue"/> turns the camera about the target by angles
     /// proportional to the drag across the field (a full field width is half a turn); <see cref="reset"/> ends the drag.
     /// </summary>
     public class OrbitTracker
@@ -227,8 +227,8 @@ namespace LanriLix
             Vector3d delta = i_point - startPoint;
             double xAngle = -delta.DotProduct(eyeY) / fieldHeight * Math.PI;
             double yAngle = delta.DotProduct(eyeX) / fieldWidth * Math.PI;
-            view.SetView(position, target, upVector, fieldWidth, fieldHeight);
-            view.Orbit(xAngle, yAngle);
+            Matrix3d rotation = Matrix3d.Rotation(yAngle, eyeY, target) * Matrix3d.Rotation(xAngle, eyeX, target);
+            view.SetView(rotation * position, target, rotation * upVector, fieldWidth, fieldHeight);
             view.Invalidate();
         }
 

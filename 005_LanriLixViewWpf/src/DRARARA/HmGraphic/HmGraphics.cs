@@ -43,10 +43,10 @@ namespace LanriLix
 
 		public RenderModes RenderMode
 		{
-			get { return this.activeView.Mode; }
+			get { return (RenderModes)this.activeView.Mode; }
 			set
 			{
-				this.activeView.Mode = value;
+				this.activeView.Mode = (RenderMode)value;
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace LanriLix
 				vpView.LinetypeScaleMultiplier = 1.0;
 				double lwscale = this.viewPanel.Document.GetDatabase().LineWeightDisplay ? 0.55 : 0;
 				this.SetLineWeights(lwscale);
-				vpView.Mode = preset.RenderMode;
+				vpView.Mode = (RenderMode)preset.RenderMode;
 
 				this.GraphicsDevice.BackgroundColor = preset.BackgroundColor;
 

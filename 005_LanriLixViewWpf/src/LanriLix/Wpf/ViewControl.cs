@@ -1151,11 +1151,11 @@ namespace LanriLix.View.Wpf
         {
             get
             {
-                return GetDatabase().Measurement;
+                return (HmMeasurementValue)GetDatabase().Measurement;
             }
             set
             {
-                GetDatabase().Measurement = value;
+                GetDatabase().Measurement = (Teigha.DatabaseServices.MeasurementValue)value;
             }
         }
 

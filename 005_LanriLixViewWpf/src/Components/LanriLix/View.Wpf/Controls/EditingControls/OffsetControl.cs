@@ -57,12 +57,12 @@ public class OffsetControl : BaseEditingControl
                     dist = (offsetPnt2.X - offsetPnt1.X) * (MovePoint.Y - offsetPnt1.Y) - (offsetPnt2.Y - offsetPnt1.Y) * (MovePoint.X - offsetPnt1.X) > 0
                         ? dist
                         : -dist;
-                    Teigha.DatabaseServices.Entity offsetCurve = line.GetOffsetCurves(dist)[0];
+                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)line.GetOffsetCurves(dist)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
                 else if (entity is Teigha.DatabaseServices.Polyline poly)
                 {
-                    Teigha.DatabaseServices.Entity offsetCurve = poly.GetOffsetCurves(3)[0];
+                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)poly.GetOffsetCurves(3)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
                 else if (entity is Teigha.DatabaseServices.Arc arc)
@@ -71,7 +71,7 @@ public class OffsetControl : BaseEditingControl
                     dist = (MovePoint - arc.Center).Length - arc.Radius > 0
                         ? dist
                         : -dist;
-                    Teigha.DatabaseServices.Entity offsetCurve = arc.GetOffsetCurves(dist)[0];
+                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)arc.GetOffsetCurves(dist)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
                 else if (entity is Teigha.DatabaseServices.Circle circle)
@@ -79,7 +79,7 @@ public class OffsetControl : BaseEditingControl
                     dist = (MovePoint - circle.Center).Length - circle.Radius > 0
                         ? dist
                         : -dist;
-                    Teigha.DatabaseServices.Entity offsetCurve = circle.GetOffsetCurves(20)[0];
+                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)circle.GetOffsetCurves(20)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
 
