@@ -1,0 +1,47 @@
+using HmGeometry;
+
+namespace LanriLix.Entities
+{
+    /// <summary>정렬 치수: 두 치수보조선 점과 치수선 위치</summary>
+    public class HmAlignedDimension : HmDimension
+    {
+        public HmPoint3D XLine1Point { get; set; }
+
+        public HmPoint3D XLine2Point { get; set; }
+
+        public HmPoint3D DimLinePoint { get; set; }
+
+        public double Oblique { get; set; }
+    }
+
+    /// <summary>호 길이 치수</summary>
+    public class HmArcDimension : HmDimension
+    {
+        public HmArcDimension(HmPoint3D i_centerPoint, HmPoint3D i_xLine1Point, HmPoint3D i_xLine2Point, HmPoint3D i_arcPoint,
+            string i_dimensionText, string i_dimensionStyleName)
+        {
+            CenterPoint = i_centerPoint;
+            XLine1Point = i_xLine1Point;
+            XLine2Point = i_xLine2Point;
+            ArcPoint = i_arcPoint;
+            DimensionText = i_dimensionText;
+            DimensionStyleName = i_dimensionStyleName;
+        }
+
+        public HmPoint3D CenterPoint { get; set; }
+
+        public HmPoint3D XLine1Point { get; set; }
+
+        public HmPoint3D XLine2Point { get; set; }
+
+        public HmPoint3D ArcPoint { get; set; }
+    }
+
+    /// <summary>지름 치수: 원 위의 두 점</summary>
+    public class HmDiametricDimension : HmDimension
+    {
+        public HmPoint3D ChordPoint { get; set; }
+
+        public HmPoint3D FarChordPoint { get; set; }
+    }
+}

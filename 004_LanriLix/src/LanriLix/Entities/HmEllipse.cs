@@ -1,0 +1,35 @@
+using HmGeometry;
+
+namespace LanriLix.Entities
+{
+    public class HmEllipse : HmCurve
+    {
+        /// <param name="i_isArc">타원호 여부 (false면 닫힌 타원: 0 ~ 2π)</param>
+        public HmEllipse(bool i_isArc)
+        {
+            IsArc = i_isArc;
+        }
+
+        public HmEllipse(HmPlane3D i_plane, HmPoint3D i_center, double i_majorRadius, double i_minorRadius) : this(false)
+        {
+            Geometry = new HmEllipse3D(i_plane, i_center, i_majorRadius, i_minorRadius);
+        }
+
+        public bool IsArc { get; }
+
+        private HmEllipse3D Ellipse => (HmEllipse3D)Geometry;
+
+        public HmPoint3D Center => Ellipse.Center;
+
+        /// <summary>중심에서 장축 끝까지의 벡터</summary>
+        public HmVector3D MajorAxis => Ellipse.Plane.AxisX.Normal * Ellipse.MajorRadius;
+
+        public HmVector3D NormalAxis => Ellipse.Plane.AxisZ.Normal;
+
+        public double RadiusRatio => Ellipse.MinorRadius / Ellipse.MajorRadius;
+
+        public double StartAngle { get; set; }
+
+        public double EndAngle { get; set; } = System.Math.PI * 2;
+    }
+}

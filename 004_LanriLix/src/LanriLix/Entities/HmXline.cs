@@ -1,0 +1,17 @@
+using HmGeometry;
+
+namespace LanriLix.Entities
+{
+    /// <summary>무한선: 기준점과 두번째 점을 지난다.</summary>
+    public class HmXline : HmCurve
+    {
+        public HmXline(HmPoint3D i_basePoint, HmPoint3D i_secondPoint)
+        {
+            Geometry = new HmLine3D(i_basePoint, i_secondPoint);
+        }
+
+        public HmPoint3D BasePoint { get => ((HmLine3D)Geometry).StartPoint; set => ((HmLine3D)Geometry).StartPoint = value; }
+
+        public HmVector3D UnitDir => new HmVector3D(((HmLine3D)Geometry).StartPoint, ((HmLine3D)Geometry).EndPoint);
+    }
+}
