@@ -1,0 +1,9 @@
+using System;
+
+namespace LanriLix.Util
+{
+    public static class MathExtensions
+    {
+        public static double DegeeToRadian(double i_degree) => i_degree * Math.PI / 180.0;
+    }
+}
