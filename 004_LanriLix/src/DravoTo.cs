@@ -192,9 +192,9 @@ namespace LanriLix
                 var bnds = TextUtil.GetBounds(str, txtStyle.Font.TypeFace, hmPt, i_txtHgt);
                 HmText txtEnt = new HmText(hmPt, i_txtHgt, rotation, str);
                 if (((int)str[0]) >= 0x00AC00 && ((int)str[0]) < 0x00D800)
-                    txtEnt.Justify = LanriLix.Entities.AttachmentPoint.BottomCenter;
+                    txtEnt.Justify = Teigha.DatabaseServices.AttachmentPoint.BottomCenter;
                 else
-                    txtEnt.Justify = LanriLix.Entities.AttachmentPoint.MiddleLeft;
+                    txtEnt.Justify = Teigha.DatabaseServices.AttachmentPoint.MiddleLeft;
                 o_resList.Add(txtEnt);
                 nextLength += bnds.Width + i_spacing;
             }

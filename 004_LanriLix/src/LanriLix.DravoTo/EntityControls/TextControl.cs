@@ -91,7 +91,7 @@ internal class TextControl : EntityControl
 
         hmText.Justify = acText.Justify;
 
-        if (hmText.Justify == Entities.AttachmentPoint.BaseLeft)
+        if (hmText.Justify == AttachmentPoint.BaseLeft)
             hmText.Position = ConvertGeometry.ToHmPoint3d(acText.Position);
         else
             hmText.AlignmentPoint = ConvertGeometry.ToHmPoint3d(acText.AlignmentPoint);

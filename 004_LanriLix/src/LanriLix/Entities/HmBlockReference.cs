@@ -45,14 +45,17 @@ namespace LanriLix.Entities
 
         public override HmGEntity Geometry
         {
-            get => new HmGBlockRef(Name, Position, Rotation, ScaleX, ScaleY, ScaleZ);
+            get => new HmGBlockRef(Name, Position, Rotation, new HmVector3D(ScaleX, ScaleY, ScaleZ));
             set
             {
                 if (value is HmGBlockRef blockRef)
                 {
-                    Name = blockRef.Name;
+                    Name = blockRef.BlockName;
                     Position = blockRef.Position;
                     Rotation = blockRef.Rotation;
+                    ScaleX = blockRef.Scale.X;
+                    ScaleY = blockRef.Scale.Y;
+                    ScaleZ = blockRef.Scale.Z;
                 }
             }
         }

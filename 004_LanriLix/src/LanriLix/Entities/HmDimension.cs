@@ -36,7 +36,7 @@ namespace LanriLix.Entities
 
         public string AltUnit_Dimapost { get; set; }
 
-        public AnnotativeStates Annotative { get; set; }
+        public Teigha.DatabaseServices.AnnotativeStates Annotative { get; set; }
 
         public double? Arrow_Dimasz { get; set; }
 

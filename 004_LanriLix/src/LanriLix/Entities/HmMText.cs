@@ -45,7 +45,7 @@ namespace LanriLix.Entities
 
         public override HmGEntity Geometry
         {
-            get => new HmGText(Location, TextHeight, Rotation, Text ?? Contents);
+            get => new HmGText(Text ?? Contents, Location, TextHeight, Rotation);
             set
             {
                 if (value is HmGText text)

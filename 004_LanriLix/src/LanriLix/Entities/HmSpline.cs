@@ -19,7 +19,7 @@ namespace LanriLix.Entities
             FitTolerance = i_tolerance;
             ControlPointTolerance = i_tolerance;
             KnotTolerance = i_tolerance;
-            Knots = ClampedKnots(ControlPoints.Count, Degree);
+            Knots = i_spline.Knots;
         }
 
         public string Method => Geometry is HmGBSpline ? "CV" : "F";
@@ -47,16 +47,5 @@ namespace LanriLix.Entities
         public double ControlPointTolerance { get; set; }
 
         public double KnotTolerance { get; set; }
-
-        /// <summary>양 끝을 지나는 균일 매듭 벡터 (0이 degree+1개, 1이 degree+1개)</summary>
-        private static List<double> ClampedKnots(int i_controlPointCount, int i_degree)
-        {
-            var knots = new List<double>();
-            int inner = i_controlPointCount - i_degree - 1;
-            for (int i = 0; i <= i_degree; i++) knots.Add(0.0);
-            for (int i = 1; i <= inner; i++) knots.Add((double)i / (inner + 1));
-            for (int i = 0; i <= i_degree; i++) knots.Add(1.0);
-            return knots;
-        }
     }
 }

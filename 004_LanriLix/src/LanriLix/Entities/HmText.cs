@@ -40,7 +40,7 @@ namespace LanriLix.Entities
 
         public double? WidthFactor { get; set; }
 
-        public AnnotativeStates? Annotative { get; set; } = AnnotativeStates.False;
+        public Teigha.DatabaseServices.AnnotativeStates? Annotative { get; set; } = Teigha.DatabaseServices.AnnotativeStates.False;
 
         public HmVector3D Normal { get; set; } = new HmVector3D(0, 0, 1);
 
@@ -50,7 +50,7 @@ namespace LanriLix.Entities
 
         public override HmGEntity Geometry
         {
-            get => new HmGText(Position, Height, Rotation, TextString);
+            get => new HmGText(TextString, Position, Height, Rotation);
             set
             {
                 if (value is HmGText text)

@@ -197,7 +197,7 @@ namespace LanriLix
 
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
-                var appNames = Document.RegApps.GetNameList();
+                var appNames = Document.RegApps.ReadNames();
                 using (BlockTableRecord btr = tr.GetObject(db.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord)
                 {
                     foreach (ObjectId id in btr)

@@ -1,7 +1,7 @@
 using System;
 using Drawing = LanriLix.Entities;
 using HmGeometry;
-using ConvertGeometry;
+using static LanriLix.ConvertGeometry;
 using Teigha.Geometry;
 using Teigha.Colors;
 using Teigha.DatabaseServices;
