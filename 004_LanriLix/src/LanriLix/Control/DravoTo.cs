@@ -75,7 +75,7 @@ namespace LanriLix
                             
                             HmPath mainPath = lle.IsMainPath == true ? lle : lle.OppositePath;
                             visitedPathList.Add(mainPath);
-                            visitedObjects.Add(new HmQuadTreeObject(lle[0].Geometry, lle[0].Bounds));
+                            visitedObjects.Add(new HmQuadTreeObject(lle[0].Geometry, lle[0].Bounds, null));
                             foundPoly.AddVertex(lle[0].StartVertex.Position, lle[0].Bulge);
                             
                             lastLine = lle;
