@@ -7,6 +7,7 @@ using Teigha.Runtime;
 using Teigha.Geometry;
 using RENNEREN.Adapter.Lanvinex.Exceptions;
 using RENNEREN.Adapter.Lanvinex.Models;
+using Layout = Teigha.DatabaseServices.Layout;
 
 namespace RENNEREN.Adapter.Lanvinex.Extensions
 {

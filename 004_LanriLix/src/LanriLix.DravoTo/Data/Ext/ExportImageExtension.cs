@@ -35,7 +35,7 @@ namespace LanriLix
                     layoutHelperDevice.SetLogicalPalette(Device.LightPalette);
 
                     {
-                        using (var drawable = Aux.ActiveViewportId(database).GetObject(OpenMode.ForWrite))
+                        using (var drawable = RENNEREN.Adapter.Lanvinex.Extensions.TeighaExtension.ActiveViewportId(database).GetObject(OpenMode.ForWrite))
                         using (var viewportDataSetter = new AbstractViewportData(drawable))
                         using (var view = layoutHelperDevice.ViewAt(0))
                         {
@@ -53,13 +53,13 @@ namespace LanriLix
                                         if (!bOk || !(extents.GetMinimumPoint().X < extents.GetMaximumPoint().X) ||
                                                     !(extents.GetMinimumPoint().Y < extents.GetMaximumPoint().Y))
                                         {
-                                            bOk = Aux.GetLayoutExtents(database, view, ref extents);
+                                            bOk = RENNEREN.Adapter.Lanvinex.Extensions.TeighaExtension.TryGetLayoutExtents(database, view, ref extents);
                                         }
                                     }
                                     else if (!bOk)
                                     {
                                         //	If it fails for model space use entities extents
-                                        bOk = Aux.GetLayoutExtents(database, view, ref extents);
+                                        bOk = RENNEREN.Adapter.Lanvinex.Extensions.TeighaExtension.TryGetLayoutExtents(database, view, ref extents);
                                     }
 
                                     if (!bOk)

@@ -240,8 +240,8 @@ namespace LanriLix
                                 Export_Import.ExportBitmap(helperDevice, expParams.FileName);
                             }
 
-                            var leftTop     = Aux.EyeToWorld(helperDevice, 0, nHeight, false);
-                            var rightBottom = Aux.EyeToWorld(helperDevice, nWidth, 0, false );
+                            var leftTop     = EyeToWorld(helperDevice, 0, nHeight);
+                            var rightBottom = EyeToWorld(helperDevice, nWidth, 0);
 
                             capturedBound = new HmGeometry.HmBounds3D(new HmGeometry.HmPoint3D(leftTop.ToArray()),
                                                                          new HmGeometry.HmPoint3D(rightBottom.ToArray()));
@@ -354,7 +354,7 @@ namespace LanriLix
 
             using (var tr = database.TransactionManager.StartTransaction())
             {
-                using (var activeViewport = tr.GetObject(Aux.ActiveViewportId(database), OpenMode.ForWrite))
+                using (var activeViewport = tr.GetObject(RENNEREN.Adapter.Lanvinex.Extensions.TeighaExtension.ActiveViewportId(database), OpenMode.ForWrite))
                 {
                     AbstractViewPE abstractViewPE = new AbstractViewportData(activeViewport);
                     abstractViewPE.GetViewExtents(bound);
@@ -382,7 +382,7 @@ namespace LanriLix
         {
             using (Transaction transaction = database.TransactionManager.StartTransaction())
             {
-                var viewportId = Aux.ActiveViewportId(database);
+                var viewportId = RENNEREN.Adapter.Lanvinex.Extensions.TeighaExtension.ActiveViewportId(database);
                 using (var viewportTableRecord = transaction.GetObject(viewportId, OpenMode.ForWrite) as ViewportTableRecord)
                 {
                     using (var viewportPE = new AbstractViewPE(viewportTableRecord))

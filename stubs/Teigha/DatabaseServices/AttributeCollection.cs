@@ -1,0 +1,30 @@
+// Stand-in for Teigha.DatabaseServices.AttributeCollection (ODA Teigha .NET API); not the real product.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Teigha.DatabaseServices
+{
+  /// <summary>The attribute references of a block reference, in order; erased ones are skipped.</summary>
+  public partial class AttributeCollection : IEnumerable<ObjectId>
+  {
+    readonly BlockReference m_owner;
+    internal readonly List<ObjectId> Ids = new List<ObjectId>();
+
+    internal AttributeCollection(BlockReference owner) { m_owner = owner; }
+
+    public int Count => Ids.Count(id => !id.IsErased);
+
+    /// <summary>Makes the attribute resident, owned by the block reference.</summary>
+    public ObjectId AppendAttribute(AttributeReference attribute)
+    {
+      ObjectId id = m_owner.Database.AddDBObject(attribute, m_owner.ObjectId);
+      Ids.Add(id);
+      return id;
+    }
+
+    public IEnumerator<ObjectId> GetEnumerator() => Ids.Where(id => !id.IsErased).GetEnumerator();
+
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+  }
+}

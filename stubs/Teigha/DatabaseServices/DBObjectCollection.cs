@@ -1,0 +1,21 @@
+// Stand-in for Teigha.DatabaseServices.DBObjectCollection (ODA Teigha .NET API); not the real product.
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace Teigha.DatabaseServices
+{
+  /// <summary>A managed list of DBObject values.</summary>
+  public partial class DBObjectCollection : Collection<DBObject>, IDisposable
+  {
+    public DBObjectCollection() { }
+
+    public DBObjectCollection(int capacity) { }
+
+    public DBObjectCollection(DBObject[] values) : base(values.ToList()) { }
+
+    public DBObject[] ToArray() => this.ToList().ToArray();
+
+    public void Dispose() { }
+  }
+}

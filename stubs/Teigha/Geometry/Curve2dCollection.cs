@@ -1,0 +1,21 @@
+// Stand-in for Teigha.Geometry.Curve2dCollection (ODA Teigha .NET API); not the real product.
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace Teigha.Geometry
+{
+  /// <summary>A managed list of Curve2d values.</summary>
+  public partial class Curve2dCollection : Collection<Curve2d>, IDisposable
+  {
+    public Curve2dCollection() { }
+
+    public Curve2dCollection(int capacity) { }
+
+    public Curve2dCollection(Curve2d[] values) : base(values.ToList()) { }
+
+    public Curve2d[] ToArray() => this.ToList().ToArray();
+
+    public void Dispose() { }
+  }
+}

@@ -1,0 +1,21 @@
+// Stand-in for Teigha.Geometry.DoubleCollection (ODA Teigha .NET API); not the real product.
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace Teigha.Geometry
+{
+  /// <summary>A managed list of double values.</summary>
+  public partial class DoubleCollection : Collection<double>, IDisposable
+  {
+    public DoubleCollection() { }
+
+    public DoubleCollection(int capacity) { }
+
+    public DoubleCollection(double[] values) : base(values.ToList()) { }
+
+    public double[] ToArray() => this.ToList().ToArray();
+
+    public void Dispose() { }
+  }
+}

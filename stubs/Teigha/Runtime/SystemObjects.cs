@@ -1,0 +1,7 @@
+// Stand-in for Teigha.Runtime.SystemObjects (ODA Teigha .NET API); not the real product.
+namespace Teigha.Runtime
+{
+  public static partial class SystemObjects
+  {
+  }
+}
