@@ -8,5 +8,6 @@ namespace Teigha.Colors
     ByColor = 194,
     ByAci = 195,
     None = 200,
+    Other = 201,
   }
 }

@@ -1,7 +1,30 @@
 // Stand-in for Teigha.DatabaseServices.Layout (ODA Teigha .NET API); not the real product.
+using Teigha.Geometry;
+
 namespace Teigha.DatabaseServices
 {
+  /// <summary>A layout tab: its name, order and block (model or paper space), with its page setup.</summary>
   public partial class Layout : PlotSettings
   {
+    public string LayoutName { get; set; } = "";
+    public int TabOrder { get; set; }
+    public ObjectId BlockTableRecordId { get; internal set; }
+
+    /// <summary>The extents of the layout's entities.</summary>
+    public Extents3d Extents
+    {
+      get
+      {
+        Extents3d? all = null;
+        foreach (ObjectId id in (BlockTableRecord)BlockTableRecordId.Object)
+        {
+          Extents3d? e = (id.Object as Entity)?.Bounds;
+          if (!e.HasValue) continue;
+          if (all == null) all = e;
+          else { var a = all.Value; a.AddExtents(e.Value); all = a; }
+        }
+        return all ?? new Extents3d(Point3d.Origin, Point3d.Origin);
+      }
+    }
   }
 }

@@ -1,7 +1,11 @@
 // Stand-in for Teigha.DatabaseServices.LayoutManager (ODA Teigha .NET API); not the real product.
 namespace Teigha.DatabaseServices
 {
+  /// <summary>Layouts of the working database; the current one is the Model layout unless another was made current.</summary>
   public partial class LayoutManager : Teigha.Runtime.RXObject
   {
+    public static LayoutManager Current { get; } = new LayoutManager();
+
+    public string CurrentLayout { get; set; } = "Model";
   }
 }

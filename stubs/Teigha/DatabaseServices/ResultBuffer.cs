@@ -18,7 +18,9 @@ namespace Teigha.DatabaseServices
 
     public TypedValue[] AsArray() => m_values.ToArray();
 
-    public IEnumerator<TypedValue> GetEnumerator() => m_values.GetEnumerator();
+    public ResultBufferEnumerator GetEnumerator() => new ResultBufferEnumerator(m_values);
+
+    IEnumerator<TypedValue> IEnumerable<TypedValue>.GetEnumerator() => GetEnumerator();
 
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 

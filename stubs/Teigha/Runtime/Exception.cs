@@ -3,7 +3,7 @@ namespace Teigha.Runtime
 {
   public partial class Exception : System.Exception
   {
-    public Exception(ErrorStatus errorStatus) : base(errorStatus.ToString()) { ErrorStatus = errorStatus; }
+    public Exception(ErrorStatus errorStatus) : base("e" + errorStatus) { ErrorStatus = errorStatus; }
 
     public Exception(ErrorStatus errorStatus, string message) : base(message) { ErrorStatus = errorStatus; }
 

@@ -52,7 +52,7 @@ namespace LanriLix
                 hmEnt = new HmHatch();
                 if (hatch.BackgroundColor.IsNone)
                 {
-                    hmEnt.BackgroundColor = HmColor.FromColorIndex(ColorMethod.None, hatch.BackgroundColor.ColorIndex);
+                    hmEnt.BackgroundColor = HmColor.FromColorIndex(CColorMethod.None, hatch.BackgroundColor.ColorIndex);
                 }
                 else
                 {
@@ -91,7 +91,7 @@ namespace LanriLix
                     for (int i = 0; i < gradientColors.Length; i++)
                     {
                         CColor color = gradientColors[i].Color;
-                        array3[i] = new HmGradientColor(color.IsByColor ? HmColor.FromColor(color.ColorValue) : HmColor.FromColorIndex(ColorMethod.Other, color.ColorIndex), gradientColors[i].Value);
+                        array3[i] = new HmGradientColor(color.IsByColor ? HmColor.FromColor(color.ColorValue) : HmColor.FromColorIndex(CColorMethod.Other, color.ColorIndex), gradientColors[i].Value);
                     }
                     hmEnt.GradientColorArray = array3;
                 }

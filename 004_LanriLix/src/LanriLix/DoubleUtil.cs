@@ -1,6 +1,6 @@
 using System;
 
-namespace LanriLix.Util
+namespace LanriLix
 {
     public static class DoubleUtil
     {
