@@ -241,7 +241,7 @@ namespace LanriLix
 
                     using (GIRasterImageDesc tempRasterImage = new GIRasterImageDesc(100, 100))
                     {
-                        def.SetImage(tempRasterImage.UnmanagedObject, nint.Zero, true);
+                        def.SetImage(tempRasterImage.UnmanagedObject, IntPtr.Zero, true);
                     }
 
                     def.Unload(true);
