@@ -21,8 +21,8 @@ namespace LanriLix
         private readonly object lockObject = new object();
         private const int MaxInnerLoopCount = 100;
 
-        /// <summary>도면의 OLE 틀 객체 핸들</summary>
-        internal List<long> Ole2FrameIds { get; } = new List<long>();
+        /// <summary>도면의 OLE 틀 객체</summary>
+        internal ObjectIdCollection Ole2FrameIds { get; } = new ObjectIdCollection();
 
         /// <summary>지금 열린 실행 취소 기록이 있는지 (IsGroupMode 동안 이어 쓴다)</summary>
         private bool undoRecordOpen;

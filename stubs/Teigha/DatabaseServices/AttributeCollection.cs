@@ -6,7 +6,7 @@ using System.Linq;
 namespace Teigha.DatabaseServices
 {
   /// <summary>The attribute references of a block reference, in order; erased ones are skipped.</summary>
-  public partial class AttributeCollection : IEnumerable<ObjectId>
+  public partial class AttributeCollection : IEnumerable
   {
     readonly BlockReference m_owner;
     internal readonly List<ObjectId> Ids = new List<ObjectId>();
@@ -23,8 +23,7 @@ namespace Teigha.DatabaseServices
       return id;
     }
 
-    public IEnumerator<ObjectId> GetEnumerator() => Ids.Where(id => !id.IsErased).GetEnumerator();
-
-    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    /// <summary>Gives the ids (boxed), as the wrapper's collection does.</summary>
+    public IEnumerator GetEnumerator() => Ids.Where(id => !id.IsErased).ToList().GetEnumerator();
   }
 }

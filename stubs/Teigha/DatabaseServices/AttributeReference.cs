@@ -13,6 +13,12 @@ namespace Teigha.DatabaseServices
     public bool IsMTextAttribute { get; set; }
     public MText MTextAttribute { get; set; }
 
+    /// <summary>Brings the multiline attribute's location in line with the attribute's position.</summary>
+    public void UpdateMTextAttribute()
+    {
+      if (IsMTextAttribute && MTextAttribute != null) MTextAttribute.Location = Position;
+    }
+
     /// <summary>Takes the definition's text and settings, placed by the block transform.</summary>
     public void SetAttributeFromBlock(AttributeDefinition attributeDefinition, Matrix3d blockTransform)
     {

@@ -1,7 +1,17 @@
 // Stand-in for Teigha.DatabaseServices.IdMapping (ODA Teigha .NET API); not the real product.
+using System.Collections.Generic;
+
 namespace Teigha.DatabaseServices
 {
+  /// <summary>The ids of cloned objects: source id → pair (source, clone).</summary>
   public partial class IdMapping : Teigha.Runtime.DisposableWrapper
   {
+    readonly Dictionary<ObjectId, IdPair> m_pairs = new Dictionary<ObjectId, IdPair>();
+
+    public IdPair this[ObjectId key] => m_pairs[key];
+
+    public bool Contains(ObjectId key) => m_pairs.ContainsKey(key);
+
+    internal void Add(ObjectId key, ObjectId value) => m_pairs[key] = new IdPair(key, value, true);
   }
 }

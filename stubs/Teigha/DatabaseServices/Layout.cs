@@ -10,6 +10,18 @@ namespace Teigha.DatabaseServices
     public int TabOrder { get; set; }
     public ObjectId BlockTableRecordId { get; internal set; }
 
+    /// <summary>The viewports of the layout's block.</summary>
+    public ObjectIdCollection GetViewports()
+    {
+      var ids = new ObjectIdCollection();
+      foreach (ObjectId id in (BlockTableRecord)BlockTableRecordId.Object)
+        if (id.Object is Viewport) ids.Add(id);
+      return ids;
+    }
+
+    /// <summary>The first viewport of the layout (the paper-space view), or null.</summary>
+    public ObjectId CurrentViewportId => GetViewports().Count > 0 ? GetViewports()[0] : ObjectId.Null;
+
     /// <summary>The extents of the layout's entities.</summary>
     public Extents3d Extents
     {

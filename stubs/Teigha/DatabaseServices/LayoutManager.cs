@@ -7,5 +7,13 @@ namespace Teigha.DatabaseServices
     public static LayoutManager Current { get; } = new LayoutManager();
 
     public string CurrentLayout { get; set; } = "Model";
+
+    /// <summary>The id of the named layout in the working database, or null.</summary>
+    public ObjectId GetLayoutId(string name)
+    {
+      Database db = HostApplicationServices.WorkingDatabase;
+      var dict = db?.LayoutDictionaryId.Object as DBDictionary;
+      return dict != null && dict.Contains(name) ? dict.GetAt(name) : ObjectId.Null;
+    }
   }
 }

@@ -22,7 +22,15 @@ namespace Teigha.DatabaseServices
     public bool HasArrowHead { get; set; } = true;
     public bool IsSplined { get; set; }
     public ObjectId DimensionStyle { get; set; }
-    public string DimensionStyleName => DimensionStyle.IsNull ? "" : ((DimStyleTableRecord)DimensionStyle.Object).Name;
+    public string DimensionStyleName
+    {
+      get => DimensionStyle.IsNull ? "" : ((DimStyleTableRecord)DimensionStyle.Object).Name;
+      set
+      {
+        var table = Database?.DimStyleTableId.Object as DimStyleTable;
+        if (table != null && table.Has(value)) DimensionStyle = table[value];
+      }
+    }
     public ObjectId TextStyleId { get; set; }
     public double Dimasz { get; set; } = 0.18;
     public Color Dimclrd { get; set; } = Color.FromColorIndex(ColorMethod.ByBlock, 0);

@@ -13,6 +13,7 @@ namespace Teigha.DatabaseServices
   public partial class RasterImage : Image
   {
     Point2dCollection m_clip;
+    string m_name;
 
     public RasterImage() { }
 
@@ -35,8 +36,10 @@ namespace Teigha.DatabaseServices
     /// <summary>The key of the definition in the image dictionary.</summary>
     public string Name
     {
+      set => m_name = value;
       get
       {
+        if (m_name != null) return m_name;
         var dict = Def?.OwnerId.Object as DBDictionary;
         return dict?.Cast<DBDictionaryEntry>().FirstOrDefault(e => e.Value == ImageDefId).Key ?? System.IO.Path.GetFileNameWithoutExtension(Path);
       }

@@ -1,4 +1,6 @@
 // Stand-in for Teigha.Geometry.BoundBlock3d (ODA Teigha .NET API); not the real product.
+using Teigha.DatabaseServices;
+
 namespace Teigha.Geometry
 {
   /// <summary>An axis-aligned box: base point (minimum) and the three edge vectors along X, Y and Z.</summary>

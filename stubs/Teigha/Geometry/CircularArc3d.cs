@@ -19,6 +19,22 @@ namespace Teigha.Geometry
       EndAngle = endAngle;
     }
 
+    /// <summary>The arc from startPoint through point to endPoint.</summary>
+    public CircularArc3d(Point3d startPoint, Point3d point, Point3d endPoint)
+    {
+      Vector3d a = startPoint - endPoint, b = point - endPoint;
+      Vector3d axb = a.CrossProduct(b);
+      double den = 2 * axb.DotProduct(axb);
+      if (den < 1e-24) throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput, "Points are colinear");
+      Vector3d toCenter = (b * a.DotProduct(a) - a * b.DotProduct(b)).CrossProduct(axb) / den;
+      Center = endPoint + toCenter;
+      Normal = (point - startPoint).CrossProduct(endPoint - point).GetNormal();
+      ReferenceVector = (startPoint - Center).GetNormal();
+      Radius = Center.DistanceTo(startPoint);
+      StartAngle = 0;
+      EndAngle = AngleOf(endPoint);
+    }
+
     /// <summary>A unit vector perpendicular to n (the X axis for the Z axis).</summary>
     internal static Vector3d Perpendicular(Vector3d n)
     {

@@ -28,6 +28,11 @@ namespace Teigha.Geometry
     /// <summary>The parameter of the curve point nearest to point.</summary>
     public virtual double GetParameterOf(Point3d point) => ClosestParameter(point);
 
+    /// <summary>Whether point lies on the curve (within the global point tolerance).</summary>
+    public bool IsOn(Point3d point) => IsOn(point, Tolerance.Global);
+
+    public bool IsOn(Point3d point, Tolerance tolerance) => EvaluatePoint(ClosestParameter(point)).DistanceTo(point) <= Math.Max(tolerance.EqualPoint, 1e-9);
+
     public PointOnCurve3d GetClosestPointTo(Point3d point) => new PointOnCurve3d(this, ClosestParameter(point));
 
     internal virtual double ClosestParameter(Point3d point)

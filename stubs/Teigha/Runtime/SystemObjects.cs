@@ -3,5 +3,6 @@ namespace Teigha.Runtime
 {
   public static partial class SystemObjects
   {
+    public static DynamicLinker DynamicLinker { get; } = new DynamicLinker();
   }
 }

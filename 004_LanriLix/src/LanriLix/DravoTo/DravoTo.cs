@@ -241,7 +241,7 @@ public partial class DravoTo : IEditableService, IGBlockList, IDisposable
         {
             using (var btc = tr.GetObject(btid, OpenMode.ForRead) as BlockTableRecord)
             {
-                if (!btc.Name.StartsWith('*'))
+                if (!btc.Name.StartsWith("*"))
                 {
                     blockIdset.Add(btid);
                 }

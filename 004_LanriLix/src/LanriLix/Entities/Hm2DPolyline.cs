@@ -16,7 +16,15 @@ namespace LanriLix.Entities
         private HmPolyline2D Poly => (HmPolyline2D)Geometry;
 
         /// <summary>정점 위치 (고도 포함)</summary>
-        public List<HmPoint3D> Vertices => Poly.Vertices.Select(v => new HmPoint3D(v.X, v.Y, Poly.Elevation)).ToList();
+        public HmPoint3DCollection Vertices
+        {
+            get
+            {
+                var points = new HmPoint3DCollection();
+                foreach (var v in Poly.Vertices) points.Add(new HmPoint3D(v.Point.X, v.Point.Y, Poly.Elevation));
+                return points;
+            }
+        }
 
         public List<double> Bulges => Poly.Vertices.Select(v => v.Bulge).ToList();
 

@@ -13,6 +13,8 @@ namespace LanriLix.Entities
 
         public bool Closed { get => ((HmPolyline3D)Geometry).Closed; set => ((HmPolyline3D)Geometry).Closed = value; }
 
+        public System.Collections.Generic.List<HmPoint3D> Vertices => ((HmPolyline3D)Geometry).Vertices;
+
         public Poly3dType PolyType { get; set; }
     }
 }

@@ -44,6 +44,10 @@ namespace LanriLix.Entities
             }
         }
 
+        public HmPoint3D StartPoint => Arc.StartPoint;
+
+        public HmPoint3D EndPoint => Arc.EndPoint;
+
         public double Thickness { get; set; }
     }
 }

@@ -22,14 +22,14 @@ namespace LanriLix.Entities
         public HmPoint3D Center => Ellipse.Center;
 
         /// <summary>중심에서 장축 끝까지의 벡터</summary>
-        public HmVector3D MajorAxis => Ellipse.Plane.AxisX.Normal * Ellipse.MajorRadius;
+        public HmVector3D MajorAxis => Ellipse.Plane.AxisX.Normal * Ellipse.RadiusX;
 
         public HmVector3D NormalAxis => Ellipse.Plane.AxisZ.Normal;
 
-        public double RadiusRatio => Ellipse.MinorRadius / Ellipse.MajorRadius;
+        public double RadiusRatio => Ellipse.RadiusY / Ellipse.RadiusX;
 
-        public double StartAngle { get; set; }
+        public double StartAngle { get => Ellipse.StartAngle; set => Ellipse.StartAngle = value; }
 
-        public double EndAngle { get; set; } = System.Math.PI * 2;
+        public double EndAngle { get => Ellipse.EndAngle; set => Ellipse.EndAngle = value; }
     }
 }

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
-using System.Linq;
 using HmGeometry;
 
 namespace LanriLix.Entities
 {
     /// <summary>
-    /// 분할 메시. FaceArray는 Teigha 형식(면마다 정점 수 n 다음에 정점 번호 n개)이다.
+    /// 분할 메시. FaceArray는 Teigha 형식(면마다 정점 수 n 다음에 정점 번호 n개)이다. 형상은 삼각형 메시.
     /// </summary>
     public class HmSubDMesh : HmEntity
     {
@@ -14,11 +13,8 @@ namespace LanriLix.Entities
         public HmSubDMesh(HmMesh i_mesh)
         {
             Vertices.AddRange(i_mesh.Vertices);
-            foreach (var face in i_mesh.Faces)
-            {
-                FaceArray.Add(face.Length);
-                FaceArray.AddRange(face);
-            }
+            foreach (var tri in i_mesh.Triangles)
+                FaceArray.AddRange(new[] { 3, tri.V0, tri.V1, tri.V2 });
         }
 
         public List<HmPoint3D> Vertices { get; } = new List<HmPoint3D>();
@@ -33,8 +29,10 @@ namespace LanriLix.Entities
             get
             {
                 var mesh = new HmMesh { Vertices = Vertices };
+                // 면(정점 n개)을 첫 정점 기준 부채꼴 삼각형으로 나눈다.
                 for (int i = 0; i < FaceArray.Count; i += FaceArray[i] + 1)
-                    mesh.Faces.Add(FaceArray.Skip(i + 1).Take(FaceArray[i]).ToArray());
+                    for (int k = 2; k < FaceArray[i]; k++)
+                        mesh.Triangles.Add(new HmTriangle(FaceArray[i + 1], FaceArray[i + k], FaceArray[i + k + 1]));
                 return mesh;
             }
             set { }

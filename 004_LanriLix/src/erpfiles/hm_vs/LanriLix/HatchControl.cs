@@ -67,7 +67,7 @@ namespace LanriLix
                 if (hatch.HatchObjectType == Teigha.DatabaseServices.HatchObjectType.HatchObject)
                 {
                     hmEnt.PatternScale = hatch.PatternScale;
-                    hmEnt.PatternType = hatch.PatternType;
+                    hmEnt.PatternType = (LanriLix.Entities.HatchPatternType)hatch.PatternType;
                     hmEnt.PatternName = hatch.PatternName;
                     if (hatch.PatternType == Teigha.DatabaseServices.HatchPatternType.UserDefined)
                     {

@@ -1,7 +1,8 @@
-// Stand-in for Teigha.Geometry.Extents3d (ODA Teigha .NET API); not the real product.
+// Stand-in for Teigha.DatabaseServices.Extents3d (ODA Teigha .NET API); not the real product.
 using System;
+using Teigha.Geometry;
 
-namespace Teigha.Geometry
+namespace Teigha.DatabaseServices
 {
   public partial struct Extents3d
   {
