@@ -26,9 +26,9 @@ namespace Teigha.DatabaseServices
           if (!Skipped(f.FieldType)) yield return f;
     }
 
-    /// <summary>Links to the running session (database, transactions, native pointers, events) are not part of a drawing.</summary>
+    /// <summary>Links to the running session (database, transactions, native pointers, events, undo snapshots) are not part of a drawing.</summary>
     static bool Skipped(Type t) =>
-      t == typeof(Database) || t == typeof(IntPtr) || typeof(Delegate).IsAssignableFrom(t) || t == typeof(TransactionManager) || t == typeof(Database.Store);
+      t == typeof(List<XElement>) || t == typeof(Database) || t == typeof(IntPtr) || typeof(Delegate).IsAssignableFrom(t) || t == typeof(TransactionManager) || t == typeof(Database.Store);
 
     public static XElement Write(Database db, Database.Store store)
     {
