@@ -31,4 +31,11 @@ namespace Teigha.Colors
     public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
     public bool IsByColor => ColorMethod == ColorMethod.ByColor;
   }
+// Stand-in for Teigha.Colors.EntityColor (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+namespace Teigha.Colors
+{
+    public unsafe partial struct EntityColor {
+        internal EntityColor(OdCmEntityColor* p0) { }
+        internal EntityColor(int p0) { }
+    }
 }

@@ -24,4 +24,8 @@ namespace Teigha.Colors
     public bool IsByBlock => m_method == TransparencyMethod.ByBlock;
     public bool IsByLayer => m_method == TransparencyMethod.ByLayer;
   }
+// Stand-in for Teigha.Colors.Transparency (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+namespace Teigha.Colors
+{
+    public unsafe partial class Transparency { internal Transparency(OdCmTransparency* p0) { } }
 }

@@ -14,5 +14,9 @@ namespace Teigha.DatabaseServices
     public int FieldLength { get; set; }
     public bool IsMTextAttributeDefinition { get; set; }
     public MText MTextAttributeDefinition { get; set; }
+  /// <summary>The definition of an attribute (ATTDEF): a text with a tag.</summary>
+  public partial class AttributeDefinition : DBText
+  {
+    public AttributeDefinition() { }
   }
 }

@@ -37,5 +37,13 @@ namespace Teigha.DatabaseServices
       AlignmentPoint = attributeDefinition.AlignmentPoint;
       TransformBy(blockTransform);
     }
+namespace Teigha.DatabaseServices
+{
+  /// <summary>An attribute of a block reference (ATTRIB): a text with a tag.</summary>
+  public partial class AttributeReference : DBText
+  {
+    public AttributeReference() { }
+
+    public string Tag { get; set; } = "";
   }
 }

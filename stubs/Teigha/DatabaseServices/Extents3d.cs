@@ -15,6 +15,8 @@ namespace Teigha.DatabaseServices
       m_used = true;
     }
 
+    internal unsafe Extents3d(OdGeExtents3d* native) : this(new Point3d((OdGePoint3d*)native), new Point3d((OdGePoint3d*)((double*)native + 3))) { }
+
     public Point3d MinPoint { get; private set; }
 
     public Point3d MaxPoint { get; private set; }

@@ -3,5 +3,17 @@ namespace Teigha.DatabaseServices
 {
   public partial class MLeader : Entity
   {
+  /// <summary>A multileader (MULTILEADER) with multiline-text content; MText gives and takes a copy, as in Teigha.</summary>
+  public partial class MLeader : Entity
+  {
+    MText m_mtext = new MText();
+
+    public MLeader() { }
+
+    public MText MText
+    {
+      get => (MText)m_mtext.Clone();
+      set => m_mtext = (MText)value.Clone();
+    }
   }
 }
