@@ -22,8 +22,8 @@ public unsafe partial struct ExUndoControllerIterator { }
 public unsafe partial struct ExUndoControllerRecord { }
 public unsafe partial struct FileBufImpl { }
 public unsafe partial struct FileBufPlacement { public unsafe partial struct __clr_placement_new_t { } }
-public enum FileOpenMode { OpenForReadAndReadShare, OpenForReadAndWriteNoShare }
-public enum FileShareMode { kNone, kShareRead, kShareWrite, kShareReadWrite }
+internal enum FileOpenMode { OpenForReadAndReadShare, OpenForReadAndWriteNoShare }
+internal enum FileShareMode { kNone, kShareRead, kShareWrite, kShareReadWrite }
 public unsafe partial struct HINSTANCE__ { }
 public unsafe partial struct HKEY__ { }
 public unsafe partial struct HatchPlacement { public unsafe partial struct __clr_placement_new_t { } }

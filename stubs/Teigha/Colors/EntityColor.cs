@@ -2,7 +2,7 @@
 namespace Teigha.Colors
 {
   /// <summary>The compact colour of an entity: a method with an ACI index or RGB values.</summary>
-  public partial struct EntityColor
+  public unsafe partial struct EntityColor
   {
     public EntityColor(byte red, byte green, byte blue)
     {
@@ -30,12 +30,9 @@ namespace Teigha.Colors
     public bool IsByBlock => ColorMethod == ColorMethod.ByBlock;
     public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
     public bool IsByColor => ColorMethod == ColorMethod.ByColor;
+
+    internal EntityColor(OdCmEntityColor* p0) : this(ColorMethod.ByLayer, 256) { }
+
+    internal EntityColor(int p0) : this(ColorMethod.ByAci, (short)p0) { }
   }
-// Stand-in for Teigha.Colors.EntityColor (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
-namespace Teigha.Colors
-{
-    public unsafe partial struct EntityColor {
-        internal EntityColor(OdCmEntityColor* p0) { }
-        internal EntityColor(int p0) { }
-    }
 }

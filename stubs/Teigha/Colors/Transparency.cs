@@ -2,7 +2,7 @@
 namespace Teigha.Colors
 {
   /// <summary>Transparency by layer, by block, or by an alpha value (0 clear .. 255 opaque).</summary>
-  public partial struct Transparency
+  public unsafe partial struct Transparency
   {
     readonly TransparencyMethod m_method;
 
@@ -23,9 +23,7 @@ namespace Teigha.Colors
     public bool IsByAlpha => m_method == TransparencyMethod.ByAlpha;
     public bool IsByBlock => m_method == TransparencyMethod.ByBlock;
     public bool IsByLayer => m_method == TransparencyMethod.ByLayer;
+
+    internal Transparency(OdCmTransparency* p0) : this((byte)255) { }
   }
-// Stand-in for Teigha.Colors.Transparency (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
-namespace Teigha.Colors
-{
-    public unsafe partial class Transparency { internal Transparency(OdCmTransparency* p0) { } }
 }

@@ -25,30 +25,5 @@ namespace Teigha.DatabaseServices
 
     /// <summary>Gives the ids (boxed), as the wrapper's collection does.</summary>
     public IEnumerator GetEnumerator() => Ids.Where(id => !id.IsErased).ToList().GetEnumerator();
-using Teigha.Runtime;
-
-namespace Teigha.DatabaseServices
-{
-  /// <summary>The attributes of a block reference: objects of its database owned by the reference.</summary>
-  public partial class AttributeCollection : IEnumerable<ObjectId>
-  {
-    readonly BlockReference m_owner;
-    readonly List<ObjectId> m_ids = new List<ObjectId>();
-
-    internal AttributeCollection(BlockReference owner) { m_owner = owner; }
-
-    public int Count => m_ids.Count(id => !id.IsErased);
-
-    public ObjectId AppendAttribute(AttributeReference attribute)
-    {
-      if (m_owner.Database == null) throw new Teigha.Runtime.Exception(ErrorStatus.NullObjectId);
-      ObjectId id = m_owner.Database.AddDBObject(attribute, m_owner.ObjectId);
-      m_ids.Add(id);
-      return id;
-    }
-
-    public IEnumerator<ObjectId> GetEnumerator() => m_ids.Where(id => !id.IsErased).GetEnumerator();
-
-    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
   }
 }

@@ -4,6 +4,8 @@ namespace Teigha.DatabaseServices
   /// <summary>An attribute of a block definition: tag, prompt and default value (TextString).</summary>
   public partial class AttributeDefinition : DBText
   {
+    public AttributeDefinition() { }
+
     public string Tag { get; set; } = "";
     public string Prompt { get; set; } = "";
     public bool Constant { get; set; }
@@ -14,9 +16,5 @@ namespace Teigha.DatabaseServices
     public int FieldLength { get; set; }
     public bool IsMTextAttributeDefinition { get; set; }
     public MText MTextAttributeDefinition { get; set; }
-  /// <summary>The definition of an attribute (ATTDEF): a text with a tag.</summary>
-  public partial class AttributeDefinition : DBText
-  {
-    public AttributeDefinition() { }
   }
 }

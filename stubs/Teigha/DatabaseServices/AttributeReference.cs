@@ -6,6 +6,8 @@ namespace Teigha.DatabaseServices
   /// <summary>An attribute value of a block reference.</summary>
   public partial class AttributeReference : DBText
   {
+    public AttributeReference() { }
+
     public string Tag { get; set; } = "";
     public bool Invisible { get; set; }
     public bool LockPositionInBlock { get; set; }
@@ -37,13 +39,5 @@ namespace Teigha.DatabaseServices
       AlignmentPoint = attributeDefinition.AlignmentPoint;
       TransformBy(blockTransform);
     }
-namespace Teigha.DatabaseServices
-{
-  /// <summary>An attribute of a block reference (ATTRIB): a text with a tag.</summary>
-  public partial class AttributeReference : DBText
-  {
-    public AttributeReference() { }
-
-    public string Tag { get; set; } = "";
   }
 }

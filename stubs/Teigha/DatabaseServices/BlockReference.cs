@@ -8,11 +8,6 @@ namespace Teigha.DatabaseServices
   /// <summary>An insert of a block at a position, scaled and rotated about the Z axis; its attributes are objects it owns.</summary>
   public partial class BlockReference : Entity
   {
-  /// <summary>An insert of a block (INSERT) and its attributes.</summary>
-  public partial class BlockReference : Entity
-  {
-    AttributeCollection m_attributes;
-
     public BlockReference(Point3d position, ObjectId blockTableRecord)
     {
       Position = position;
@@ -91,12 +86,5 @@ namespace Teigha.DatabaseServices
       copy.AttributeCollection = new AttributeCollection(copy);
       return copy;
     }
-    }
-
-    public Point3d Position { get; set; }
-
-    public ObjectId BlockTableRecord { get; set; }
-
-    public AttributeCollection AttributeCollection => m_attributes ?? (m_attributes = new AttributeCollection(this));
   }
 }

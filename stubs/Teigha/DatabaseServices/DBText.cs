@@ -60,13 +60,5 @@ namespace Teigha.DatabaseServices
       Height *= y.Length;
       Rotation = Math.Atan2(x.Y, x.X);
     }
-namespace Teigha.DatabaseServices
-{
-  /// <summary>Single-line text (TEXT), its string as a plain property.</summary>
-  public partial class DBText : Entity
-  {
-    public DBText() { }
-
-    public string TextString { get; set; } = "";
   }
 }

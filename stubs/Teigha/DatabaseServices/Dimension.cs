@@ -149,11 +149,5 @@ namespace Teigha.DatabaseServices
     public double TextRotation { get; set; }
     public ObjectId TextStyleId { get; set; }
     public bool UsingDefaultTextPosition { get; set; } = true;
-namespace Teigha.DatabaseServices
-{
-  /// <summary>The base of the dimensions (DIMENSION): the text override ("" = measurement, "&lt;&gt;" stands for it).</summary>
-  public abstract partial class Dimension : Entity
-  {
-    public string DimensionText { get; set; } = "";
   }
 }

@@ -3,6 +3,13 @@ namespace Teigha.DatabaseServices
 {
   public partial struct Extents2d
   {
-    public Extents2d(double minX, double minY, double maxX, double maxY) { }
+    public Extents2d(double minX, double minY, double maxX, double maxY)
+    {
+      MinPoint = new Teigha.Geometry.Point2d(minX, minY);
+      MaxPoint = new Teigha.Geometry.Point2d(maxX, maxY);
+    }
+
+    public Teigha.Geometry.Point2d MinPoint { get; }
+    public Teigha.Geometry.Point2d MaxPoint { get; }
   }
 }

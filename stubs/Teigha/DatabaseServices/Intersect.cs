@@ -1,5 +1,4 @@
 // Stand-in for Teigha.DatabaseServices.Intersect (ODA Teigha .NET API); not the real product.
-// Stand-in for Teigha.DatabaseServices.Intersect (ODA Teigha .NET API); not the real product. Only the members used.
 namespace Teigha.DatabaseServices
 {
   public enum Intersect

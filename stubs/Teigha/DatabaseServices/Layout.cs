@@ -6,6 +6,10 @@ namespace Teigha.DatabaseServices
   /// <summary>A layout tab: its name, order and block (model or paper space), with its page setup.</summary>
   public partial class Layout : PlotSettings
   {
+    public Layout() { }
+
+    internal Layout(System.IntPtr p0, bool p1) { }
+
     public string LayoutName { get; set; } = "";
     public int TabOrder { get; set; }
     public ObjectId BlockTableRecordId { get; internal set; }
@@ -39,8 +43,4 @@ namespace Teigha.DatabaseServices
       }
     }
   }
-// Stand-in for Teigha.DatabaseServices.Layout (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
-namespace Teigha.DatabaseServices
-{
-    public unsafe partial class Layout : Teigha.DatabaseServices.PlotSettings { internal Layout(System.IntPtr p0, bool p1) { } }
 }

@@ -1,8 +1,6 @@
 // Stand-in for Teigha.DatabaseServices.MLeader (ODA Teigha .NET API); not the real product.
 namespace Teigha.DatabaseServices
 {
-  public partial class MLeader : Entity
-  {
   /// <summary>A multileader (MULTILEADER) with multiline-text content; MText gives and takes a copy, as in Teigha.</summary>
   public partial class MLeader : Entity
   {

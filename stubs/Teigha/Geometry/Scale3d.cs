@@ -4,26 +4,21 @@ namespace Teigha.Geometry
   /// <summary>Scale factors along X, Y and Z.</summary>
   public partial struct Scale3d
   {
+    public double m_x;
+    public double m_y;
+    public double m_z;
+
     public Scale3d(double x, double y, double z)
     {
-      X = x;
-      Y = y;
-      Z = z;
+      m_x = x;
+      m_y = y;
+      m_z = z;
     }
 
     public Scale3d(double factor) : this(factor, factor, factor) { }
 
-    public double X { get; }
-    public double Y { get; }
-    public double Z { get; }
+    public double X => m_x;
+    public double Y => m_y;
+    public double Z => m_z;
   }
-// Stand-in for Teigha.Geometry.Scale3d (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
-namespace Teigha.Geometry
-{
-    public unsafe partial struct Scale3d {
-        public double m_x;
-        public double m_y;
-        public double m_z;
-        internal Scale3d(double p0, double p1, double p2) { }
-    }
 }

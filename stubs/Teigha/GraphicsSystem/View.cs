@@ -5,15 +5,6 @@ using Teigha.Geometry;
 
 namespace Teigha.GraphicsSystem
 {
-  /// <summary>The normalized part of the device a view covers: (0,0) to (1,1).</summary>
-  public partial struct Extents2d
-  {
-    public Extents2d(Point2d min, Point2d max) { MinPoint = min; MaxPoint = max; }
-
-    public Point2d MinPoint { get; }
-    public Point2d MaxPoint { get; }
-  }
-
   /// <summary>
   /// A view of a device looking down at a target (plan views only): the field width and height in drawing units fill
   /// the device. World → eye moves the target to the origin; eye → normalized divides by half the field; normalized →
@@ -30,7 +21,8 @@ namespace Teigha.GraphicsSystem
     public double FieldWidth { get; private set; } = 1;
     public double FieldHeight { get; private set; } = 1;
     public RenderMode Mode { get; set; } = RenderMode.k2DOptimized;
-    public Extents2d Viewport => new Extents2d(new Point2d(0, 0), new Point2d(1, 1));
+    /// <summary>The normalized part of the device the view covers: (0,0) to (1,1).</summary>
+    public Extents2d Viewport => new Extents2d(0, 0, 1, 1);
 
     public void SetView(Point3d position, Point3d target, Vector3d upVector, double fieldWidth, double fieldHeight)
     {
@@ -73,8 +65,4 @@ namespace Teigha.GraphicsSystem
       return new System.Drawing.PointF((float)s.X, (float)(Device.Height - s.Y));
     }
   }
-// Stand-in for Teigha.GraphicsSystem.View (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
-namespace Teigha.GraphicsSystem
-{
-    public unsafe partial class View : Teigha.Runtime.RXObject { public OdGsView* GetImpObj() { throw new System.NotImplementedException(); } }
 }

@@ -48,7 +48,7 @@ namespace LanriLix
 
                                     //	Get view extents
                                     bool bOk = viewPE.GetViewExtents(extents);
-                                    if (drawable is Viewport viewport && viewport.Number == 1)
+                                    if (drawable is Teigha.DatabaseServices.Viewport viewport && viewport.Number == 1)
                                     {
                                         if (!bOk || !(extents.GetMinimumPoint().X < extents.GetMaximumPoint().X) ||
                                                     !(extents.GetMinimumPoint().Y < extents.GetMaximumPoint().Y))
