@@ -2,30 +2,28 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices
 {
-  /// <summary>The attributes of a block reference: objects of its database owned by the reference.</summary>
-  public partial class AttributeCollection : IEnumerable<ObjectId>
+  /// <summary>The attribute references of a block reference, in order; erased ones are skipped.</summary>
+  public partial class AttributeCollection : IEnumerable
   {
     readonly BlockReference m_owner;
-    readonly List<ObjectId> m_ids = new List<ObjectId>();
+    internal readonly List<ObjectId> Ids = new List<ObjectId>();
 
     internal AttributeCollection(BlockReference owner) { m_owner = owner; }
 
-    public int Count => m_ids.Count(id => !id.IsErased);
+    public int Count => Ids.Count(id => !id.IsErased);
 
+    /// <summary>Makes the attribute resident, owned by the block reference.</summary>
     public ObjectId AppendAttribute(AttributeReference attribute)
     {
-      if (m_owner.Database == null) throw new Teigha.Runtime.Exception(ErrorStatus.NullObjectId);
       ObjectId id = m_owner.Database.AddDBObject(attribute, m_owner.ObjectId);
-      m_ids.Add(id);
+      Ids.Add(id);
       return id;
     }
 
-    public IEnumerator<ObjectId> GetEnumerator() => m_ids.Where(id => !id.IsErased).GetEnumerator();
-
-    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    /// <summary>Gives the ids (boxed), as the wrapper's collection does.</summary>
+    public IEnumerator GetEnumerator() => Ids.Where(id => !id.IsErased).ToList().GetEnumerator();
   }
 }

@@ -1,7 +1,11 @@
-// Stand-in for Teigha.DatabaseServices.Intersect (ODA Teigha .NET API); not the real product. Only the members used.
+// Stand-in for Teigha.DatabaseServices.Intersect (ODA Teigha .NET API); not the real product.
 namespace Teigha.DatabaseServices
 {
   public enum Intersect
   {
+    OnBothOperands,
+    ExtendThis,
+    ExtendArgument,
+    ExtendBoth,
   }
 }

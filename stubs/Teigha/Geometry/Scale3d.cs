@@ -1,10 +1,24 @@
-// Stand-in for Teigha.Geometry.Scale3d (ODA Teigha .NET API); not the real product. Only the members the Module1 slices call.
+// Stand-in for Teigha.Geometry.Scale3d (ODA Teigha .NET API); not the real product.
 namespace Teigha.Geometry
 {
-    public unsafe partial struct Scale3d {
-        public double m_x;
-        public double m_y;
-        public double m_z;
-        internal Scale3d(double p0, double p1, double p2) { }
+  /// <summary>Scale factors along X, Y and Z.</summary>
+  public partial struct Scale3d
+  {
+    public double m_x;
+    public double m_y;
+    public double m_z;
+
+    public Scale3d(double x, double y, double z)
+    {
+      m_x = x;
+      m_y = y;
+      m_z = z;
     }
+
+    public Scale3d(double factor) : this(factor, factor, factor) { }
+
+    public double X => m_x;
+    public double Y => m_y;
+    public double Z => m_z;
+  }
 }
