@@ -9,7 +9,7 @@ namespace Teigha.GraphicsSystem
         public bool Erase(int p0) { throw new System.NotImplementedException(); }
         public void EraseAll() { throw new System.NotImplementedException(); }
         public void InsertView(int p0, Teigha.GraphicsSystem.View p1) { throw new System.NotImplementedException(); }
-        public void Invalidate() { throw new System.NotImplementedException(); }
+        public void Invalidate() { IsValid = false; }
         public void Invalidate(System.Drawing.Rectangle p0) { throw new System.NotImplementedException(); }
         public void OnDisplayChange(int p0, int p1, int p2) { throw new System.NotImplementedException(); }
         public void OnRealizeBackgroundPalette() { throw new System.NotImplementedException(); }
