@@ -49,11 +49,6 @@ namespace LanriLix.GraphicsInterface
                     }
                     break;
                 default:
-                    if (keyChar == '\b')
-                    {
-                        goto case Key.BackSpace;
-                    }
-
                     if (keyChar >= ' ')
                     {
                         Text += keyChar;

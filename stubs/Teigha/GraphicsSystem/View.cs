@@ -8,7 +8,7 @@ namespace Teigha.GraphicsSystem
   /// <summary>
   /// A view of a device looking down at a target (plan views only): the field width and height in drawing units fill
   /// the device. World → eye moves the target to the origin; eye → normalized divides by half the field; normalized →
-  /// screen maps [-1, 1] to [0, device size] with Y upward.
+  /// screen maps [-1, 1] to [0, device size] with Y downward, as window and bitmap pixels.
   /// </summary>
   public partial class View : Teigha.Runtime.RXObject
   {
@@ -54,7 +54,7 @@ namespace Teigha.GraphicsSystem
 
     public Matrix3d ProjectionMatrix => Scale(2 / FieldWidth, 2 / FieldHeight);
 
-    public Matrix3d ScreenMatrix => Matrix3d.Displacement(new Vector3d(Device.Width / 2.0, Device.Height / 2.0, 0)) * Scale(Device.Width / 2.0, Device.Height / 2.0);
+    public Matrix3d ScreenMatrix => Matrix3d.Displacement(new Vector3d(Device.Width / 2.0, Device.Height / 2.0, 0)) * Scale(Device.Width / 2.0, -Device.Height / 2.0);
 
     static Matrix3d Scale(double x, double y) => new Matrix3d(new double[] { x, 0, 0, 0, 0, y, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
 
@@ -62,7 +62,7 @@ namespace Teigha.GraphicsSystem
     internal System.Drawing.PointF ToPixel(Point3d world)
     {
       Point3d s = ScreenMatrix * (ProjectionMatrix * (ViewingMatrix * world));
-      return new System.Drawing.PointF((float)s.X, (float)(Device.Height - s.Y));
+      return new System.Drawing.PointF((float)s.X, (float)s.Y);
     }
   }
 }

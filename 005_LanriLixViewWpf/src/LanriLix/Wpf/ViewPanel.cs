@@ -416,7 +416,8 @@ namespace LanriLix.View.Wpf
             Key key = ChangeKey(e.Key == System.Windows.Input.Key.System ? e.SystemKey : e.Key);
             if (Editor != null && key != Key.None)
             {
-                Editor.KeyDownEvent(key, Special());
+                // Backspace also goes to the editor as the character that deletes typed input
+                Editor.KeyDownEvent(key, Special(), key == Key.BackSpace ? '\b' : '\0');
                 e.Handled = true;
             }
         }
@@ -431,7 +432,7 @@ namespace LanriLix.View.Wpf
 
             foreach (char chr in e.Text)
             {
-                if (chr >= ' ' || chr == '\b')
+                if (chr >= ' ')
                 {
                     Editor.KeyDownEvent(Key.None, Special(), chr);
                 }
