@@ -66,7 +66,7 @@ namespace LanriLix.GraphicsInterface
 
         protected override void Dispose(bool disposing)
         {
-            if (view != null && !view.IsDisposed)
+            if (view != null)
             {
                 view.Erase(this);
                 view.Invalidate();

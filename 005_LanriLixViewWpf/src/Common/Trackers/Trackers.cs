@@ -52,7 +52,7 @@ namespace LanriLix
         /// <summary>Takes the tracker out of the view.</summary>
         protected void Finish()
         {
-            if (view != null && !view.IsDisposed)
+            if (view != null)
             {
                 view.Erase(this);
                 view.Invalidate();
@@ -216,7 +216,7 @@ namespace LanriLix
 
         public void setValue(Point3d i_point)
         {
-            if (view == null || view.IsDisposed)
+            if (view == null)
             {
                 return;
             }
