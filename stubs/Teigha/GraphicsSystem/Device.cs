@@ -50,7 +50,11 @@ namespace Teigha.GraphicsSystem
     public View ViewAt(int viewIndex) => m_views[viewIndex];
     public View ActiveView => m_views[0];
 
-    public void Update() { }
+    /// <summary>Draws the transient drawables of every view (View.LastFrame); the database graphics are drawn by Render.</summary>
+    public void Update()
+    {
+      foreach (View view in m_views) view.DrawTransients();
+    }
 
     public Bitmap GetSnapshot(Rectangle area)
     {

@@ -24,6 +24,26 @@ namespace Teigha.GraphicsSystem
     /// <summary>World to device pixels.</summary>
     public Matrix3d WorldToDeviceMatrix => ScreenMatrix * ProjectionMatrix * ViewingMatrix;
 
+    /// <summary>The primitives the transient drawables drew at the device's last update.</summary>
+    public IReadOnlyList<Teigha.GraphicsInterface.Geometry.Primitive> LastFrame { get; private set; } = new List<Teigha.GraphicsInterface.Geometry.Primitive>();
+
+    /// <summary>Has each transient drawable draw: its world part and, when it asks for one, its viewport part (in this view's transforms).</summary>
+    internal void DrawTransients()
+    {
+      var frame = new List<Teigha.GraphicsInterface.Geometry.Primitive>();
+      var viewport = new Teigha.GraphicsInterface.Viewport { WorldToEyeTransform = ViewingMatrix, EyeToWorldTransform = ViewingMatrix.Inverse() };
+      foreach (Drawable drawable in m_drawables.ToList())
+      {
+        if (drawable.IsDisposed) continue;
+        var traits = new SubEntityTraits();
+        var geometry = new ViewportGeometry { Traits = traits, Viewport = viewport };
+        geometry.Draw(drawable);
+        frame.AddRange(geometry.Primitives);
+      }
+
+      LastFrame = frame;
+    }
+
     /// <summary>Adds a transient drawable to the view.</summary>
     public void Add(Drawable sceneGraph)
     {
