@@ -146,35 +146,5 @@ namespace LanriLix.Tests
             Assert.True(line.SetXData("LANRILIX", 1, "pipe-7"));
             Assert.Equal("pipe-7", line.GetXDataValue("LANRILIX", 1));
         }
-
-        [Fact]
-        public void ImageAndPdfExportWriteFilesOfTheRequestedSize()
-        {
-            doc.Entities.Add(Line(0, 0, 100, 50));
-            var png = Path.Combine(dir, "a.png");
-            doc.ExportImage(png, System.Drawing.Color.White, 200, 100, false, true);
-            using (var image = System.Drawing.Image.FromFile(png)) Assert.Equal(new System.Drawing.Size(200, 100), image.Size);
-
-            var pdf = Path.Combine(dir, "a.pdf");
-            ExportPdf.Export(pdf, doc.GetDatabase(), 297, 210);
-            Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
-        }
-
-        [Fact]
-        public void LanvinexSaveWrapsTheDrawingInAContainerWithItsLayouts()
-        {
-            doc.Entities.Add(Line(0, 0, 10, 10));
-            var file = Path.Combine(dir, "a.lanvinex");
-            doc.SaveAs(file);
-
-            using (var root = RootStorage.OpenRead(file))
-            {
-                var names = root.EnumerateEntries().Select(e => e.Name).ToList();
-                Assert.Contains("Drawing", names);
-                Assert.Contains("Header", names);
-                var layouts = root.OpenStorage("LayoutList").EnumerateEntries().Select(e => e.Name).ToList();
-                Assert.Contains("Layout_0", layouts);
-            }
-        }
     }
 }

@@ -32,15 +32,17 @@ namespace Teigha.DatabaseServices
 
     public RXClass ObjectClass => m_obj == null ? null : RXObject.GetClass(m_obj.GetType());
 
-    /// <summary>Opens the object through the database's top transaction.</summary>
+    /// <summary>Opens the object through the database's top transaction, else on its own (the caller disposes it).</summary>
     public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 
     public DBObject GetObject(OpenMode mode, bool openErased)
     {
       if (m_obj == null) throw new Teigha.Runtime.Exception(ErrorStatus.NullObjectId);
       Transaction tr = m_obj.Database?.TransactionManager.TopTransaction;
-      if (tr == null) throw new Teigha.Runtime.Exception(ErrorStatus.NoActiveTransactions);
-      return tr.GetObject(this, mode, openErased);
+      if (tr != null) return tr.GetObject(this, mode, openErased);
+      if (IsErased && !openErased) throw new Teigha.Runtime.Exception(ErrorStatus.WasErased);
+      m_obj.Open(mode);
+      return m_obj;
     }
 
     public int CompareTo(ObjectId other) => Handle.Value.CompareTo(other.Handle.Value);

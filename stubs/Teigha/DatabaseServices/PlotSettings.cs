@@ -15,8 +15,8 @@ namespace Teigha.DatabaseServices
     public bool ModelType { get; set; }
     public string PlotConfigurationName { get; internal set; } = "None";
     public string CanonicalMediaName { get; internal set; } = "ISO_A4_(297.00_x_210.00_MM)";
-    /// <summary>Paper size in millimetres (X the width of the paper as fed, Y its height).</summary>
-    public Point2d PlotPaperSize { get; internal set; } = new Point2d(210, 297);
+    /// <summary>Paper size in millimetres, as the media name gives it (X its width, Y its height).</summary>
+    public Point2d PlotPaperSize { get; internal set; } = new Point2d(297, 210);
     public string CurrentStyleSheet { get; internal set; } = "";
     public PlotRotation PlotRotation { get; set; }
     public bool PlotPlotStyles { get; set; } = true;

@@ -45,7 +45,7 @@ namespace Teigha.DatabaseServices
       plotSettings.CanonicalMediaName = mediaName;
       Match m = Regex.Match(mediaName, @"\(([\d.]+)_x_([\d.]+)_MM\)");
       if (m.Success)
-        plotSettings.PlotPaperSize = new Point2d(double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture), double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture));
+        plotSettings.PlotPaperSize = new Point2d(double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture));
     }
 
     public void SetCurrentStyleSheet(PlotSettings plotSettings, string styleSheetName) => plotSettings.CurrentStyleSheet = styleSheetName;

@@ -206,8 +206,8 @@ namespace RENNEREN.Adapter.Lanvinex.Models
       this.PlotStyles = layout.PlotPlotStyles;
       this.PlotTransparency = layout.PlotTransparency;
       this.ShadePlotType = Convert.ToInt32(layout.ShadePlot);
-      this.PrintPaperWidth = layout.PlotPaperSize.Y;
-      this.PrintPaperHeight = layout.PlotPaperSize.X;
+      this.PrintPaperWidth = layout.PlotPaperSize.X;
+      this.PrintPaperHeight = layout.PlotPaperSize.Y;
       this.IsPaperLandscape = (layout.PlotRotation == PlotRotation.Degrees090) || (layout.PlotRotation == PlotRotation.Degrees270);
       this.IsPaperReversal = (layout.PlotRotation == PlotRotation.Degrees180) || (layout.PlotRotation == PlotRotation.Degrees270);
       this.IsPaperPixel = layout.PlotConfigurationName.Contains("PublishToWeb JPG") || layout.PlotConfigurationName.Contains("PublishToWeb PNG");

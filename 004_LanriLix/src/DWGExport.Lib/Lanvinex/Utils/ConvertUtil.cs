@@ -30,7 +30,7 @@ namespace RENNEREN.Adapter.Lanvinex.Utils
                 return null;
             }
 
-            using (MemoryStream ms = new MemoryStream(binary))
+            MemoryStream ms = new MemoryStream(binary);
             {
                 Bitmap bitmap = new Bitmap(ms);
                 return bitmap;
