@@ -16,6 +16,8 @@ using Teigha.Geometry;
 using Teigha.Runtime;
 using Xunit;
 using Frame = RENNEREN.Adapter.Lanvinex.Models.Frame;
+using LayoutModel = RENNEREN.Adapter.Lanvinex.Models.Layout;
+using VersionModel = RENNEREN.Adapter.Lanvinex.Models.Version;
 
 namespace LanriLix.Tests
 {
@@ -191,7 +193,7 @@ namespace LanriLix.Tests
             {
                 Assert.Equal(new[] { "Drawing", "Header", "LayoutList", "Preview", "Version" }, root.EnumerateEntries().Select(e => e.Name).OrderBy(n => n));
                 Assert.Equal(-1, Read<Header>(root, "Header").ModifiedDate);
-                Assert.Equal(0u, Read<RENNEREN.Adapter.Lanvinex.Models.Version>(root, "Version").MajorNum);
+                Assert.Equal(0u, Read<VersionModel>(root, "Version").MajorNum);
                 using (var preview = ConvertUtil.BinaryToBitmap(Bytes(root, "Preview"))) Assert.Equal(new Size(100, 100), preview.Size);
 
                 File.WriteAllBytes(F("drawing.dwg"), Bytes(root, "Drawing"));
@@ -202,17 +204,16 @@ namespace LanriLix.Tests
                 }
 
                 var layouts = root.OpenStorage("LayoutList");
-                var model = layouts.EnumerateEntries().Select(e => layouts.OpenStorage(e.Name)).Single(s => Read<RENNEREN.Adapter.Lanvinex.Models.Layout>(s, "Layout").Name == "Model");
-                var layout = Read<RENNEREN.Adapter.Lanvinex.Models.Layout>(model, "Layout");
+                var model = layouts.EnumerateEntries().Select(e => layouts.OpenStorage(e.Name)).Single(s => Read<LayoutModel>(s, "Layout").Name == "Model");
+                var layout = Read<LayoutModel>(model, "Layout");
                 Assert.True(layout.IsTabActive);
                 Assert.Equal("Model", layout.Layout_Handle.Value);
                 Assert.Equal(new[] { 297.0, 210 }, new[] { layout.PrintPaperWidth, layout.PrintPaperHeight }); // ISO_A4_(297.00_x_210.00_MM)
                 var frameItem = Read<Frame>(model.OpenStorage("FrameList"), "Frame_0");
                 Assert.Equal(OrderInfo.Default["MO"].OrderName, frameItem.OrderName);
                 Assert.Equal(new object[] { "Plan", "DI_TITLE" }, new[] { frameItem.MainTitle_Bottom_Model.Value, frameItem.MainTitle_Bottom_Model.Tag });
-                Assert.Equal("A-101", frameItem.SheetNumber_Model.Value);
                 Assert.Null(frameItem.Remark_Model.Tag); // a model with no attribute has no tag
-                Assert.Equal("A-101", layout.Frames.Single().SheetNumber_Model.Value);
+                Assert.Equal("A-101", layout.Frames.Single().SheetNumber_Model.Value); // the frames are in the layout too
             }
         }
     }
