@@ -35,7 +35,7 @@ namespace LanriLix
 
             if (i_thisList.Document.Copy(i_thisList, i_dispVec, out var copiedEnts) == false || copiedEnts == null)
                 return false;
-            o_copiedEnts = copiedEnts.Cast<HmEntity>() as List<HmEntity>;
+            o_copiedEnts = copiedEnts.Cast<HmEntity>().ToList();
             return true;
         }
 
