@@ -80,5 +80,117 @@ namespace LanriLix.Tests
                 Assert.Equal(2, pline.GetEndWidthAt(1));
             }
         }
+
+        static HmPoint3D P(double x, double y) => new HmPoint3D(x, y, 0);
+
+        [Fact]
+        public void ExtendReachesTheNearestBoundaryAtThePickedEnd()
+        {
+            var line = Line(0, 0, 5, 0);
+            var poly = Poly(false, 2, 3, 5, 3, 5, 8);
+            var wallRight = Line(10, -5, 10, 5);
+            var wallLeft = Line(0, -5, 0, 10);
+            doc.Entities.AddRange(new List<HmEntity> { line, poly, wallRight, wallLeft });
+
+            Assert.True(doc.Extend(new[] { line }, new[] { wallRight }, new[] { P(4, 0) }));
+            Near(10, 0, Get<HmLine>(line).EndPoint);
+            Assert.True(doc.Entities.Query(new[] { poly.Handle }).Extend(new List<HmEntity> { wallLeft }, new List<HmPoint3D> { P(2.5, 3) }));
+            Assert.True(Get<HmPolyline>(poly).GetVertices()[0].Point.Equals(new HmPoint2D(0, 3)));
+        }
+
+        [Fact]
+        public void TrimCutsThePickedPieceAndTrimAllAndTrimRegionCutAtThePolygon()
+        {
+            var host = Line(0, 0, 10, 0);
+            host.ColorIndex = 3;
+            var cutter = Line(5, -5, 5, 5);
+            var circle = new HmCircle(P(30, 30), 1);
+            doc.Entities.AddRange(new List<HmEntity> { host, cutter, circle });
+
+            Assert.True(doc.Trim(new[] { host }, new[] { cutter }, new[] { P(8, 0) }, out var trimmed));
+            var piece = (HmLine)trimmed.Cast<HmEntity>().Single();
+            Near(5, 0, piece.EndPoint);
+            Assert.Equal(3, piece.ColorIndex);
+
+            // the region query reads the QTree that LoadDatabase fills
+            foreach (var ent in new HmEntity[] { host, circle })
+                doc.Entities.QTree.Add(new QTreeObject(new System.Drawing.RectangleF((float)ent.Bounds.xMin, (float)ent.Bounds.yMin, (float)ent.Bounds.Width, (float)ent.Bounds.Height), doc.ChangeHandleToObjectId(ent.Handle)));
+            var square = new HmPolyline2D { Closed = true, Vertices = { new HmVertex2D(2, -1), new HmVertex2D(4, -1), new HmVertex2D(4, 1), new HmVertex2D(2, 1) } };
+            Assert.True(doc.Entities.TrimRegion(new System.Drawing.RectangleF(-1, -1, 50, 50), square, true, out var keep, out var del, out var cut));
+            Assert.Equal(circle.Handle, keep.Single().Handle);
+            Assert.Equal(host.Handle, del.Single().Handle);
+            Assert.Equal(new[] { 0.0, 4.0 }, cut.Cast<HmLine>().Select(l => l.StartPoint.X).OrderBy(x => x));
+
+            Assert.True(doc.TrimAll(square, false));
+            Assert.Equal(new[] { 2.0, 4.0 }, doc.Entities.ToList().OfType<HmLine>().SelectMany(l => new[] { l.StartPoint.X, l.EndPoint.X }).Distinct().OrderBy(x => x));
+            Assert.Empty(doc.Entities.ToList().OfType<HmCircle>());
+        }
+
+        [Fact]
+        public void OffsetMakesParallelCurvesOfEachKind()
+        {
+            var line = Line(0, 0, 10, 0);
+            var arc = new HmArc(P(0, 0), 5, 0, Math.PI / 2);
+            var circle = new HmCircle(P(0, 0), 3);
+            var square = Poly(true, 0, 0, 10, 0, 10, 10, 0, 10);
+            doc.Entities.AddRange(new List<HmEntity> { line, arc, circle, square });
+
+            Assert.True(doc.Offset(new List<long> { line.Handle, arc.Handle, circle.Handle, square.Handle }, 2, out var handles));
+            var res = handles.Select(h => doc.Entities.GetEntityByHandle(h)).ToList();
+            Near(10, -2, ((HmLine)res[0]).EndPoint);
+            Assert.Equal(7, ((HmArc)res[1]).Radius, 9);
+            Assert.Equal(5, ((HmCircle)res[2]).Radius, 9);
+            Assert.Equal(new[] { -2.0, -2, 12, -2, 12, 12, -2, 12 }, ((HmPolyline)res[3]).GetVertices().SelectMany(v => new[] { Math.Round(v.Point.X, 9), Math.Round(v.Point.Y, 9) }));
+        }
+
+        [Fact]
+        public void FilletJoinsTwoLinesWithATangentArc()
+        {
+            var host = Line(0, 0, 10, 0);
+            var guest = Line(10, 0, 10, 10);
+            doc.Entities.AddRange(new List<HmEntity> { host, guest });
+
+            Assert.True(doc.Fillet(new[] { host }, new[] { guest }, 2, true, out var arcs));
+            var arc = (HmArc)arcs.Cast<HmEntity>().Single();
+            Near(8, 2, arc.Center);
+            Assert.Equal(2, arc.Radius, 9);
+            Near(8, 0, Get<HmLine>(host).EndPoint);
+            Near(10, 2, Get<HmLine>(guest).StartPoint);
+        }
+
+        [Fact]
+        public void CurveAlignedTextFollowsTheOffsetCurveAndGeometryBecomesEntities()
+        {
+            var line = Line(0, 0, 0, 100);
+            doc.Entities.Add(line);
+            Assert.True(doc.AddCurveAlignedText("AB", line, 10, true, 3, "Standard", 2.5, 1, out var texts));
+            Assert.Equal(2, texts.Count);
+            Near(3, 10, texts[0].Position);
+            Assert.Equal(3, texts[1].Position.X, 6);
+            Assert.True(texts[1].Position.Y > 11);
+            Assert.Equal(Math.PI / 2, texts[0].Rotation, 6);
+
+            var geoms = new HmGEntity[] { new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(1, 0) } }, new HmArc2D(new HmPoint2D(1, 0), new HmPoint2D(-1, 0), -1) };
+            var ents = DravoTo.CreateHmEntitiesFromGeom(geoms, "walls", "Hm2DPolyline");
+            Assert.IsType<Hm2DPolyline>(ents[0]);
+            var arc = (HmArc)ents[1];
+            Near(-1, 0, arc.StartPoint);
+            Near(1, 0, arc.EndPoint);
+            Assert.All(ents, e => Assert.Equal("walls", e.Layer));
+        }
+
+        [Fact]
+        public void TrimDirectLeavesPolylinesWhole()
+        {
+            // TrimDirect splits only when the cutter's DXF name is "Polyline"; a polyline's is LWPOLYLINE, so nothing is cut.
+            Assert.True(doc.Layers.Add(new HmLayer("rec")));
+            var cutter = Poly(false, 5, -5, 5, 5);
+            cutter.Layer = "rec";
+            var host = Poly(false, 0, 0, 10, 0);
+            doc.Entities.AddRange(new List<HmEntity> { cutter, host });
+            doc.TrimDirect();
+            Assert.Equal(new[] { 0.0, 10.0 }, Get<HmPolyline>(host).GetVertices().Select(v => v.Point.X));
+            Assert.NotNull(doc.Entities.GetEntityByHandle(cutter.Handle));
+        }
     }
 }

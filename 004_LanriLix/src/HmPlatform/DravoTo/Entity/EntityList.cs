@@ -65,7 +65,7 @@ namespace LanriLix
         public static bool TrimRegion(this EntityList entities, RectangleF rect, HmGeometry.HmPolyline2D cutter, bool trimInside, out List<HmEntity> entsToKeep, out List<HmEntity> entsToDel, out List<HmEntity> entsTrimmed)
         {
             //pick box에 따른 선택 Entitest 
-            var ents = entities.QTree.GetObjects(rect); 
+            var ents = entities.QTree.GetObjects(rect).Select(x => entities.GetHmEntityById(x.ObjectId)); 
             
             return entities.Document.TrimRegion(ents, cutter, trimInside, out entsToKeep, out entsToDel, out entsTrimmed, false);
         }

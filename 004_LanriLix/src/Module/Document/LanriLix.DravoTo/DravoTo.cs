@@ -463,7 +463,7 @@ namespace LanriLix
                         else
                         {
                             //line
-                            HmLine2D pLine = pPline2D.GetLine(0);
+                            HmLine2D pLine = pPline2D.GetLine(1);
                             HmVector2D vStart = pLine.StartPoint.ToVector - pLine.EndPoint.ToVector;
                             HmVector2D vIntersection = i_pt.ToPoint2D.ToVector - pLine.EndPoint.ToVector;
                             double tempLine = System.Math.Round(vStart.GetRad2PI, 4);
