@@ -192,5 +192,24 @@ namespace LanriLix.Tests
             Assert.Equal(new[] { 0.0, 10.0 }, Get<HmPolyline>(host).GetVertices().Select(v => v.Point.X));
             Assert.NotNull(doc.Entities.GetEntityByHandle(cutter.Handle));
         }
+
+        static HmPolyline Square(double min, double max) => Poly(true, min, min, max, min, max, max, min, max);
+
+        static double[] Box(HmPolyline2D loop)
+        {
+            var b = loop.Get_Bounds2D();
+            return new[] { b.xMin, b.xMax, b.yMin, b.yMax }.Select(x => Math.Round(x, 6)).ToArray();
+        }
+
+        [Fact]
+        public void TraceBoundaryGivesTheEnclosingLoopAndTheLoopsDirectlyInside()
+        {
+            doc.Entities.AddRange(new List<HmEntity> { Square(0, 100), Square(20, 80), Square(40, 60), new HmPolyline(new HmPolyline2D { Closed = true, Vertices = { new HmVertex2D(5, 85), new HmVertex2D(15, 85, 0.5), new HmVertex2D(15, 95), new HmVertex2D(5, 95) } }) });
+
+            var loops = doc.TraceBoundary(P(10, 10)).ToList();
+            Assert.Equal(new[] { 0.0, 100, 0, 100 }, Box(loops[0]));
+            Assert.Equal(new[] { new[] { 5.0, 17.5, 85, 95 }, new[] { 20.0, 80, 20, 80 } }, loops.Skip(1).Select(Box).OrderBy(b => b[0]));
+            Assert.Equal(new[] { 20.0, 80, 20, 80 }, Box(doc.TraceBoundary(P(30, 30), false).Single()));
+        }
     }
 }
