@@ -211,5 +211,56 @@ namespace LanriLix.Tests
             Assert.Equal(new[] { new[] { 5.0, 17.5, 85, 95 }, new[] { 20.0, 80, 20, 80 } }, loops.Skip(1).Select(Box).OrderBy(b => b[0]));
             Assert.Equal(new[] { 20.0, 80, 20, 80 }, Box(doc.TraceBoundary(P(30, 30), false).Single()));
         }
+
+        static bool Meets(HmBounds2D a, HmBounds2D b) => a.xMin <= b.xMax && b.xMin <= a.xMax && a.yMin <= b.yMax && b.yMin <= a.yMax;
+
+        [Fact]
+        public void QuadTreeQueriesReturnExactlyTheEntitiesMet()
+        {
+            var lines = new List<HmEntity>();
+            for (int i = 0; i < 8; i++)
+                for (int j = 0; j < 8; j++)
+                    lines.Add(Line(i * 10, j * 10, i * 10 + 5, j * 10 + 5));
+            doc.Entities.AddRange(lines);
+            doc.Entities.BuildQuadTree(false, true);
+            var tree = doc.Entities.QuadTree;
+
+            var query = new HmBounds2D(12, 28, 12, 48);
+            var expected = lines.Where(l => Meets(l.Bounds, query)).Select(l => l.Handle).OrderBy(h => h);
+            Assert.Equal(8, expected.Count());
+            Assert.Equal(expected, tree.GetObjects(query).Select(o => o.SourceEntity.Handle).OrderBy(h => h));
+
+            var hits = tree.GetObjects(new HmPoint2D(-10, 12), HmVector2D.AxisX).Select(o => o.SourceEntity.Handle).OrderBy(h => h);
+            Assert.Equal(lines.Where(l => l.Bounds.yMin == 10).Select(l => l.Handle), hits);
+        }
+
+        [Fact]
+        public void OSnapFindsEndMidCentreAndInsertionPointsAndTheTreeFollowsAddAndRemove()
+        {
+            Assert.True(doc.Blocks.Add(new HmBlock("B") { Entities = { Line(0, 0, 1, 1) } }));
+            var line = Line(0, 0, 10, 0);
+            var blockRef = new HmBlockReference("B", P(50, 0), "0");
+            doc.Entities.AddRange(new List<HmEntity> { line, new HmCircle(P(30, 0), 4), blockRef });
+            doc.Entities.MinimumQTreeBuildCount = 0;
+            doc.Entities.BuildQuadTree(false);
+
+            HmPoint2D Snap(double x, double y, HmObjectSnapModes mode)
+            {
+                doc.Entities.QuadTree.FindOSnapPoint(new HmBounds2D(x - 2, x + 2, y - 2, y + 2), mode, 2, 0, out var pt, out var ents);
+                return pt;
+            }
+            Assert.Equal(new HmPoint2D(10, 0), Snap(9, 1, HmObjectSnapModes.EndPoint));
+            Assert.Equal(new HmPoint2D(5, 0), Snap(6, 1, HmObjectSnapModes.MidPoint));
+            Assert.Null(Snap(6, 1, HmObjectSnapModes.Center));
+            Assert.Equal(new HmPoint2D(30, 0), Snap(31, 1, HmObjectSnapModes.Center));
+            Assert.Equal(new HmPoint2D(50, 0), Snap(49, 1, HmObjectSnapModes.Insertion));
+
+            var added = Line(0, 20, 10, 20);
+            doc.Entities.Add(added);
+            doc.Entities.Remove(line);
+            doc.Entities.BuildQuadTree(false);
+            Assert.Equal(new HmPoint2D(10, 20), Snap(9, 19, HmObjectSnapModes.EndPoint));
+            Assert.Null(Snap(9, 1, HmObjectSnapModes.EndPoint));
+        }
     }
 }

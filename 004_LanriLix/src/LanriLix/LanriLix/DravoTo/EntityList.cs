@@ -53,7 +53,7 @@ namespace LanriLix {
 		private EntityList m_parentList;// IsQueriedSubset == true라면 항상 m_parentList != null
 		
 		public void BuildQuadTree(bool async = true, bool force = false) {			
-			if (force || (QTreeDirty && qTreeTask == null && QTreeObjectHash.Count > MinimumQTreeBuildCount)) {
+			if (force || (QTreeDirty && (qTreeTask == null || qTreeTask.IsCompleted) && QTreeObjectHash.Count > MinimumQTreeBuildCount)) {
 				qTreeTask = Task.Run<HmQuadTree<HmQuadTreeObject>>(() => {
 					var quadTree = new HmQuadTree<HmQuadTreeObject>(QTreeObjectHash.Values);
 					quadTree.BuildTree();
