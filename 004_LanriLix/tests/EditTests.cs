@@ -262,5 +262,53 @@ namespace LanriLix.Tests
             Assert.Equal(new HmPoint2D(10, 20), Snap(9, 19, HmObjectSnapModes.EndPoint));
             Assert.Null(Snap(9, 1, HmObjectSnapModes.EndPoint));
         }
+
+        [Fact]
+        public void ViewQueriesFollowTheDrawingExtentsAndTheViewport()
+        {
+            var circle = new HmCircle(P(20, 5), 5);
+            doc.Entities.AddRange(new List<HmEntity> { Line(0, 0, 10, 0), circle });
+
+            Assert.True(doc.GetBounds(out var all));
+            Assert.Equal(new[] { 0.0, 25, 0, 10 }, new[] { all.xMin, all.xMax, all.yMin, all.yMax });
+            var box = doc.GetTeighaBounds(circle.Handle);
+            Near(15, 0, box.Min);
+            Near(25, 10, box.Max);
+            doc.ZoomExtendOnlyDocument();
+            var view = doc.GetViewBounds();
+            Assert.Equal(new[] { 0.0, 25, 0, 10 }, new[] { view.xMin, view.xMax, view.yMin, view.yMax }.Select(x => Math.Round(x, 9)));
+
+            doc.SetPlanarViewpoint(false, new Teigha.Geometry.Vector3d(-1, 0, 0));
+            using (var tr = doc.GetDatabase().TransactionManager.StartTransaction())
+            {
+                var vtr = (ViewportTableRecord)tr.GetObject(doc.GetDatabase().CurrentViewportTableRecordId, OpenMode.ForRead);
+                Assert.Equal(1.5 * Math.PI, vtr.ViewTwist, 9);
+                Assert.Equal(25, vtr.Width, 9);
+            }
+
+            doc.LinearUnit = LinearUnits.Architectural;
+            Assert.Equal(4, doc.GetDatabase().Lunits);
+        }
+
+        [Fact]
+        public void FontsAndBlocksAreReadAsGeometry()
+        {
+            string font = null;
+            bool bold = true, italic = true;
+            Assert.True(doc.Get_FontDescriptor("", ref font, ref bold, ref italic));
+            Assert.Equal(("Malgun Gothic", false, false), (font, bold, italic));
+            Assert.True(doc.TextStyles.Add(new HmTextStyle("Title", "Arial", true, false)));
+            Assert.True(doc.Get_FontDescriptor("Title", ref font, ref bold, ref italic));
+            Assert.Equal(("Arial", true), (font, bold));
+
+            Assert.True(doc.Blocks.Add(new HmBlock("B") { Origin = P(1, 1), Entities = { Line(1, 1, 4, 5) } }));
+            var block = doc.Get_HmBlock("B", true);
+            Near(1, 1, block.Origin);
+            Assert.Equal(5, ((HmLine3D)block.Entities.Single()).Length, 9);
+            var geoms = doc.GetHmGEntities("B");
+            Near(4, 5, ((HmLine3D)geoms.Single()).EndPoint);
+            Assert.NotSame(block.Entities[0], geoms[0]);
+            Assert.Null(doc.Get_HmBlock("none"));
+        }
     }
 }

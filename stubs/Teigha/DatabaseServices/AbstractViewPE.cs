@@ -42,6 +42,7 @@ namespace Teigha.DatabaseServices
         r.CenterPoint = new Point2d(viewOffset.X, viewOffset.Y);
         r.Width = fieldWidth;
         r.Height = fieldHeight;
+        r.ViewTwist = upVector.GetAngleTo(Vector3d.YAxis, direction); // plan views: the turn from the up vector to the Y axis
       }
       else if (m_view is Viewport p)
       {
@@ -81,7 +82,7 @@ namespace Teigha.DatabaseServices
       double w = Math.Max(Math.Abs(max.X - min.X), 1e-9), h = Math.Max(Math.Abs(max.Y - min.Y), 1e-9);
       var center = new Point3d((min.X + max.X) / 2, (min.Y + max.Y) / 2, (min.Z + max.Z) / 2);
       if (m_view is View v) v.ZoomExtents(min, max);
-      else SetView(center, Direction, Vector3d.YAxis, w, h, false, new Vector2d());
+      else SetView(center, Direction, m_view is ViewportTableRecord r ? Matrix3d.Rotation(-r.ViewTwist, r.ViewDirection, Point3d.Origin) * Vector3d.YAxis : Vector3d.YAxis, w, h, false, new Vector2d());
     }
   }
 }
