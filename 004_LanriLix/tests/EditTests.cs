@@ -32,18 +32,30 @@ namespace LanriLix.Tests
 
         static void Near(double x, double y, HmPoint3D p) { Assert.Equal(x, p.X, 6); Assert.Equal(y, p.Y, 6); }
 
+        static HmPoint3D P(double x, double y) => new HmPoint3D(x, y, 0);
+
+        static HmPolyline Square(double min, double max) => Poly(true, min, min, max, min, max, max, min, max);
+
+        static double[] Box(HmPolyline2D loop)
+        {
+            var b = loop.Get_Bounds2D();
+            return new[] { b.xMin, b.xMax, b.yMin, b.yMax }.Select(x => Math.Round(x, 6)).ToArray();
+        }
+
+        static bool Meets(HmBounds2D a, HmBounds2D b) => a.xMin <= b.xMax && b.xMin <= a.xMax && a.yMin <= b.yMax && b.yMin <= a.yMax;
+
         [Fact]
         public void ScaleCopyByHandlesAndListCopyTransformTheDrawing()
         {
-            var circle = new HmCircle(new HmPoint3D(2, 0, 0), 1);
+            var circle = new HmCircle(P(2, 0), 1);
             var line = Line(0, 0, 1, 1);
             doc.Entities.AddRange(new List<HmEntity> { circle, line });
 
-            Assert.True(doc.Scale(new List<long> { circle.Handle }, 3, new HmPoint3D(0, 0, 0)));
+            Assert.True(doc.Scale(new List<long> { circle.Handle }, 3, P(0, 0)));
             var scaled = Get<HmCircle>(circle);
             Near(6, 0, scaled.Center);
             Assert.Equal(3, scaled.Radius, 9);
-            Assert.True(doc.Scale(new List<HmEntity> { line }, 2, new HmPoint3D(1, 1, 0)));
+            Assert.True(doc.Scale(new List<HmEntity> { line }, 2, P(1, 1)));
             Near(-1, -1, Get<HmLine>(line).StartPoint);
 
             Assert.True(doc.Move(new List<long> { line.Handle }, new HmVector3D(1, 1, 0)));
@@ -80,8 +92,6 @@ namespace LanriLix.Tests
                 Assert.Equal(2, pline.GetEndWidthAt(1));
             }
         }
-
-        static HmPoint3D P(double x, double y) => new HmPoint3D(x, y, 0);
 
         [Fact]
         public void ExtendReachesTheNearestBoundaryAtThePickedEnd()
@@ -193,14 +203,6 @@ namespace LanriLix.Tests
             Assert.NotNull(doc.Entities.GetEntityByHandle(cutter.Handle));
         }
 
-        static HmPolyline Square(double min, double max) => Poly(true, min, min, max, min, max, max, min, max);
-
-        static double[] Box(HmPolyline2D loop)
-        {
-            var b = loop.Get_Bounds2D();
-            return new[] { b.xMin, b.xMax, b.yMin, b.yMax }.Select(x => Math.Round(x, 6)).ToArray();
-        }
-
         [Fact]
         public void TraceBoundaryGivesTheEnclosingLoopAndTheLoopsDirectlyInside()
         {
@@ -211,8 +213,6 @@ namespace LanriLix.Tests
             Assert.Equal(new[] { new[] { 5.0, 17.5, 85, 95 }, new[] { 20.0, 80, 20, 80 } }, loops.Skip(1).Select(Box).OrderBy(b => b[0]));
             Assert.Equal(new[] { 20.0, 80, 20, 80 }, Box(doc.TraceBoundary(P(30, 30), false).Single()));
         }
-
-        static bool Meets(HmBounds2D a, HmBounds2D b) => a.xMin <= b.xMax && b.xMin <= a.xMax && a.yMin <= b.yMax && b.yMin <= a.yMax;
 
         [Fact]
         public void QuadTreeQueriesReturnExactlyTheEntitiesMet()
