@@ -35,7 +35,7 @@ namespace LanriLix
 
             if (i_thisList.Document.Copy(i_thisList, i_dispVec, out var copiedEnts) == false || copiedEnts == null)
                 return false;
-            o_copiedEnts = copiedEnts.Cast<HmEntity>() as List<HmEntity>;
+            o_copiedEnts = copiedEnts.Cast<HmEntity>().ToList();
             return true;
         }
 
@@ -65,7 +65,7 @@ namespace LanriLix
         public static bool TrimRegion(this EntityList entities, RectangleF rect, HmGeometry.HmPolyline2D cutter, bool trimInside, out List<HmEntity> entsToKeep, out List<HmEntity> entsToDel, out List<HmEntity> entsTrimmed)
         {
             //pick box에 따른 선택 Entitest 
-            var ents = entities.QTree.GetObjects(rect); 
+            var ents = entities.QTree.GetObjects(rect).Select(x => entities.GetHmEntityById(x.ObjectId)); 
             
             return entities.Document.TrimRegion(ents, cutter, trimInside, out entsToKeep, out entsToDel, out entsTrimmed, false);
         }
