@@ -190,17 +190,22 @@ namespace LanriLix.Tests
         }
 
         [Fact]
-        public void TrimDirectLeavesPolylinesWhole()
+        public void TrimDirectKeepsThePieceInsideTheRecCutterAndErasesTheCutter()
         {
-            // TrimDirect splits only when the cutter's DXF name is "Polyline"; a polyline's is LWPOLYLINE, so nothing is cut.
             Assert.True(doc.Layers.Add(new HmLayer("rec")));
-            var cutter = Poly(false, 5, -5, 5, 5);
+            var cutter = Square(2, 8);
             cutter.Layer = "rec";
-            var host = Poly(false, 0, 0, 10, 0);
+            var host = Poly(false, 0, 5, 10, 5);
             doc.Entities.AddRange(new List<HmEntity> { cutter, host });
             doc.TrimDirect();
-            Assert.Equal(new[] { 0.0, 10.0 }, Get<HmPolyline>(host).GetVertices().Select(v => v.Point.X));
-            Assert.NotNull(doc.Entities.GetEntityByHandle(cutter.Handle));
+            using (var tr = doc.GetDatabase().TransactionManager.StartTransaction())
+            {
+                var ents = ((BlockTableRecord)tr.GetObject(doc.GetDatabase().CurrentSpaceId, OpenMode.ForRead)).Cast<ObjectId>().Select(id => tr.GetObject(id, OpenMode.ForRead)).OfType<Polyline>().ToList();
+                Assert.DoesNotContain(ents, p => p.Handle.Value == cutter.Handle);
+                var piece = ents.Single(p => p.Handle.Value != host.Handle);
+                Assert.Equal(2, piece.StartPoint.X, 6);
+                Assert.Equal(8, piece.EndPoint.X, 6);
+            }
         }
 
         [Fact]

@@ -517,16 +517,16 @@ namespace LanriLix
                         if (Pt3dcol.Count != 0)
                         {
                             // Polyline 객체인 경우 GetSplitCurves 함수에 교차점 옵션을 첨부해 실행 후 객체 배열을 반환
-                            if (posindor.Id.ObjectClass.DxfName == "Polyline")
+                            if (posindor.Id.ObjectClass.DxfName == "LWPOLYLINE")
                             {
                                 DBObjectCollection res = ((Teigha.DatabaseServices.Curve)objEnt).GetSplitCurves(Pt3dcol);
 
                                 BlockTableRecord btr = (BlockTableRecord)tr.GetObject(database.CurrentSpaceId, OpenMode.ForWrite);
 
                                 // 배열의 가운데(1) 객체는 도면에 추가하고 양 옆 객체는 버림
-                                Line changeLine = res[1] as Line;
-                                Line auxLine1 = res[0] as Line;
-                                Line auxLine2 = res[2] as Line;
+                                Curve changeLine = res[1] as Curve;
+                                Curve auxLine1 = res[0] as Curve;
+                                Curve auxLine2 = res[2] as Curve;
 
                                 if (!changeLine.IsWriteEnabled) changeLine.UpgradeOpen();
                                 btr.AppendEntity(changeLine);

@@ -21,7 +21,8 @@ namespace Teigha.DatabaseServices
       return id;
     }
 
-    public IEnumerator<ObjectId> GetEnumerator() => m_entities.Where(id => !id.IsErased).GetEnumerator();
+    // Like the engine's iterator, enumerating while entities are appended is allowed: it walks the entities as they were when it started.
+    public IEnumerator<ObjectId> GetEnumerator() => m_entities.ToList().Where(id => !id.IsErased).GetEnumerator();
 
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
   }
