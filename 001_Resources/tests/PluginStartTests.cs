@@ -1,12 +1,7 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using LanlaZa.Internal;
-using PRIDAVAN;
-using Teigha.DatabaseServices;
 using Xunit;
-using Host = LanlaZa.ApplicationServices.Application;
 
 namespace PRIDAVAN.Tests
 {
@@ -15,32 +10,13 @@ namespace PRIDAVAN.Tests
         [Fact]
         public void LoadingThePluginShowsThePaletteAndRegistersCustomTranslations()
         {
-            string root = Path.Combine(Path.GetTempPath(), "PRIDAVAN.Tests." + Guid.NewGuid().ToString("N"));
-            Host.SetSystemVariable("ROAMABLEROOTPREFIX", Directory.CreateDirectory(Path.Combine(root, "Roaming")).FullName);
-            Host.SetSystemVariable("HELPPREFIX", Directory.CreateDirectory(Path.Combine(root, "Help")).FullName);
-            Database db = new Database(true, true);
-            using (Transaction tr = db.TransactionManager.StartTransaction())
-            {
-                DBText text = new DBText { TextString = "Kitchen" };
-                ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(text);
-                tr.AddNewlyCreatedDBObject(text, true);
-                tr.Commit();
-            }
-            Host.DocumentManager.Add(db, "Drawing1.dwg");
-
-            var loaded = Host.LoadExtension(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PRIDAVAN.dll"));
-
-            Assert.IsType<Translator>(Assert.Single(loaded));
+            // Plugin loads PRIDAVAN.dll as the host does, over a drawing with a few texts
+            Assert.NotNull(Plugin.Translator);
             Assert.True(Utils.IsCommandDefined("CUSTOMTRANSLATIONS"));
-            Form paletteSet = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Translator");
-            Assert.True(paletteSet.Visible);
-            Assert.Single(Descendants(paletteSet).OfType<TranslatorPalette>());
+            Assert.True(Plugin.PaletteSet.Visible);
+            Assert.Single(Plugin.Descendants(Plugin.PaletteSet).OfType<TranslatorPalette>());
             // the working languages were written for the palette's combos
-            Assert.True(File.Exists(Path.Combine(root, "Roaming", "LanCodeList.txt")));
-            paletteSet.Dispose();
+            Assert.True(File.Exists(Path.Combine(Plugin.Folder, "LanCodeList.txt")));
         }
-
-        static Control[] Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c))).ToArray();
     }
 }

@@ -846,7 +846,7 @@ namespace PRIDAVAN
             Application.MainWindow.Focus();
             if (comboBoxShow.SelectedItem != null)
             {
-                MyParent.ShowTranslationsInLang(comboBoxShow.SelectedItem.ToString() == "ORIGINAL" ? "ORI" : LangCodeDict.FirstOrDefault(x => x.Value == comboBoxShow.SelectedItem.ToString()).Key, true, null);
+                MyParent.ShowTranslationsInLang(comboBoxShow.SelectedItem.ToString() == "ORIGINAL" ? "ORI" : MyParent.GlobalCodeList.FirstOrDefault(x => x.Value.Split('|')[0].Split('>')[1] == comboBoxShow.SelectedItem.ToString()).Key, true, null);
             }
             else
             {
@@ -1052,7 +1052,7 @@ namespace PRIDAVAN
         private void buttonCustomDictionary_Click(object sender, EventArgs e)
         {
             Application.MainWindow.Focus();
-            Application.DocumentManager.MdiActiveDocument.SendStringToExecute("_CUSTOMTRANSLATIONS", false, false, true);
+            Application.DocumentManager.MdiActiveDocument.SendStringToExecute("_CUSTOMTRANSLATIONS ", false, false, true);
         }
 
         private void buttonTranslateMarked_Click(object sender, EventArgs e)
@@ -1084,7 +1084,7 @@ namespace PRIDAVAN
             if (comboBoxShow.SelectedItem != null)
             {
                 string toShow = "";
-                string opt = comboBoxShow.SelectedItem.ToString() == "ORIGINAL" ? toShow = "ORI" : toShow = LangCodeDict.FirstOrDefault(x => x.Value == comboBoxShow.SelectedItem.ToString()).Key;
+                string opt = comboBoxShow.SelectedItem.ToString() == "ORIGINAL" ? toShow = "ORI" : toShow = MyParent.GlobalCodeList.FirstOrDefault(x => x.Value.Split('|')[0].Split('>')[1] == comboBoxShow.SelectedItem.ToString()).Key;
                 if (opt == "ORI") { MyParent.ShowTranslationsInLangForSelected(opt, true); }
                 else if(opt != null) { MyParent.ShowTranslationsInLangForSelected(opt, false); }
             }
