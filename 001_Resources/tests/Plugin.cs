@@ -36,10 +36,10 @@ namespace PRIDAVAN.Tests
 
         public static Editor Editor => Host.DocumentManager.MdiActiveDocument.Editor;
 
-        /// <summary>Opens a new drawing over a new ROAMABLEROOTPREFIX folder; the palette follows the document switch.</summary>
-        public static void Open()
+        /// <summary>Opens a new drawing, by default over a new ROAMABLEROOTPREFIX folder; the palette follows the document switch.</summary>
+        public static void Open(bool newFolder = true)
         {
-            Host.SetSystemVariable("ROAMABLEROOTPREFIX", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "PRIDAVAN.Tests." + Guid.NewGuid().ToString("N"))).FullName);
+            if (newFolder) Host.SetSystemVariable("ROAMABLEROOTPREFIX", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "PRIDAVAN.Tests." + Guid.NewGuid().ToString("N"))).FullName);
             Database db = new Database(true, true);
             Ids = new Dictionary<string, ObjectId>();
             using (Transaction tr = db.TransactionManager.StartTransaction())

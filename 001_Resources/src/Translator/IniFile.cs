@@ -7,7 +7,7 @@ namespace Translator
 {
     /// <summary>
     /// Lettura e scrittura di un file INI ([sezione] chiave=valore), in codice gestito: le funzioni di profilo di kernel32
-    /// non ci sono fuori da Windows. Il percorso puo' usare '\' come separatore, come in Windows.
+    /// non ci sono fuori da Windows.
     /// </summary>
     public class IniFile
     {
@@ -15,7 +15,7 @@ namespace Translator
 
         public IniFile(string path)
         {
-            this.path = path.Replace('\\', Path.DirectorySeparatorChar);
+            this.path = path;
         }
 
         public string Read(string key, string section, string defaultValue = "")

@@ -918,7 +918,7 @@ namespace PRIDAVAN
             if (userCheckedChange)
             {
                 MyParent.nShowPrompt = radioAsk.Tag.ToString();
-                global::Translator.IniFile iniFile = new global::Translator.IniFile(PADataPath + "\\translator.cfg");
+                global::Translator.IniFile iniFile = new global::Translator.IniFile(Path.Combine(PADataPath, "translator.cfg"));
                 iniFile.Write("AskOverWrite", radioAsk.Tag.ToString(), "Translator");
             }
         }
@@ -928,7 +928,7 @@ namespace PRIDAVAN
             if (userCheckedChange)
             {
                 MyParent.nShowPrompt = radioNever.Tag.ToString();
-                global::Translator.IniFile iniFile = new global::Translator.IniFile(PADataPath + "\\translator.cfg");
+                global::Translator.IniFile iniFile = new global::Translator.IniFile(Path.Combine(PADataPath, "translator.cfg"));
                 iniFile.Write("AskOverWrite", radioNever.Tag.ToString(), "Translator");
             }
         }
@@ -938,7 +938,7 @@ namespace PRIDAVAN
             if (userCheckedChange)
             {
                 MyParent.nShowPrompt = radioAlways.Tag.ToString();
-                global::Translator.IniFile iniFile = new global::Translator.IniFile(PADataPath + "\\translator.cfg");
+                global::Translator.IniFile iniFile = new global::Translator.IniFile(Path.Combine(PADataPath, "translator.cfg"));
                 iniFile.Write("AskOverWrite", radioAlways.Tag.ToString(), "Translator");
             }
         }
@@ -946,7 +946,7 @@ namespace PRIDAVAN
         private void checkBoxAutoShowSentences_CheckedChanged(object sender, EventArgs e)
         {
             MyParent.bAutoShow = checkBoxAutoShowSentences.Checked;
-            global::Translator.IniFile iniFile = new global::Translator.IniFile(PADataPath + "\\translator.cfg");
+            global::Translator.IniFile iniFile = new global::Translator.IniFile(Path.Combine(PADataPath, "translator.cfg"));
             iniFile.Write("AutoShow", checkBoxAutoShowSentences.Checked.ToString(), "Translator");
         }
 
@@ -1122,14 +1122,14 @@ namespace PRIDAVAN
         private void checkBoxCaseSensitive_CheckedChanged(object sender, EventArgs e)
         {
             MyParent.bCaseSensitive = checkBoxCaseSensitive.Checked;
-            global::Translator.IniFile iniFile = new global::Translator.IniFile(PADataPath + "\\translator.cfg");
+            global::Translator.IniFile iniFile = new global::Translator.IniFile(Path.Combine(PADataPath, "translator.cfg"));
             iniFile.Write("CaseSensitive", checkBoxCaseSensitive.Checked.ToString(), "Translator");
         }
 
         private void checkBoxExludeSingleChars_CheckedChanged(object sender, EventArgs e)
         {
             MyParent.bExcludeSingleChars = checkBoxExludeSingleChars.Checked;
-            global::Translator.IniFile iniFile = new global::Translator.IniFile(PADataPath + "\\translator.cfg");
+            global::Translator.IniFile iniFile = new global::Translator.IniFile(Path.Combine(PADataPath, "translator.cfg"));
             iniFile.Write("ExcludeSingleChars", checkBoxExludeSingleChars.Checked.ToString(), "Translator");
         }
         #endregion Eventi
