@@ -85,7 +85,7 @@ namespace PRIDAVAN
                 checkedListLanguages.Items.Add(dataLood[1]);
 
                 // for Item is Selected => CheckBox is clicked
-                if (CurrentSelectedLangs.ContainsValue(lanCode))
+                if (CurrentSelectedLangs.ContainsKey(lanCode))
                 {
                     checkedListLanguages.SetItemChecked(checkedListLanguages.Items.Count - 1, true);
                 }

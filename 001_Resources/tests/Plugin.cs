@@ -109,7 +109,10 @@ namespace PRIDAVAN.Tests
 
         static Timer waiting;
 
-        /// <summary>Answers the next modal windows in the order they open: each step gets its window once it is shown.</summary>
+        /// <summary>
+        /// Answers the next modal windows in the order they open: each step gets its window once it is shown, and the window
+        /// is closed after the step if it is still open. A window no step expects is closed, so that a test fails instead of waiting.
+        /// </summary>
         public static void Answer(params Action<Form>[] steps)
         {
             waiting?.Dispose();
@@ -118,7 +121,6 @@ namespace PRIDAVAN.Tests
 
         static void Answer(HashSet<Form> answered, Action<Form>[] steps)
         {
-            if (steps.Length == 0) return;
             var timer = waiting = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
@@ -126,7 +128,8 @@ namespace PRIDAVAN.Tests
                 if (top == null || !answered.Add(top)) return;
                 timer.Dispose();
                 Answer(answered, steps.Skip(1).ToArray());
-                steps[0](top);
+                if (steps.Length > 0) steps[0](top);
+                if (top.Visible) top.Close();
             };
             timer.Start();
         }

@@ -52,5 +52,28 @@ namespace PRIDAVAN.Tests
             Assert.Equal(new[] { "[en] Kitchen", "[en] A" }, new[] { Text("TEXT"), Text("LETTER") });
             Assert.False(Plugin.Translator.bCaseSensitive);
         }
+
+        [Fact]
+        public void OptionsDialogStartsFromTheWorkingLanguagesAndSavesTheChoices()
+        {
+            Open();
+            string[] checkedAtStart = null;
+            using (var options = new Options(Plugin.Translator, Plugin.Translator.AvailableLanguages) { PaDataPath = Folder, nAskOverwrite = "1" })
+            {
+                Answer(dialog =>
+                {
+                    CheckedListBox list = Get<CheckedListBox>(dialog, "checkedListLanguages");
+                    checkedAtStart = list.CheckedItems.Cast<string>().ToArray();
+                    list.SetItemChecked(list.Items.IndexOf("Italiano"), false);
+                    Get<RadioButton>(dialog, "radioAlways").Checked = true;
+                    Get<CheckBox>(dialog, "checkBoxCaseSensitive").Checked = false;
+                    Press(dialog, Translator.GetDllString(43));
+                });
+                Assert.Equal(DialogResult.OK, options.ShowDialog());
+                Assert.Equal(new[] { "0", "False" }, new[] { options.nAskOverwrite, options.bCaseSensitive.ToString() });
+            }
+            Assert.Equal(new[] { "English", "Italiano", "Deutsch", "Français", "Español" }, checkedAtStart);
+            Assert.Equal(new[] { "en", "de", "fr", "es" }, File.ReadAllLines(Path.Combine(Folder, "LanCodeList.txt")).Select(line => line.Split('|')[1]));
+        }
     }
 }
