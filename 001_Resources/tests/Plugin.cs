@@ -89,9 +89,12 @@ namespace PRIDAVAN.Tests
         public static void Edit(string kind, string text)
         {
             Editor.SetImpliedSelection(new[] { Ids[kind] });
-            Answer(f => { Descendants(f).OfType<TextBox>().Single().Text = text; Press(f, "OK"); });
+            Answer(Type(text));
             Raise(Palette, editButtons[kind]);
         }
+
+        /// <summary>Answers a cell editor: types the text and presses OK.</summary>
+        public static Action<Form> Type(string text) => f => { Descendants(f).OfType<TextBox>().Single().Text = text; Press(f, "OK"); };
 
         /// <summary>Runs a control's event handler, as a click (or the given event) on it does.</summary>
         public static void Raise(object owner, string handler, EventArgs e = null) =>

@@ -176,7 +176,7 @@ namespace PRIDAVAN
 
             translatorObj = TranslatorObj;
 
-            bCaseSensitive = Convert.ToBoolean(Translator.GetStringFromGeneralSettings("CaseSensitive", "Translator", "true"));
+            bCaseSensitive = TranslatorObj.bCaseSensitive;
             languageListModified = false;
 
             setDialogLanguage();
