@@ -165,7 +165,6 @@ namespace PRIDAVAN.Tests
         [InlineData("buttonHelp2_Click")]
         public void HelpOpensTheTranslatorTopic(string button)
         {
-            Open();
             var console = new StringWriter();
             TextWriter stdout = Console.Out;
             Console.SetOut(console);
