@@ -81,6 +81,12 @@ namespace LanriLix
                 case "LanriLix.Entities.HmDiametricDimension":
                 case "Teigha.DatabaseServices.DiametricDimension":
                     return new DiametricDimensionControl();
+                case "LanriLix.Entities.HmRotatedDimension":
+                case "Teigha.DatabaseServices.RotatedDimension":
+                    return new RotatedDimensionControl();
+                case "LanriLix.Entities.HmRadiusDimension":
+                case "Teigha.DatabaseServices.RadialDimension":
+                    return new RadialDimensionControl();
                 case "LanriLix.Entities.HmHatch":
                 case "Teigha.DatabaseServices.Hatch":
                     return new HatchControl();

@@ -15,6 +15,6 @@ namespace LanriLix.Entities
 
         public System.Collections.Generic.List<HmPoint3D> Vertices => ((HmPolyline3D)Geometry).Vertices;
 
-        public Poly3dType PolyType { get; set; }
+        public Teigha.DatabaseServices.Poly3dType PolyType { get; set; }
     }
 }

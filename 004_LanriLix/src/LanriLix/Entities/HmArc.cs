@@ -13,6 +13,9 @@ namespace LanriLix.Entities
             Geometry = new HmArc3D(i_center, i_radius, i_startAngle, sweep);
         }
 
+        /// <summary>시작점, 중간의 한 점, 끝점을 지나는 호</summary>
+        public HmArc(HmPoint3D i_start, HmPoint3D i_middle, HmPoint3D i_end) : this(new HmArc2D(i_start.ToPoint2D, i_middle.ToPoint2D, i_end.ToPoint2D)) { }
+
         public HmArc(HmArc2D i_arc)
         {
             // 시계방향(음의 sweep) 호는 끝점에서 시작하는 반시계방향 호로 바꾼다.

@@ -16,9 +16,14 @@ namespace LanriLix.Entities
             IsInputFromGeometry = true;
         }
 
+        /// <summary>i_vertices를 차례로 잇는 폴리라인 (i_closed면 닫힘). 두 방식(i_type) 모두 XY 평면의 정점 순서대로다.</summary>
+        public HmPolyline(Poly3dType i_type, List<HmVertex2D> i_vertices, bool i_closed) : this(new HmPolyline2D { Vertices = i_vertices, Closed = i_closed }) { }
+
         private HmPolyline2D Poly => (HmPolyline2D)Geometry;
 
         public List<HmVertex2D> GetVertices() => Poly?.Vertices;
+
+        public void SetVertices(List<HmVertex2D> i_vertices) => Poly.Vertices = i_vertices;
 
         public bool Closed { get => Poly.Closed; set => Poly.Closed = value; }
 
