@@ -35,6 +35,7 @@ namespace LanriLix.HmCommand
 
         public bool Select()
         {
+            string mainCommand = Editor.CmdMgr.CurrentCommand;
             Editor.MouseMode = Modes.Quiescent;
             Editor.GetSelectionEnd += Editor_GetSelectionEnd;
             SystemMessageBox("객체선택 :", 0);
@@ -42,11 +43,13 @@ namespace LanriLix.HmCommand
             {
                 if (SelectedEntities.Count > 0 && IsCommit)
                 {
+                    Editor.CmdMgr.CurrentCommand = mainCommand;
                     return true;
                 }
                 Application.Current.Dispatcher.Invoke(DispatcherPriority.Render, new ThreadStart(delegate { }));
                 Editor.CmdMgr.CurrentCommand = Name;
             }
+            Editor.CmdMgr.CurrentCommand = mainCommand;
             return false;
         }
 

@@ -118,6 +118,12 @@ namespace LanriLix {
                         polylineControl = null;
                     }
                     break;
+                case DrawingTypes.ELLIPSE:
+                    if (ellipseControl != null) {
+                        ellipseControl.OverlayEnd();
+                        ellipseControl = null;
+                    }
+                    break;
                 case DrawingTypes.ARC:
                     if (arcControl != null) {
                         arcControl.OverlayEnd();
@@ -302,6 +308,18 @@ namespace LanriLix {
                     if (extendControl != null) {
                         extendControl.OverlayEnd();
                         extendControl = null;
+                    }
+                    break;
+                case CommandTypes.MJoin:
+                    if (mjoinControl != null) {
+                        mjoinControl.OverlayEnd();
+                        mjoinControl = null;
+                    }
+                    break;
+                case CommandTypes.Dist:
+                    if (distControl != null) {
+                        distControl.OverlayEnd();
+                        distControl = null;
                     }
                     break;
             }
@@ -2320,14 +2338,14 @@ namespace LanriLix {
                             viewPanel.Document.Entities.RemoveHmOnly(temp);
                             var tempTreeObject = viewPanel.Document.Entities.QTree.GetAllObjects();
                             if (tempTreeObject.Any()) {
-                                QTreeObject deleteQTree = tempTreeObject.First();
+                                QTreeObject deleteQTree = null;
                                 foreach(QTreeObject tempTree in tempTreeObject) {
                                     if(tempTree.ObjectId == entity.ObjectId) {
                                         deleteQTree = tempTree;
                                         break;
                                     }
                                 }
-                                viewPanel.Document.Entities.QTree.Remove(deleteQTree);
+                                if (deleteQTree != null) viewPanel.Document.Entities.QTree.Remove(deleteQTree);
                             }
                             viewPanel.Document.Entities.QTreeObjectHash.Remove(temp.Handle);
                             GripManager.RemoveEntityGrips(id, true);

@@ -292,7 +292,7 @@ namespace LanriLix.View.Wpf
         /// OsnapDistance
         /// </summary>
         public static readonly DependencyProperty OsnapDistanceProperty =
-            DependencyProperty.Register("OsnapDistanceProperty", typeof(int), typeof(ViewControl), new PropertyMetadata(15, (d, e) =>
+            DependencyProperty.Register("OsnapDistance", typeof(int), typeof(ViewControl), new PropertyMetadata(15, (d, e) =>
             {
                 ViewControl con = d as ViewControl;
                 if (con != null)
@@ -738,6 +738,7 @@ namespace LanriLix.View.Wpf
         /// <param name="i_max"></param>
         public void ZoomScale2D(HmPoint2D i_min, HmPoint2D i_max)
         {
+            GetViewPanel().ZoomExtents(new HmPoint3D(i_min.X, i_min.Y, 0), new HmPoint3D(i_max.X, i_max.Y, 0), -1, false);
         }
         #endregion
 
@@ -1900,8 +1901,8 @@ namespace LanriLix.View.Wpf
         {
             System.Windows.Point point = new System.Windows.Point()
             {
-                X = (double)((uint)lParam & 0xffff),
-                Y = (double)((uint)lParam >> 16)
+                X = (double)(short)((long)lParam & 0xffff),
+                Y = (double)(short)(((long)lParam >> 16) & 0xffff)
             };
 
             return point;

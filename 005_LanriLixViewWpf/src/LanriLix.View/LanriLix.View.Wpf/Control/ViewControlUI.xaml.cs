@@ -210,9 +210,33 @@ namespace LanriLix.View.Wpf
 
         private void ViewControlUI_TextValueChangedEvent(string key, string changedValue)
         {
+            SetLabelText(key, changedValue, null);
         }
         private void ViewControlUI_TextValueChangedEventwithXData(string key, string changedValue, object obj)
         {
+            if (obj != null)
+            {
+                SetLabelText(key, changedValue, obj);
+            }
+        }
+
+        /// <summary>The labels of <paramref name="key"/> show the edited text (and keep <paramref name="xData"/> when given).</summary>
+        private void SetLabelText(string key, string changedValue, object xData)
+        {
+            for (int i = 0; i < this.Entities.Count; i++)
+            {
+                HmMText text = this.Entities[i] as HmMText;
+                if (text?.Label != null && (text.Label == key + SUFFIX || text.Label == key + SUFFIX_CLICK_ONLY) && text.Contents != changedValue)
+                {
+                    text.Contents = changedValue;
+                    if (xData != null)
+                    {
+                        text.SetXDataViewControlUI(xData);
+                    }
+                    this.Entities.Update(text);
+                }
+            }
+            this.viewControl.Update();
         }
 
         private void ViewControl_MouseWheel(object sender, MouseWheelEventArgs e)

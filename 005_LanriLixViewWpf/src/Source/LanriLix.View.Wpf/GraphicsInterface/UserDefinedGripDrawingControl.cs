@@ -130,6 +130,8 @@ namespace LanriLix.GraphicsInterface
 		}
 		private void UndoRedoManager_RedoAction(OverlayAction action)
 		{
+			// the redo action carries the forward change in the same form an undo action carries its inverse
+			UndoRedoManager_UndoAction(action);
 		}
 		private void UserDefinedGripDrawingControl_KeyUp(object sender, KeyEventArgs e)
 		{

@@ -83,6 +83,16 @@ public class MJoinControl : BaseEditingControl
     {
         Teigha.DatabaseServices.Database db = dravoTo.GetDatabase();
         List<HmEntity> hgs = new List<HmEntity>();
+        using (Teigha.DatabaseServices.Transaction trans = db.TransactionManager.StartTransaction())
+        {
+            foreach (Teigha.DatabaseServices.ObjectId objectId in SelectedEntities)
+            {
+                using Teigha.DatabaseServices.DBObject dBObject = trans.GetObject(objectId, Teigha.DatabaseServices.OpenMode.ForRead);
+                HmEntity hg = dravoTo.Entities.GetEntityByHandle(dBObject.Handle.Value);
+                if (hg != null) hgs.Add(hg);
+            }
+            trans.Commit();
+        }
         dravoTo.StartUndo();
         PublicModify.MJoin(hgs, true);
     }

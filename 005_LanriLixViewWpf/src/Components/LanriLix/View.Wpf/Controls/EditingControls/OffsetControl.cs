@@ -95,5 +95,33 @@ public class OffsetControl : BaseEditingControl
     }
     protected override void SetDatabase()
     {
+        // the distance between the first two points, on the side of the third, as the preview shows it
+        double dist = (Points[1] - Points[0]).Length;
+        Teigha.Geometry.Point3d side = Points[2];
+        Dictionary<long, double> offsets = new Dictionary<long, double>();
+        using (Teigha.DatabaseServices.Transaction trans = dravoTo.GetDatabase().TransactionManager.StartTransaction())
+        {
+            foreach (Teigha.DatabaseServices.ObjectId objectId in SelectedEntities)
+            {
+                using Teigha.DatabaseServices.Curve curve = trans.GetObject(objectId, Teigha.DatabaseServices.OpenMode.ForRead) as Teigha.DatabaseServices.Curve;
+                if (curve == null)
+                {
+                    continue;
+                }
+                bool positive = curve switch
+                {
+                    Teigha.DatabaseServices.Arc arc => (side - arc.Center).Length - arc.Radius > 0,
+                    Teigha.DatabaseServices.Circle circle => (side - circle.Center).Length - circle.Radius > 0,
+                    _ => (curve.EndPoint.X - curve.StartPoint.X) * (side.Y - curve.StartPoint.Y) - (curve.EndPoint.Y - curve.StartPoint.Y) * (side.X - curve.StartPoint.X) > 0
+                };
+                offsets[curve.Handle.Value] = positive ? dist : -dist;
+            }
+            trans.Commit();
+        }
+        dravoTo.StartUndo();
+        foreach (KeyValuePair<long, double> offset in offsets)
+        {
+            dravoTo.Offset(new List<long> { offset.Key }, offset.Value, out _);
+        }
     }
 }
