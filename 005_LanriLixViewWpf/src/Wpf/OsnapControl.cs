@@ -116,7 +116,7 @@ namespace LanriLix
                                     ObjectSnapModes mode1 = (ObjectSnapModes)((int)SnapMode & (int)ObjectSnapModes.ModeEnd);
                                     //mid 
                                     ObjectSnapModes mode2 = (ObjectSnapModes)((int)SnapMode & (int)ObjectSnapModes.ModeMid);
-                                    ObjectSnapModes mode4 = (ObjectSnapModes)((int)SnapMode & (int)ObjectSnapModes.ModeCenter);
+                                    ObjectSnapModes mode4 = (SnapMode & OsnapMode.Center) != 0 ? ObjectSnapModes.ModeCenter : 0;
                                     if (mode1 == ObjectSnapModes.ModeEnd)
                                     {
                                         entCrv.GetObjectSnapPoints(mode1, 0, p, lastPoint, Matrix3d.Identity, pts1, index);

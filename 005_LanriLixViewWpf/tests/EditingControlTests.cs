@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HmGeometry;
+using LanriLix.Entities;
+using LanriLix.View.Wpf.Controls.CheckingControls;
+using LanriLix.View.Wpf.Controls.DrawingControls;
+using LanriLix.View.Wpf.Controls.EditingControls;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
+using Xunit;
+
+namespace LanriLix.View.Wpf.Tests
+{
+    /// <summary>
+    /// The editing, drawing and checking controls that HmEditor drives with mouse clicks, run against a DravoTo on the Teigha stand-in.
+    /// They draw into a view of the stand-in's graphics device; the controls that derive from WPF types (ViewControl, ViewPanel) do not load on Mono.
+    /// </summary>
+    public class EditingControlTests : IDisposable
+    {
+        readonly DravoTo doc = new DravoTo();
+        readonly Teigha.GraphicsSystem.View view = new Teigha.GraphicsSystem.Device().ActiveView;
+
+        public EditingControlTests()
+        {
+            doc.StartNew();
+        }
+
+        public void Dispose() => doc.Dispose();
+
+        ObjectIdCollection Ids(params HmEntity[] entities)
+        {
+            var ids = new ObjectIdCollection();
+            foreach (var e in entities) ids.Add(doc.GetDatabase().GetObjectId(false, new Handle(e.Handle), 0));
+            return ids;
+        }
+
+        List<T> InSpace<T>() where T : Entity
+        {
+            var db = doc.GetDatabase();
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var space = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForRead);
+                return space.Cast<ObjectId>().Select(id => tr.GetObject(id, OpenMode.ForRead)).OfType<T>().ToList();
+            }
+        }
+
+        static Point3d P(double x, double y) => new Point3d(x, y, 0);
+
+        [Fact]
+        public void OffsetAddsACurveAtTheMeasuredDistanceOnThePickedSide()
+        {
+            var circle = new HmCircle(new HmPoint3D(0, 0, 0), 5);
+            doc.Entities.Add(circle);
+            var control = new OffsetControl(view, doc) { SelectedEntities = Ids(circle) };
+            foreach (var p in new[] { P(0, 0), P(2, 0), P(1, 1), P(1, 1) }) control.AddPoint(p);
+            control.EditEntity();
+
+            Assert.Equal(new[] { 3.0, 5.0 }, InSpace<Circle>().Select(c => c.Radius).OrderBy(r => r));
+        }
+
+        [Fact]
+        public void MJoinJoinsTheSelectedLinesIntoOnePolyline()
+        {
+            var a = new HmLine(new HmPoint3D(0, 0, 0), new HmPoint3D(4, 0, 0));
+            var b = new HmLine(new HmPoint3D(4, 3, 0), new HmPoint3D(4, 0, 0));
+            doc.Entities.AddRange(new List<HmEntity> { a, b });
+            var control = new MJoinControl(view, doc) { SelectedEntities = Ids(a, b) };
+            control.EditEntity();
+
+            Assert.Empty(InSpace<Line>());
+            var poly = InSpace<Polyline>().Single();
+            Assert.Equal(new[] { P(0, 0), P(4, 0), P(4, 3) }, Enumerable.Range(0, poly.NumberOfVertices).Select(i => poly.GetPoint3dAt(i)));
+        }
+
+        [Fact]
+        public void ThreeClickedPointsDrawAnArcThroughThem()
+        {
+            var control = new DrawingArcControl(view, doc);
+            foreach (var p in new[] { P(2, 0), P(0, 2), P(-2, 0) }) control.AddPoint(p);
+            control.CreateModel();
+
+            var arc = InSpace<Arc>().Single();
+            Assert.Equal(2, arc.Radius, 9);
+            Assert.True(arc.Center.IsEqualTo(P(0, 0)));
+            Assert.Equal(Math.PI, arc.EndAngle - arc.StartAngle, 9);
+        }
+
+        [Fact]
+        public void DistFillsTheMeasuredValues()
+        {
+            var control = new DistControl(view, doc);
+            control.AddPoint(P(1, 1));
+            control.AddPoint(P(4, 5));
+            control.CheckingEnd();
+
+            Assert.Equal(5.0, ViewingDataDictionaray.DistDictionary["Distance"]);
+            Assert.Equal(53.0, ViewingDataDictionaray.DistDictionary["Angle in XY Plane"]);
+        }
+
+        [Fact]
+        public void DimensionCommandsEntitiesReachTheDrawing()
+        {
+            // the entities DIMROTATED, DIMALIGNED and the radius dimension control add
+            var rotated = new HmRotatedDimension(0, new HmPoint3D(0, 0, 0), new HmPoint3D(3, 4, 0), new HmPoint3D(0, 6, 0));
+            var aligned = new HmAlignedDimension(new HmPoint3D(0, 0, 0), new HmPoint3D(3, 4, 0), new HmPoint3D(0, 6, 0));
+            var radius = new HmRadiusDimension(new HmPoint3D(1, 1, 0), new HmPoint3D(4, 5, 0), 0, "") { Text_TextPosition = new HmPoint3D(6, 7, 0) };
+            doc.Entities.AddRange(new List<HmEntity> { rotated, aligned, radius });
+
+            Assert.Equal(3, InSpace<RotatedDimension>().Single().Measurement, 9);
+            Assert.Equal(5, InSpace<AlignedDimension>().Single().Measurement, 9);
+            var radial = InSpace<RadialDimension>().Single();
+            Assert.Equal(5, radial.Measurement, 9);
+            Assert.True(radial.TextPosition.IsEqualTo(P(6, 7)));
+            Assert.Equal(3, ((HmRotatedDimension)doc.Entities.GetEntityByHandle(rotated.Handle)).XLine2Point.X, 9);
+        }
+    }
+}
