@@ -114,5 +114,35 @@ namespace LanriLix.View.Wpf.Tests
             Assert.True(radial.TextPosition.IsEqualTo(P(6, 7)));
             Assert.Equal(3, ((HmRotatedDimension)doc.Entities.GetEntityByHandle(rotated.Handle)).XLine2Point.X, 9);
         }
+
+        [Fact]
+        public void PolylineTrackerAddsTheClickedVerticesLessTheUndoneOne()
+        {
+            var tracker = new PolylineTracker(view, doc);
+            foreach (var p in new[] { P(0, 0), P(4, 0), P(4, 4), P(9, 9) }) tracker.AddPoint(p);
+            tracker.Undo();
+            tracker.Undo();
+            tracker.Redo();
+            tracker.PolylineEnd();
+
+            var poly = InSpace<Polyline>().Single();
+            Assert.Equal(new[] { P(0, 0), P(4, 0), P(4, 4) }, Enumerable.Range(0, poly.NumberOfVertices).Select(i => poly.GetPoint3dAt(i)));
+        }
+
+        [Fact]
+        public void PolylineGripsAddVerticesAndTurnSegmentsIntoArcs()
+        {
+            var poly = new Polyline();
+            poly.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
+            poly.AddVertexAt(1, new Point2d(4, 0), 0, 0, 0);
+            var id = ObjectId.Null;
+
+            ExGripManager.MoveGrip(poly, new ExGripData(id, 0, P(2, 0), GripPointType.MidPoint), P(2, -2), EditMode.ChangeType);
+            Assert.Equal(1, poly.GetBulgeAt(0), 9);
+
+            ExGripManager.MoveGrip(poly, new ExGripData(id, 0, P(0, 0), GripPointType.VertexPoint), P(1, 5), EditMode.AddVertex);
+            Assert.Equal(3, poly.NumberOfVertices);
+            Assert.Equal(new Point2d(1, 5), poly.GetPoint2dAt(1));
+        }
     }
 }
