@@ -186,7 +186,22 @@ namespace LanriLix.GraphicsInterface
 		}
 		private void UpdateSpline()
 		{
-		
+			// Chaikin's corner cutting of the grip points (three rounds); the end points stay
+			Func<HmPoint2D, HmPoint2D, double, HmPoint2D> at = (a, b, t) => new HmPoint2D(a.X + (b.X - a.X) * t, a.Y + (b.Y - a.Y) * t);
+			List<HmPoint2D> points = drawingGeometry.Select(p => p.Point.ToPoint2D).ToList();
+			for (int round = 0; round < 3 && points.Count > 2; round++)
+			{
+				List<HmPoint2D> cut = new List<HmPoint2D> { points[0] };
+				for (int i = 0; i < points.Count - 1; i++)
+				{
+					cut.Add(at(points[i], points[i + 1], 0.25));
+					cut.Add(at(points[i], points[i + 1], 0.75));
+				}
+				cut.Add(points[points.Count - 1]);
+				points = cut;
+			}
+			spline = new HmPolyline2D();
+			points.ForEach(spline.AddVertex);
 		}
 		public void SetGrips(List<OverlayGripPoint> input)
 		{
