@@ -48,7 +48,7 @@ namespace LanriLix.View.Wpf.Tests
         static Point3d P(double x, double y) => new Point3d(x, y, 0);
 
         [Fact]
-        public void OffsetAddsACurveAtTheMeasuredDistanceOnThePickedSide()
+        public void OffsetAddsACurveAtTheMeasuredDistanceOnThePickedSideAndUndoTakesItBack()
         {
             var circle = new HmCircle(new HmPoint3D(0, 0, 0), 5);
             doc.Entities.Add(circle);
@@ -57,6 +57,11 @@ namespace LanriLix.View.Wpf.Tests
             control.EditEntity();
 
             Assert.Equal(new[] { 3.0, 5.0 }, InSpace<Circle>().Select(c => c.Radius).OrderBy(r => r));
+
+            doc.Undo();
+            Assert.Equal(5.0, InSpace<Circle>().Single().Radius);
+            doc.Redo();
+            Assert.Equal(2, InSpace<Circle>().Count);
         }
 
         [Fact]
