@@ -17,6 +17,7 @@ namespace Teigha.DatabaseServices
     {
       ObjectId id = Database.AddDBObject(entity, ObjectId);
       m_entities.Add(id);
+      (entity as BlockReference)?.AttributeCollection.AppendPending();
       return id;
     }
 

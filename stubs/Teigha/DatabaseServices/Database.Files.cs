@@ -24,7 +24,7 @@ namespace Teigha.DatabaseServices
 
     // ---- files ----
 
-    /// <summary>Reads a drawing written by SaveAs (the stand-in's format; it does not read real DWG files).</summary>
+    /// <summary>Reads a drawing written by SaveAs (the stand-in's format, also as the item "Drawing" of a container file; it does not read real DWG files).</summary>
     public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password) => Read(fileName);
 
     public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password, bool partialLoad) => Read(fileName);
@@ -37,12 +37,30 @@ namespace Teigha.DatabaseServices
     {
       if (!File.Exists(fileName)) throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput, "File not found: " + fileName);
       XElement root;
-      try { root = XElement.Load(fileName); }
+      try { root = IsContainer(fileName) ? LoadFromContainer(fileName) : XElement.Load(fileName); }
       catch (System.Xml.XmlException) { throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput, "Not a drawing of this stand-in: " + fileName); }
       DrawingFile.Read(root, this, m_store);
       m_store.Filename = fileName;
       m_store.UndoStack.Clear();
       m_store.RedoStack.Clear();
+    }
+
+    /// <summary>A compound file (as a *.lanvinex container is) starts with this signature.</summary>
+    static readonly byte[] ContainerSignature = { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 };
+
+    static bool IsContainer(string fileName)
+    {
+      var head = new byte[ContainerSignature.Length];
+      using (var stream = File.OpenRead(fileName))
+        return stream.Read(head, 0, head.Length) == head.Length && head.SequenceEqual(ContainerSignature);
+    }
+
+    /// <summary>The drawing a container file holds as its item "Drawing".</summary>
+    static XElement LoadFromContainer(string fileName)
+    {
+      using (var container = OpenMcdf.RootStorage.OpenRead(fileName))
+      using (var drawing = container.OpenStream("Drawing"))
+        return XElement.Load(drawing);
     }
 
     public void SaveAs(string fileName, DwgVersion version) => Write(fileName);

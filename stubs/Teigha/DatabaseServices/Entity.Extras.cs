@@ -32,12 +32,13 @@ namespace Teigha.DatabaseServices
 
     public void SetDatabaseDefaults() => SetDatabaseDefaults(HostApplicationServices.WorkingDatabase);
 
-    /// <summary>Takes the current layer and linetype of the database.</summary>
+    /// <summary>Takes the current layer and linetype of the database (and, for a dimension, the current dimension style).</summary>
     public void SetDatabaseDefaults(Database db)
     {
       if (db == null) return;
       if (!db.Clayer.IsNull) Layer = ((LayerTableRecord)db.Clayer.Object).Name;
       if (!db.Celtype.IsNull) Linetype = ((LinetypeTableRecord)db.Celtype.Object).Name;
+      if (this is Dimension dimension) dimension.DimensionStyle = db.Dimstyle;
     }
 
     /// <summary>Puts the entity's parts (not database-resident) into entitySet.</summary>

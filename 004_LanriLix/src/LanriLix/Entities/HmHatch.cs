@@ -14,7 +14,7 @@ namespace LanriLix.Entities
 
         public HmColor BackgroundColor { get; set; }
 
-        public double? Elevation { get; set; }
+        public double? Elevation { get; set; } = 0;
 
         public HmVector3D Normal { get; set; } = new HmVector3D(0, 0, 1);
 

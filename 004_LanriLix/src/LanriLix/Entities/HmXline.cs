@@ -12,6 +12,6 @@ namespace LanriLix.Entities
 
         public HmPoint3D BasePoint { get => ((HmLine3D)Geometry).StartPoint; set => ((HmLine3D)Geometry).StartPoint = value; }
 
-        public HmVector3D UnitDir => new HmVector3D(((HmLine3D)Geometry).StartPoint, ((HmLine3D)Geometry).EndPoint);
+        public HmVector3D UnitDir => new HmVector3D(((HmLine3D)Geometry).StartPoint, ((HmLine3D)Geometry).EndPoint).Normal;
     }
 }

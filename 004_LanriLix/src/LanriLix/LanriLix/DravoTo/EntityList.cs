@@ -121,6 +121,7 @@ namespace LanriLix {
 						continue;
 					}
 					EntityControl con = factory.GetEntityControl(item.GetType().ToString(), this.Document);
+					if (con == null) { continue; }
 					List.Add(item);
 					using (var entity = con.CreateTeighaEntity(item)) {
 						if (entity == null) {

@@ -98,7 +98,7 @@ namespace LanriLix
         public void New(bool i_isAvailableSelection, string i_file = "")
         {
             string tempFile;
-            string templatePath = System.Environment.CurrentDirectory + @"\ResourceFile\Templates\setting.dwg";
+            string templatePath = Path.Combine(System.Environment.CurrentDirectory, "ResourceFile", "Templates", "setting.dwg");
             if (i_file != "")
             {
                 templatePath = i_file;
@@ -185,7 +185,7 @@ namespace LanriLix
                 database = new Database(false, false);
                 try
                 {
-                    strTmp = i_file.Substring(i_file.Length - 4);
+                    strTmp = Path.GetExtension(i_file);
                     strTmp = strTmp.ToUpper();
                     if (strTmp.EndsWith(".DWG") || strTmp.EndsWith(".LANVINEX"))
                     {

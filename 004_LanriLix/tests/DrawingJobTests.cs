@@ -1,0 +1,226 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using HmGeometry;
+using LanriLix.Entities;
+using Xunit;
+
+namespace LanriLix.Tests
+{
+    /// <summary>A kind with no entity Control.</summary>
+    public class HmRotatedDimension : HmDimension { }
+
+    /// <summary>
+    /// The drawing document's jobs as a caller runs them through DravoTo: new from the template, save in each form and open
+    /// again, every entity kind through its Control, symbol tables, dictionaries and XData.
+    /// </summary>
+    public class DrawingJobTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "lanrilix-" + Guid.NewGuid().ToString("N"));
+        readonly DravoTo doc = new DravoTo();
+
+        public DrawingJobTests()
+        {
+            Directory.CreateDirectory(dir);
+            doc.StartNew();
+        }
+
+        public void Dispose()
+        {
+            doc.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>The values a caller set (nulls left out) as text, numbers rounded, nested geometry by its numbers.</summary>
+        static Dictionary<string, string> Written(object o) => o.GetType().GetProperties()
+            .Where(p => p.GetIndexParameters().Length == 0 && !new[] { "Geometry", "Bounds", "HmDocFileName", "XData" }.Contains(p.Name))
+            .Select(p => (p.Name, v: p.GetValue(o))).Where(x => x.v != null && !(x.v is ICollection c && c.Count == 0)).ToDictionary(x => x.Name, x => Show(x.v, 2));
+
+        static string Show(object v, int depth)
+        {
+            switch (v)
+            {
+                case null: return "null";
+                case double d: return Math.Round(d, 6).ToString(CultureInfo.InvariantCulture);
+                case float f: return Math.Round(f, 4).ToString(CultureInfo.InvariantCulture);
+                case string s: return s;
+                case IEnumerable e: return "[" + string.Join(",", e.Cast<object>().Select(x => Show(x, depth))) + "]";
+            }
+            var t = v.GetType();
+            if (t.IsPrimitive || t.IsEnum || depth == 0) return v.ToString();
+            return "{" + string.Join(",", t.GetProperties().Where(p => p.GetIndexParameters().Length == 0 && (p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
+                .Select(p => p.Name + "=" + Show(p.GetValue(v), depth - 1))) + "}";
+        }
+
+        static void AssertKept(HmEntity written, HmEntity read)
+        {
+            Assert.Equal(written.GetType(), read.GetType());
+            var back = Written(read);
+            foreach (var pair in Written(written))
+                Assert.True(back.TryGetValue(pair.Key, out var value) && value == pair.Value, $"{written.GetType().Name}.{pair.Key}: {pair.Value} came back {value}");
+        }
+
+        static HmPoint3D P(double x, double y, double z = 0) => new HmPoint3D(x, y, z);
+
+        /// <summary>One entity of each kind that has a Control, with a few properties set.</summary>
+        public static IEnumerable<object[]> Kinds() => new Dictionary<string, Func<DravoTo, HmEntity>>
+        {
+            ["line"] = d => new HmLine(P(0, 0), P(10, 5)) { ColorIndex = 1, Layer = "walls" },
+            ["arc"] = d => new HmArc(P(1, 1), 3, 0.5, 2),
+            ["circle"] = d => new HmCircle(P(5, 5), 2) { LineTypeScale = 2 },
+            ["ellipse"] = d => new HmEllipse(new HmPlane3D(), P(0, 0), 4, 2),
+            ["lwpolyline"] = d => new HmPolyline(new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(4, 0, 1), new HmVertex2D(4, 4) } }),
+            ["rect"] = d => new HmRect(new HmRectangle3D(new[] { P(0, 0), P(4, 0), P(4, 2), P(0, 2) })),
+            ["polyline2d"] = d => new Hm2DPolyline(new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(3, 1), new HmVertex2D(5, 0) } }),
+            ["polyline3d"] = d => new Hm3DPolyline(new HmPolyline3D(new List<HmPoint3D> { P(0, 0, 0), P(1, 2, 3), P(4, 4, 1) })),
+            ["spline"] = d => new HmSpline(new HmGBSpline(new List<HmPoint4D> { new HmPoint4D(0, 0, 0, 1), new HmPoint4D(2, 3, 0, 1), new HmPoint4D(5, 0, 0, 1), new HmPoint4D(7, 2, 0, 1) }, 3, false, false), 0.01),
+            ["ray"] = d => new HmRay(P(1, 1), P(2, 3)),
+            ["xline"] = d => new HmXline(P(0, 1), P(1, 2)),
+            ["text"] = d => new HmText(P(2, 3), 2.5, 0.3, "가나"),
+            ["mtext"] = d => new HmMText(P(1, 2), 3, "first\\Psecond"),
+            ["attribute definition"] = d => new HmAttributeDefinition(P(1, 1), 2, 0, "value") { Tag = "TAG", Prompt = "Tag?" },
+            ["block reference"] = d =>
+            {
+                var block = new HmBlock("B1") { Entities = { new HmLine(P(0, 0), P(1, 1)), new HmAttributeDefinition(P(0, 1), 1, 0, "v") { Tag = "NO" } } };
+                d.Blocks.Add(block);
+                var br = new HmBlockReference("B1", P(5, 5), "0") { Rotation = 0.5, ScaleX = 2 };
+                br.AttributeDictionary.Add("NO", new HmAttributeReference("NO", "42"));
+                return br;
+            },
+            ["leader"] = d => new HmLeader(new HmPolyline3D(new List<HmPoint3D> { P(0, 0), P(5, 5), P(8, 5) })),
+            ["aligned dimension"] = d => new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3) },
+            ["arc dimension"] = d => new HmArcDimension(P(0, 0), P(5, 0), P(0, 5), P(3.5355, 3.5355), "", "Standard"),
+            ["diametric dimension"] = d => new HmDiametricDimension { ChordPoint = P(5, 0), FarChordPoint = P(-5, 0) },
+            ["hatch"] = d => new HmHatch { PatternName = "SOLID", PatternType = HatchPatternType.PreDefined, Geometry = new HmGroup { list = { new HmPolyline2D { Closed = true, Vertices = { new HmVertex2D(0, 0), new HmVertex2D(4, 0), new HmVertex2D(4, 4) } } } } },
+            ["point"] = d => new HmPoint(P(3, 4, 5)),
+            ["subd mesh"] = d => new HmSubDMesh(new HmMesh { Vertices = { P(0, 0), P(1, 0), P(0, 1) }, Triangles = { new HmTriangle(0, 1, 2) } }),
+            ["tin"] = d => new HmTin(new HmMesh { Vertices = { P(0, 0), P(1, 0), P(0, 1) }, Triangles = { new HmTriangle(0, 1, 2) } }),
+            ["raster image"] = d => new HmRasterImage(Path.GetFullPath("image.png"), 4, 3) { Position = P(1, 1), Transparency = new HmTransparency(HmTransparencyMethod.kByAlpha) },
+            ["wipeout"] = d => new HmWipeout(new List<HmPoint2D> { new HmPoint2D(0, 0), new HmPoint2D(2, 0), new HmPoint2D(2, 1), new HmPoint2D(0, 0) }, 2, 1),
+            ["ole frame"] = d => new HmOle2Frame(P(0, 2)) { Position3d = new HmBounds3D(0, 2, 0, 2, 0, 0) },
+        }.Select(pair => new object[] { pair.Key, pair.Value });
+
+        [Theory]
+        [MemberData(nameof(Kinds))]
+        public void EachKindGoesIntoTheDrawingAndComesBackTheSame(string kind, Func<DravoTo, HmEntity> make)
+        {
+            doc.Layers.Add(new HmLayer("walls"));
+            var written = make(doc);
+            doc.Entities.AddRange(new List<HmEntity> { written });
+            if (written is HmTin tin)
+            {
+                // A TIN is written as SubD meshes of its triangles.
+                doc.Entities.LoadDatabase();
+                Assert.Equal(Show(tin.Geometry.Vertices, 1), Show(doc.Entities.OfType<HmSubDMesh>().Single().Vertices, 1));
+                return;
+            }
+            Assert.True(written.Handle > 0, kind);
+            var read = doc.Entities.GetEntityByHandle(written.Handle);
+            if (written is HmRect rect)
+                // A rectangle is a closed polyline in the drawing.
+                Assert.Equal(Show(rect.Vertices.Select(v => v.ToPoint2D), 1), Show(((HmPolyline)read).GetVertices().Select(v => v.Point), 1));
+            else
+                AssertKept(written, read);
+        }
+
+        [Fact]
+        public void NewCopiesTheTemplateBesideTheProgramAndAnyOtherFile()
+        {
+            var cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try { doc.New(false); }
+            finally { Environment.CurrentDirectory = cwd; }
+            Assert.Empty(doc.Entities);
+            Assert.Contains("0", doc.Layers.ReadNames());
+            Assert.Contains("Standard", doc.TextStyles.ReadNames());
+            Assert.Contains("Standard", doc.DimStyles.ReadNames());
+            Assert.Equal(2.5, doc.GetDatabase().Textsize);
+
+            doc.Entities.Add(new HmLine(P(0, 0), P(1, 1)));
+            var other = Path.Combine(dir, "other.dwg");
+            doc.SaveAs(other);
+            doc.New(false, other);
+            Assert.Single(doc.Entities);
+            Assert.NotEqual(other, doc.FileName);
+        }
+
+        static readonly MethodInfo SaveAsVersion = typeof(DravoTo).GetMethod("SaveAs", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>version -1: the public SaveAs(file) (DXF by extension); else the version code and filter index of the save dialog.</summary>
+        [Theory]
+        [InlineData("a.dwg", 0, 1)]
+        [InlineData("a.dwg", 1, 1)]
+        [InlineData("a.dwg", 2, 2)]
+        [InlineData("a.dwg", 3, 3)]
+        [InlineData("a.dwg", 4, 4)]
+        [InlineData("a.dwg", 5, 5)]
+        [InlineData("a.dxf", 1, 8)]
+        [InlineData("a.dxf", -1, 0)]
+        [InlineData("a.lanvinex", -1, 0)]
+        public void SavedDrawingOpensWithTheSameEntitiesAndTables(string name, int version, int filterIndex)
+        {
+            doc.Layers.Add(new HmLayer("walls") { ColorIndex = 3 });
+            var written = new List<HmEntity> { new HmLine(P(0, 0), P(10, 5)) { Layer = "walls", ColorIndex = 1 }, new HmCircle(P(5, 5), 2), new HmText(P(1, 2), 2.5, 0, "가나") };
+            doc.Entities.AddRange(written);
+            var file = Path.Combine(dir, name);
+            if (version < 0) doc.SaveAs(file);
+            else
+            {
+                SaveAsVersion.Invoke(doc, new object[] { file, version, filterIndex });
+                doc.Save();
+            }
+
+            using (var opened = new DravoTo())
+            {
+                Assert.True(opened.Open(false, file));
+                Assert.Equal(written.Count, opened.Entities.Count);
+                for (int i = 0; i < written.Count; i++) AssertKept(written[i], opened.Entities[i]);
+                Assert.Contains("walls", opened.Layers.Cast<HmLayer>().Select(l => l.Name));
+                Assert.Contains("Standard", opened.TextStyles.Cast<HmSymbolTableRecord>().Select(t => t.Name));
+                Assert.Equal(written.Select(e => e.Handle).OrderBy(h => h), opened.Entities.QTreeObjectHash.Keys.OrderBy(h => h));
+                opened.Entities.BuildQuadTree(false, true);
+                Assert.Single(opened.Entities.QuadTree.GetObjects(new HmBounds2D(6.5, 7, 6.5, 7)));
+            }
+        }
+
+        [Fact]
+        public void EntitiesAreUpdatedQueriedClonedReorderedMergedAndRemoved()
+        {
+            var line = new HmLine(P(0, 0), P(10, 0));
+            var circle = new HmCircle(P(20, 5), 5);
+            doc.Entities.AddRange(new List<HmEntity> { line, circle, new HmRotatedDimension() });
+            Assert.Equal(2, doc.Entities.Count);
+
+            line.EndPoint = P(10, 10);
+            line.ColorIndex = 2;
+            Assert.True(doc.Entities.Update(line));
+            var db = doc.GetDatabase();
+            AssertKept(line, doc.Entities.GetHmEntityById(db.GetObjectId(false, new Teigha.DatabaseServices.Handle(line.Handle), 0)));
+            Assert.Same(circle, doc.Entities.Query(new[] { circle.Handle }).Cast<HmEntity>().Single());
+            Assert.True(doc.Entities.GetBounds(out var bounds));
+            Assert.Equal("0 25 0 10", string.Join(" ", new[] { bounds.xMin, bounds.xMax, bounds.yMin, bounds.yMax }.Select(v => Math.Round(v, 6))));
+
+            var copy = (HmCircle)doc.Entities.Clone(circle);
+            Assert.NotEqual(circle.Handle, copy.Handle);
+            Assert.True(copy.Center.Equals(circle.Center));
+
+            Assert.True(doc.Entities.ChangeOrder(line, false));
+            var space = (Teigha.DatabaseServices.BlockTableRecord)db.CurrentSpaceId.GetObject(Teigha.DatabaseServices.OpenMode.ForRead);
+            Assert.Equal(line.Handle, space.Cast<Teigha.DatabaseServices.ObjectId>().Last().Handle.Value);
+
+            circle.Radius = 7;
+            var added = new HmPoint(P(1, 1));
+            doc.Entities.Merge(new List<HmEntity> { circle, added });
+            Assert.Equal(7, ((HmCircle)doc.Entities.GetEntityByHandle(circle.Handle)).Radius, 9);
+            Assert.True(added.Handle > 0);
+
+            doc.Entities.Remove(line);
+            Assert.Null(doc.Entities.GetEntityByHandle(line.Handle));
+            Assert.DoesNotContain(line, doc.Entities.Cast<HmEntity>());
+        }
+    }
+}
