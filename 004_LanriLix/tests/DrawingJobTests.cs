@@ -209,8 +209,8 @@ namespace LanriLix.Tests
             Assert.True(copy.Center.Equals(circle.Center));
 
             Assert.True(doc.Entities.ChangeOrder(line, false));
-            var space = (Teigha.DatabaseServices.BlockTableRecord)db.CurrentSpaceId.GetObject(Teigha.DatabaseServices.OpenMode.ForRead);
-            Assert.Equal(line.Handle, space.Cast<Teigha.DatabaseServices.ObjectId>().Last().Handle.Value);
+            using (var tr = db.TransactionManager.StartTransaction())
+                Assert.Equal(line.Handle, ((Teigha.DatabaseServices.BlockTableRecord)tr.GetObject(db.CurrentSpaceId, Teigha.DatabaseServices.OpenMode.ForRead)).Cast<Teigha.DatabaseServices.ObjectId>().Last().Handle.Value);
 
             circle.Radius = 7;
             var added = new HmPoint(P(1, 1));
