@@ -91,6 +91,11 @@ namespace LanriLix.Tests
                 br.AttributeDictionary.Add("NO", new HmAttributeReference("NO", "42"));
                 return br;
             },
+            ["arc leader"] = d =>
+            {
+                d.Blocks.Add(new HmBlock("_Arrow1") { Entities = { new HmLine(P(0, 0), P(-1, 0.3)), new HmLine(P(0, 0), P(-1, -0.3)) } });
+                return new HmArcLeader { Arc = new HmArc(P(0, 0), 5, 0.3, 1.2), Text = new HmMText(P(0, 0), 1, "R5") };
+            },
             ["leader"] = d => new HmLeader(new HmPolyline3D(new List<HmPoint3D> { P(0, 0), P(5, 5), P(8, 5) })),
             ["aligned dimension"] = d => new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3) },
             ["arc dimension"] = d => new HmArcDimension(P(0, 0), P(5, 0), P(0, 5), P(3.5355, 3.5355), "", "Standard"),
@@ -120,7 +125,10 @@ namespace LanriLix.Tests
             }
             Assert.True(written.Handle > 0, kind);
             var read = doc.Entities.GetEntityByHandle(written.Handle);
-            if (written is HmRect rect)
+            if (written is HmArcLeader)
+                // An arc leader is a block reference to a block of its arc, arrow and text.
+                Assert.Equal(new[] { "HmArc", "HmBlockReference", "HmMText" }, ((HmBlockReference)read).Block.Entities.Select(e => e.GetType().Name).OrderBy(n => n));
+            else if (written is HmRect rect)
                 // A rectangle is a closed polyline in the drawing.
                 Assert.Equal(Show(rect.Vertices.Select(v => v.ToPoint2D), 1), Show(((HmPolyline)read).GetVertices().Select(v => v.Point), 1));
             else

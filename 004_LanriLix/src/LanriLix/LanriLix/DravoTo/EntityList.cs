@@ -146,7 +146,7 @@ namespace LanriLix {
 						}
 
 						if (con is ArcLeaderControl) {
-							con = new BlockreferenceControl();
+							con = new BlockreferenceControl { Document = this.Document };
 						}
 
 						con.SetQTreeHash(item, entity);
@@ -212,7 +212,7 @@ namespace LanriLix {
 						}
 
 						if (con is ArcLeaderControl) {
-							con = new BlockreferenceControl();
+							con = new BlockreferenceControl { Document = this.Document };
 						}
 
 						con.SetQTreeHash(item, entity); // 쿼드트리 해쉬 추가
@@ -315,7 +315,7 @@ namespace LanriLix {
 					EntityControl con = new ControlFactory()
 							.GetEntityControl(item.GetType().ToString(), this.Document);
 					if (con is ArcLeaderControl) {
-						con = new BlockreferenceControl();
+						con = new BlockreferenceControl { Document = this.Document };
 					}
 
 					Handle handle = new Handle(item.Handle);

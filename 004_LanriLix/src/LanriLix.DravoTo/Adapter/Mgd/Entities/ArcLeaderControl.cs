@@ -70,7 +70,7 @@ namespace LanriLix
             base.Document.Blocks.Add(hbk);
             htb.Name = newBkName;
             htb.Position = hTb.Position;
-            var brCtrl = new BlockreferenceControl();
+            var brCtrl = new BlockreferenceControl { Document = base.Document };
             return brCtrl.CreateTeighaEntity(htb);
         }
 
