@@ -230,5 +230,66 @@ namespace LanriLix.Tests
             Assert.Null(doc.Entities.GetEntityByHandle(line.Handle));
             Assert.DoesNotContain(line, doc.Entities.Cast<HmEntity>());
         }
+
+        [Fact]
+        public void SymbolTablesAreEditedPurgedAndImportedFromAnotherFile()
+        {
+            doc.SaveAs(Path.Combine(dir, "main.dwg")); // registered under its own name, apart from the other documents
+            var source = Path.Combine(dir, "source.dwg");
+            using (var other = new DravoTo())
+            {
+                other.StartNew();
+                other.Layers.Add(new HmLayer("pipes") { ColorIndex = 5 });
+                other.LineTypes.Add(new HmLinetype("DASHED2"));
+                other.Blocks.Add(new HmBlock("valve") { Entities = { new HmCircle(P(0, 0), 1) } });
+                other.Entities.Add(new HmLine(P(0, 0), P(3, 3)) { Layer = "pipes" });
+                other.SaveAs(source);
+            }
+
+            var records = new (SymbolTableList, HmSymbolTableRecord)[] { (doc.LineTypes, new HmLinetype("L1")), (doc.TextStyles, new HmTextStyle("T1", "Arial", false, false)),
+                (doc.DimStyles, new HmDimStyle("D1")), (doc.RegApps, new HmRegApp("R1")), (doc.Ucss, new HmUcs("U1")), (doc.Viewports, new HmViewport("V1")), (doc.Blocks, new HmBlock("B1")) };
+            foreach (var (list, record) in records)
+            {
+                Assert.True(list.Add(record), record.Name);
+                Assert.Contains(record.Name, list.ReadNames());
+                HmSymbolTableRecord read = null;
+                // Viewports are not read by name; reg apps have nothing to update.
+                if (!(record is HmViewport)) Assert.True(list.GetItembyName(record.Name, ref read) && read.Handle == record.Handle, record.Name);
+                if (!(record is HmViewport || record is HmRegApp)) Assert.True(list.Update(read), record.Name);
+                Assert.True(list.Remove(record.Name), record.Name);
+                Assert.DoesNotContain(record.Name, list.ReadNames());
+            }
+            Assert.True(doc.DimStyles.Add(new HmDimStyle("D2")) && doc.DimStyles.SetAsCurrent("D2"));
+            HmSymbolTableRecord current = null;
+            Assert.True(doc.DimStyles.GetCurrent(ref current));
+            Assert.Equal("D2", current.Name);
+            doc.Layers.Add(new HmLayer("unused") { Label = "spare" });
+            var labelled = new List<HmSymbolTableRecord>();
+            Assert.True(doc.Layers.GetItemsbyLabel("spare", ref labelled));
+            Assert.Equal("unused", labelled.Single().Name);
+            doc.Purge("All");
+            Assert.DoesNotContain("unused", doc.Layers.ReadNames());
+
+            doc.AddLayersFromFile(source);
+            doc.AddLineTypeFromFile(source);
+            doc.AddBlocksFromFile(source);
+            Assert.Contains("pipes", doc.Layers.ReadNames());
+            Assert.Contains("DASHED2", doc.LineTypes.ReadNames());
+            Assert.Contains("valve", doc.Blocks.ReadNames());
+            using (var third = new DravoTo())
+            {
+                third.StartNew();
+                third.Layers.Add(new HmLayer("cables"));
+                doc.AddLayersFromFile(third);
+            }
+            Assert.Contains("cables", doc.Layers.ReadNames());
+
+            doc.MergeFiles(new List<string> { source });
+            Assert.Equal("pipes", doc.Entities.OfType<HmLine>().Single().Layer);
+            doc.AttachXRef(source, "plan", P(100, 0), "0");
+            Assert.Contains("plan", doc.Xrefs.ReadNames());
+            var xref = doc.Entities.OfType<HmBlockReference>().Single(b => b.Name == "plan");
+            Assert.True(doc.XClip(xref, P(100, 0), P(101, 1)));
+        }
     }
 }

@@ -32,15 +32,18 @@ namespace Teigha.DatabaseServices
 
     public RXClass ObjectClass => m_obj == null ? null : RXObject.GetClass(m_obj.GetType());
 
-    /// <summary>Opens the object through the database's top transaction.</summary>
+    /// <summary>Opens the object through the database's top transaction, or on its own when there is none.</summary>
     public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 
     public DBObject GetObject(OpenMode mode, bool openErased)
     {
       if (m_obj == null) throw new Teigha.Runtime.Exception(ErrorStatus.NullObjectId);
       Transaction tr = m_obj.Database?.TransactionManager.TopTransaction;
-      if (tr == null) throw new Teigha.Runtime.Exception(ErrorStatus.NoActiveTransactions);
-      return tr.GetObject(this, mode, openErased);
+      if (tr != null) return tr.GetObject(this, mode, openErased);
+      // No transaction: opened on its own (the wrapper closes it when disposed).
+      if (IsErased && !openErased) throw new Teigha.Runtime.Exception(ErrorStatus.WasErased);
+      m_obj.Open(mode);
+      return m_obj;
     }
 
     public int CompareTo(ObjectId other) => Handle.Value.CompareTo(other.Handle.Value);

@@ -5,8 +5,11 @@ namespace Teigha.DatabaseServices
 {
   public partial class TextStyleTableRecord
   {
-    public string FileName { get; set; } = "";
-    public string BigFontFileName { get; set; } = "";
+    string m_fileName = "", m_bigFontFileName = "";
+
+    /// <summary>The font files; null is kept as an empty name, as the wrapper passes strings to the engine.</summary>
+    public string FileName { get => m_fileName; set => m_fileName = value ?? ""; }
+    public string BigFontFileName { get => m_bigFontFileName; set => m_bigFontFileName = value ?? ""; }
     public FontDescriptor Font { get; set; } = new FontDescriptor("", false, false, 0, 0);
     public int FlagBits { get; set; }
     public bool IsShapeFile { get; set; }
