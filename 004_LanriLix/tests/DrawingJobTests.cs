@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using HmGeometry;
+using DBRecord;
 using LanriLix.Entities;
 using Xunit;
 
@@ -290,6 +291,55 @@ namespace LanriLix.Tests
             Assert.Contains("plan", doc.Xrefs.ReadNames());
             var xref = doc.Entities.OfType<HmBlockReference>().Single(b => b.Name == "plan");
             Assert.True(doc.XClip(xref, P(100, 0), P(101, 1)));
+        }
+
+        [Fact]
+        public void DictionariesAndXDataGiveBackWhatWasWritten()
+        {
+            var line = new HmLine(P(0, 0), P(1, 1)) { Label = "pipe", ExtensionData = { ["spec"] = "PN16" } };
+            var circle = new HmCircle(P(0, 0), 1);
+            doc.Entities.AddRange(new List<HmEntity> { line, circle });
+
+            var newGroup = new HmGroupEntity("G1") { Selectable = false };
+            doc.Groups.Add("G1", newGroup);
+            Assert.True(doc.Groups.AppendEntities(newGroup, new List<HmEntity> { line, circle }));
+            doc.Materials.Add("M1", new HmMaterial("M1"));
+            doc.LeaderLineStyles.Add("S1", new HmLeaderLineStyle("S1") { Scale_Scale = 2 });
+            doc.VisibleImageFrame(false);
+            var read = new Dictionary<string, HmDBDictionaryEntry>();
+            foreach (var (dictionary, name) in new (BaseDBDictionary, string)[] { (doc.Groups, "G1"), (doc.Materials, "M1"), (doc.LeaderLineStyles, "S1"), (doc.RasterVariables, "RasterVariables") })
+            {
+                HmDBDictionaryEntry entry = null;
+                Assert.True(dictionary.GetItembyEntry(doc, name, ref entry), name);
+                read[name] = entry;
+            }
+            var group = (HmGroupEntity)read["G1"];
+            Assert.False(group.Selectable);
+            Assert.Equal(new[] { line.Handle, circle.Handle }, doc.Groups.GetAllHmEntities(group).Select(e => e.Handle));
+            Assert.IsType<HmMaterial>(read["M1"]);
+            Assert.Equal(2, ((HmLeaderLineStyle)read["S1"]).Scale_Scale);
+            Assert.Equal(HmFrameSetting.Image_frame_not_plotted_or_displayed, ((HmRasterVariables)read["RasterVariables"]).ImageFrame);
+            Assert.True(doc.Materials.Remove("M1"));
+            Assert.False(doc.Materials.ContainsKey("M1"));
+
+            Assert.True(doc.XData.RegisterApplication("LANRILIX", 2));
+            Assert.True(circle.SetXData("LANRILIX", 0, 12.5) && circle.SetXData("LANRILIX", 1, "valve"));
+            Assert.Equal(new object[] { 12.5, "valve" }, circle.GetXData("LANRILIX").Select(x => x.Value));
+            Assert.True(circle.ClearXData("LANRILIX"));
+            Assert.Null(circle.GetXDataValue("LANRILIX", 1));
+            Assert.True(circle.SetXDataViewControlUI("layout-3"));
+            object state = null;
+            Assert.True(new HmCircle(P(0, 0), 1) { Handle = circle.Handle }.GetXDataViewControlUI(ref state));
+            Assert.Equal("layout-3", state);
+
+            Assert.Equal(line.Handle, doc.Entities.GetEntitiesByLabel("pipe").Single().Handle);
+            var db = doc.GetDatabase();
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var entity = (Teigha.DatabaseServices.Entity)tr.GetObject(db.GetObjectId(false, new Teigha.DatabaseServices.Handle(line.Handle), 0), Teigha.DatabaseServices.OpenMode.ForRead);
+                var record = (Teigha.DatabaseServices.Xrecord)tr.GetObject(((Teigha.DatabaseServices.DBDictionary)tr.GetObject(entity.ExtensionDictionary, Teigha.DatabaseServices.OpenMode.ForRead)).GetAt("spec"), Teigha.DatabaseServices.OpenMode.ForRead);
+                Assert.Equal("PN16", record.Data.AsArray().Single().Value);
+            }
         }
     }
 }

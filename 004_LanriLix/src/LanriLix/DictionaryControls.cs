@@ -99,8 +99,7 @@ namespace LanriLix
                     tr.Abort();
                     return false;
                 }
-                tr.GetObject(dict.GetAt(i_name), OpenMode.ForWrite).Erase();
-                dict.Remove(i_name);
+                tr.GetObject(dict.Remove(i_name), OpenMode.ForWrite).Erase();
                 tr.Commit();
             }
             return true;
