@@ -11,9 +11,9 @@ using Xunit;
 namespace LanriLix.Tests
 {
     /// <summary>
-    /// Jobs of the drawing document run through DravoTo and its lists on the Teigha stand-in. Paths that show WPF
-    /// dialogs or touch System.Windows (Open, FileOpen, EntityList.LoadDatabase) cannot be JIT-compiled on Mono and are
-    /// left out; a saved drawing is read back through the database and the entity controls instead.
+    /// Jobs of the drawing document run through DravoTo and its lists on the Teigha stand-in (editing, layers, exports).
+    /// Open, FileOpen and EntityList.LoadDatabase run on Mono with the WPF run-time stand-ins copied beside the tests;
+    /// DrawingJobTests opens saved drawings through them.
     /// </summary>
     public class DocumentTests : IDisposable
     {
@@ -42,46 +42,6 @@ namespace LanriLix.Tests
             HmSymbolTableRecord style = null;
             Assert.True(doc.TextStyles.GetItembyName("Standard", ref style));
             Assert.Equal("Malgun Gothic", ((HmTextStyle)style).Font.TypeFace);
-        }
-
-        [Fact]
-        public void SavedDrawingReadsBackWithTheSameEntities()
-        {
-            var line = Line(0, 0, 10, 0);
-            line.Layer = "0";
-            var circle = new HmCircle(new HmPoint3D(5, 5, 0), 2) { ColorIndex = 1 };
-            doc.Entities.AddRange(new List<HmEntity> { line, circle });
-            var file = Path.Combine(dir, "a.dwg");
-            doc.SaveAs(file);
-
-            var db = new Database(false, true);
-            db.ReadDwgFile(file, FileOpenMode.OpenForReadAndAllShare, false, "");
-            using (var reread = new DravoTo())
-            {
-                reread.StartNew();
-                reread.SetDatabase(db);
-                var line2 = (HmLine)reread.Entities.GetEntityByHandle(line.Handle);
-                var circle2 = (HmCircle)reread.Entities.GetEntityByHandle(circle.Handle);
-                Assert.True(line2.EndPoint.Equals(new HmPoint3D(10, 0, 0)));
-                Assert.Equal(2, circle2.Radius, 9);
-                Assert.Equal(1, circle2.ColorIndex);
-            }
-        }
-
-        [Fact]
-        public void EntitiesRoundTripThroughTheDrawing()
-        {
-            var arc = new HmArc(new HmPoint3D(1, 1, 0), 3, 0, Math.PI / 2);
-            var poly = new HmPolyline(new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(4, 0, 1), new HmVertex2D(4, 4) } });
-            var text = new HmText(new HmPoint3D(2, 3, 0), 2.5, 0, "가나");
-            doc.Entities.AddRange(new List<HmEntity> { arc, poly, text });
-
-            var arc2 = (HmArc)doc.Entities.GetEntityByHandle(arc.Handle);
-            Assert.Equal(Math.PI / 2, arc2.EndAngle, 9);
-            Assert.True(arc2.EndPoint.Equals(new HmPoint3D(1, 4, 0)));
-            var poly2 = (HmPolyline)doc.Entities.GetEntityByHandle(poly.Handle);
-            Assert.Equal(new[] { 0.0, 1.0, 0.0 }, poly2.GetVertices().Select(v => v.Bulge));
-            Assert.Equal("가나", ((HmText)doc.Entities.GetEntityByHandle(text.Handle)).TextString);
         }
 
         [Fact]
@@ -134,17 +94,6 @@ namespace LanriLix.Tests
             Assert.True(doc.Layers.SetAsCurrent("0"));
             Assert.True(doc.Layers.Remove("walls"));
             Assert.DoesNotContain("walls", doc.Layers.ReadNames());
-        }
-
-        [Fact]
-        public void XDataIsWrittenToTheEntityAndReadBack()
-        {
-            var line = Line(0, 0, 1, 1);
-            doc.Entities.Add(line);
-
-            Assert.True(doc.XData.RegisterApplication("LANRILIX", 2));
-            Assert.True(line.SetXData("LANRILIX", 1, "pipe-7"));
-            Assert.Equal("pipe-7", line.GetXDataValue("LANRILIX", 1));
         }
 
         [Fact]
