@@ -225,7 +225,9 @@ namespace LanriLix.Tests
         public void TheEngineModulesLoadForTheFirstDocumentAndUnloadWhenItsCountIsDone()
         {
             var linker = SystemObjects.DynamicLinker;
-            Runtime.Service.Dispose(); // no document open: unloads what an earlier one loaded
+            // documents that other jobs opened and never disposed (AddBlocksFromFile's and the like) still hold the count: let it run down
+            for (int i = 0; i < 100 && linker.IsAppBusy("GripPoints"); i++)
+                Runtime.Service.Dispose();
             Assert.False(linker.IsAppBusy("GripPoints"));
             var doc = new DravoTo();
             doc.StartNew(); // Start → Service.Instance

@@ -33,6 +33,7 @@ namespace Teigha.DatabaseServices
     public RXClass ObjectClass => m_obj == null ? null : RXObject.GetClass(m_obj.GetType());
 
     /// <summary>Opens the object through the database's top transaction, else on its own (the caller disposes it).</summary>
+    /// <summary>Opens the object through the database's top transaction, or on its own when there is none.</summary>
     public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 
     public DBObject GetObject(OpenMode mode, bool openErased)
@@ -40,6 +41,7 @@ namespace Teigha.DatabaseServices
       if (m_obj == null) throw new Teigha.Runtime.Exception(ErrorStatus.NullObjectId);
       Transaction tr = m_obj.Database?.TransactionManager.TopTransaction;
       if (tr != null) return tr.GetObject(this, mode, openErased);
+      // No transaction: opened on its own (the wrapper closes it when disposed).
       if (IsErased && !openErased) throw new Teigha.Runtime.Exception(ErrorStatus.WasErased);
       m_obj.Open(mode);
       return m_obj;

@@ -121,6 +121,7 @@ namespace LanriLix {
 						continue;
 					}
 					EntityControl con = factory.GetEntityControl(item.GetType().ToString(), this.Document);
+					if (con == null) { continue; }
 					List.Add(item);
 					using (var entity = con.CreateTeighaEntity(item)) {
 						if (entity == null) {
@@ -145,7 +146,7 @@ namespace LanriLix {
 						}
 
 						if (con is ArcLeaderControl) {
-							con = new BlockreferenceControl();
+							con = new BlockreferenceControl { Document = this.Document };
 						}
 
 						con.SetQTreeHash(item, entity);
@@ -211,7 +212,7 @@ namespace LanriLix {
 						}
 
 						if (con is ArcLeaderControl) {
-							con = new BlockreferenceControl();
+							con = new BlockreferenceControl { Document = this.Document };
 						}
 
 						con.SetQTreeHash(item, entity); // 쿼드트리 해쉬 추가
@@ -314,7 +315,7 @@ namespace LanriLix {
 					EntityControl con = new ControlFactory()
 							.GetEntityControl(item.GetType().ToString(), this.Document);
 					if (con is ArcLeaderControl) {
-						con = new BlockreferenceControl();
+						con = new BlockreferenceControl { Document = this.Document };
 					}
 
 					Handle handle = new Handle(item.Handle);
