@@ -35,20 +35,6 @@ namespace LanriLix
         English = 0,
         Metric = 1
     }
-
-    /// <summary>Render mode of the view panel; the values are those of the graphics view's render mode.</summary>
-    public enum ViewPanelRenderMode
-    {
-        BoundingBox = -1,
-        Optimized2D = 0,
-        Wireframe = 1,
-        HiddenLine = 2,
-        FlatShaded = 3,
-        GouraudShaded = 4,
-        FlatShadedWithWireframe = 5,
-        GouraudShadedWithWireframe = 6,
-        None = 7
-    }
 }
 
 namespace LanriLix.View.Wpf

@@ -9,7 +9,7 @@ namespace LanriLix
         public bool IsNotUsePanX { get; set; }
         public bool IsNotUsePanY { get; set; }
 
-        public ViewPanelRenderMode RenderMode { get; set; }
+        public RenderModes RenderMode { get; set; }
         public Color[] LogicalPalette { get; set; } = Device.DarkPalette;
         public Color BackgroundColor { get; set; } = Color.Black;
 
