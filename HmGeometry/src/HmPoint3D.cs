@@ -20,6 +20,7 @@ namespace HmGeometry
         public HmVector3D ToVector => new HmVector3D(X, Y, Z);
         public double[] ToArray() => new[] { X, Y, Z };
         public HmPoint3D Clone() => new HmPoint3D(X, Y, Z);
+        public double GetDistance(HmPoint3D i_other) => new HmVector3D(this, i_other).Length();
 
         /// <summary>원점 기준으로 축마다 배율을 곱함</summary>
         public void ScaleTransform(double i_sx, double i_sy, double i_sz)

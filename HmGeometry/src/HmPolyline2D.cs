@@ -23,6 +23,7 @@ namespace HmGeometry
 
         public void AddVertex(HmVertex2D i_vertex) => Vertices.Add(i_vertex);
         public void AddVertex(HmPoint2D i_pt) => Vertices.Add(new HmVertex2D(i_pt));
+        public void AddVertex(HmPoint2D i_pt, double i_bulge) => Vertices.Add(new HmVertex2D(i_pt, i_bulge));
         public HmVertex2D GetVertex(int i_index) => Vertices[i_index];
         public double GetBulge(int i_index) => Vertices[i_index].Bulge;
         public void SetBulge(int i_index, double i_bulge) => Vertices[i_index].Bulge = i_bulge;
