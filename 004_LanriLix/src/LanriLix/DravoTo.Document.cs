@@ -152,21 +152,21 @@ namespace LanriLix
         #region Edit helpers
 
         private bool HmMoveEntities(IEnumerable i_hmEnts, HmVector3D i_vector)
-            => HmTransformEntities(i_hmEnts, Matrix3d.Displacement(new Vector3d(i_vector.X, i_vector.Y, i_vector.Z))).Count > 0;
+            => HmTransformEntities(i_hmEnts, Matrix3d.Displacement(i_vector.ToVector3d())).Count > 0;
 
         private bool HmRotateEntities(IEnumerable i_hmEnts, double i_ang, HmVector3D i_axis, HmPoint3D i_center, bool i_useRadian)
         {
             double rad = i_useRadian ? i_ang : LanriLix.Util.MathExtensions.DegeeToRadian(i_ang);
-            var mat = Matrix3d.Rotation(rad, new Vector3d(i_axis.X, i_axis.Y, i_axis.Z), new Point3d(i_center.X, i_center.Y, i_center.Z));
+            var mat = Matrix3d.Rotation(rad, i_axis.ToVector3d(), i_center.ToPoint3d());
             return HmTransformEntities(i_hmEnts, mat).Count > 0;
         }
 
         private bool HmScaleEntities(IEnumerable i_hmEnts, double i_sclFac, HmPoint3D i_center)
-            => HmTransformEntities(i_hmEnts, Matrix3d.Scaling(i_sclFac, new Point3d(i_center.X, i_center.Y, i_center.Z))).Count > 0;
+            => HmTransformEntities(i_hmEnts, Matrix3d.Scaling(i_sclFac, i_center.ToPoint3d())).Count > 0;
 
         private bool HmMirrorEntities(IEnumerable i_hmEnts, HmPoint3D i_mirrorPt1, HmPoint3D i_mirrorPt2)
         {
-            var axis = new Line3d(new Point3d(i_mirrorPt1.X, i_mirrorPt1.Y, i_mirrorPt1.Z), new Point3d(i_mirrorPt2.X, i_mirrorPt2.Y, i_mirrorPt2.Z));
+            var axis = new Line3d(i_mirrorPt1.ToPoint3d(), i_mirrorPt2.ToPoint3d());
             return HmTransformEntities(i_hmEnts, Matrix3d.Mirroring(axis)).Count > 0;
         }
 
@@ -183,7 +183,7 @@ namespace LanriLix
                 clones.Add(clone);
             }
             if (clones.Count == 0) return false;
-            var moved = HmTransformEntities(clones, Matrix3d.Displacement(new Vector3d(i_displace.X, i_displace.Y, i_displace.Z)));
+            var moved = HmTransformEntities(clones, Matrix3d.Displacement(i_displace.ToVector3d()));
             o_newEnts = moved.Cast<object>().ToList();
             return true;
         }
