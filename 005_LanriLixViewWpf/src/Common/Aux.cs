@@ -36,18 +36,24 @@ namespace LanriLix
                 Point3d target = view.Target;
                 double distance = (view.Position - target).Length;
                 view.SetView(target + Vector3d.ZAxis * (distance > 0 ? distance : 1), target, Vector3d.YAxis, view.FieldWidth, view.FieldHeight);
-                using (Transaction tr = i_database.TransactionManager.StartTransaction())
-                {
-                    if (tr.GetObject(i_database.CurrentViewportTableRecordId, OpenMode.ForWrite) is AbstractViewTableRecord record)
-                    {
-                        new AbstractViewportData(record).SetView(view);
-                    }
-
-                    tr.Commit();
-                }
+                StoreView(i_database, view);
             }
 
             i_device.Invalidate();
+        }
+
+        /// <summary>Stores <paramref name="i_view"/> as the current viewport's view.</summary>
+        internal static void StoreView(Database i_database, Teigha.GraphicsSystem.View i_view)
+        {
+            using (Transaction tr = i_database.TransactionManager.StartTransaction())
+            {
+                if (tr.GetObject(i_database.CurrentViewportTableRecordId, OpenMode.ForWrite) is AbstractViewTableRecord record)
+                {
+                    new AbstractViewportData(record).SetView(i_view);
+                }
+
+                tr.Commit();
+            }
         }
 
         /// <summary>Prepares the context's plot styles for display: the view shows the drawing as on screen, not as plotted.</summary>

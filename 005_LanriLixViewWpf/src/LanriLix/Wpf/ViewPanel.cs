@@ -287,7 +287,7 @@ namespace LanriLix.View.Wpf
                 Vector3d direction = view.Position - view.Target;
                 direction = direction.IsZeroLength() ? Vector3d.ZAxis : direction.GetNormal();
                 view.SetView(target + direction, target, view.UpVector, width, height);
-                StoreView(view);
+                Aux.StoreView(Document.GetDatabase(), view);
             }
 
             if (regenerate)
@@ -309,26 +309,12 @@ namespace LanriLix.View.Wpf
             using (Teigha.GraphicsSystem.View view = Graphics.GetActiveView())
             {
                 view.Zoom(factor);
-                StoreView(view);
+                Aux.StoreView(Document.GetDatabase(), view);
             }
 
             if (afterUpdate)
             {
                 Update();
-            }
-        }
-
-        private void StoreView(Teigha.GraphicsSystem.View view)
-        {
-            Database database = Document.GetDatabase();
-            using (Transaction tr = database.TransactionManager.StartTransaction())
-            {
-                if (tr.GetObject(database.CurrentViewportTableRecordId, OpenMode.ForWrite) is AbstractViewTableRecord record)
-                {
-                    new AbstractViewportData(record).SetView(view);
-                }
-
-                tr.Commit();
             }
         }
 
