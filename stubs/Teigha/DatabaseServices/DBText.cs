@@ -29,11 +29,7 @@ namespace Teigha.DatabaseServices
 
     public ObjectId TextStyleId
     {
-      get
-      {
-        var table = Database?.TextStyleTableId.Object as TextStyleTable;
-        return table != null && table.Has(m_textStyleName) ? table[m_textStyleName] : ObjectId.Null;
-      }
+      get => (Database?.TextStyleTableId.Object as TextStyleTable)?.Find(m_textStyleName) ?? ObjectId.Null;
       set => m_textStyleName = ((TextStyleTableRecord)value.Object).Name;
     }
 

@@ -19,11 +19,7 @@ namespace Teigha.DatabaseServices
     /// <summary>The record of the entity's layer in its database's layer table.</summary>
     public ObjectId LayerId
     {
-      get
-      {
-        var table = Database?.LayerTableId.Object as LayerTable;
-        return table != null && table.Has(m_layer) ? table[m_layer] : ObjectId.Null;
-      }
+      get => (Database?.LayerTableId.Object as LayerTable)?.Find(m_layer) ?? ObjectId.Null;
       set => m_layer = ((LayerTableRecord)value.Object).Name;
     }
 

@@ -12,7 +12,8 @@ namespace Teigha.DatabaseServices
   {
     readonly List<ObjectId> m_records = new List<ObjectId>();
 
-    ObjectId Find(string name) =>
+    /// <summary>The record named <paramref name="name"/>, or ObjectId.Null when there is none.</summary>
+    internal ObjectId Find(string name) =>
       m_records.FirstOrDefault(id => !id.IsErased && string.Equals(((SymbolTableRecord)id.Object).Name, name, StringComparison.OrdinalIgnoreCase));
 
     public bool Has(string name) => !Find(name).IsNull;
