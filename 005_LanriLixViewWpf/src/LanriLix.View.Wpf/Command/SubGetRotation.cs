@@ -46,7 +46,7 @@ namespace LanriLix.HmCommand
             if (mouseButton == MouseButton.Left)
             {
                 ClickPoint = new Point3d(i_point.ToArray());
-                Rotation = (Math.Atan2(ClickPoint.Value.Y - BasePoint.Value.Y, ClickPoint.Value.X - BasePoint.Value.X).RadToDeg() + 360) % 360;
+                Rotation = (HmGeometry.MathExtension.RadToDeg(Math.Atan2(ClickPoint.Value.Y - BasePoint.Value.Y, ClickPoint.Value.X - BasePoint.Value.X)) + 360) % 360;
                 Editor.GetClickPoint -= Editor_GetClickPoint;
                 HistoryTextBox("");
                 IsCommit = true;
