@@ -183,7 +183,7 @@ namespace HmGeometry
         {
             double ang = Math.Atan2(i_y, i_x);
             if (i_positive && ang < 0) ang += 2 * Math.PI;
-            return i_inDegree ? ang * 180.0 / Math.PI : ang;
+            return i_inDegree ? ang.RadToDeg() : ang;
         }
     }
 }

@@ -330,7 +330,7 @@ namespace LanriLix.GraphicsInterface
                 vd.SubEntityTraits.Color = text.ColorIndex;
                 Point3d position = text.IsHUD ? Aux.EyeToWorld(device, text.Left, text.Top, true) : new Point3d(text.Left, text.Top, 0);
                 double height = text.IsHUD ? Aux.EyeToWorld(device, text.Left, text.Top - text.FontSize, true).DistanceTo(position) : text.FontSize;
-                Vector3d direction = new Vector3d(Math.Cos(text.Angle * Math.PI / 180), Math.Sin(text.Angle * Math.PI / 180), 0);
+                Vector3d direction = new Vector3d(Math.Cos(text.Angle.DegToRad()), Math.Sin(text.Angle.DegToRad()), 0);
                 vd.Geometry.Text(position, Vector3d.ZAxis, direction, height, 1.0, 0.0, text.Text);
             }
         }

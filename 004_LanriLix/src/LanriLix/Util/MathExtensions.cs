@@ -1,9 +1,9 @@
-using System;
+using HmGeometry;
 
 namespace LanriLix.Util
 {
     public static class MathExtensions
     {
-        public static double DegeeToRadian(double i_degree) => i_degree * Math.PI / 180.0;
+        public static double DegeeToRadian(double i_degree) => i_degree.DegToRad();
     }
 }
