@@ -28,6 +28,8 @@ namespace PRIDAVAN.Tests
             Assert.Equal("P-2", db.GetCustomProperty("Project"));
             Assert.Null(db.GetCustomProperty("Phase"));
             Assert.Equal(new Dictionary<string, string> { { "Project", "P-2" }, { "Client", "ACME" } }, db.GetCustomProperties());
+            Host.SetSystemVariable("PROGRAM", "CalreNo 24.1");
+            Assert.Equal("CALRENO", ElecaeUtility.GetProgramName());
         }
     }
 }

@@ -316,6 +316,7 @@ namespace LanriLix.Tests
             var group = (HmGroupEntity)read["G1"];
             Assert.False(group.Selectable);
             Assert.Equal(new[] { line.Handle, circle.Handle }, doc.Groups.GetAllHmEntities(group).Select(e => e.Handle));
+            Assert.Equal(new[] { "G1" }, doc.Groups.GetHmGroupsByEntityHandle(circle.Handle).Select(g => g.Name)); // the entity knows its group
             Assert.IsType<HmMaterial>(read["M1"]);
             Assert.Equal(2, ((HmLeaderLineStyle)read["S1"]).Scale_Scale);
             Assert.Equal(HmFrameSetting.Image_frame_not_plotted_or_displayed, ((HmRasterVariables)read["RasterVariables"]).ImageFrame);

@@ -68,6 +68,7 @@ namespace LanriLix.Tests
                 Assert.Equal(new[] { 0.0, 100, 0, 50 }, new[] { fit.xMin, fit.xMax, fit.yMin, fit.yMax }.Select(v => Math.Round(v, 6)));
                 Assert.True(Drawn(b, fit, 50, 25));
             }
+            Assert.Equal("PNG", Encoding.ASCII.GetString(File.ReadAllBytes(F("fit.png")), 1, 3)); // the format the file name asks for
 
             var part = doc.ExportImage(F("part.png"), Color.Black, 100, 100, false, new HmBounds3D(0, 50, 0, 50, 0, 1));
             using (var b = Load(F("part.png")))

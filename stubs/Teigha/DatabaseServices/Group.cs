@@ -30,11 +30,20 @@ namespace Teigha.DatabaseServices
       }
     }
 
-    public void Append(ObjectId id) { if (!m_ids.Contains(id)) m_ids.Add(id); }
+    /// <summary>Adds the entity; the entity keeps the group among its persistent reactors, as the engine does.</summary>
+    public void Append(ObjectId id)
+    {
+      if (!m_ids.Contains(id)) m_ids.Add(id);
+      (id.Object as Entity)?.AddPersistentReactor(ObjectId);
+    }
 
-    public void Remove(ObjectId id) => m_ids.Remove(id);
+    public void Remove(ObjectId id)
+    {
+      m_ids.Remove(id);
+      (id.Object as Entity)?.RemovePersistentReactor(ObjectId);
+    }
 
-    public void Clear() => m_ids.Clear();
+    public void Clear() { foreach (ObjectId id in m_ids.ToArray()) Remove(id); }
 
     public ObjectId[] GetAllEntityIds() => m_ids.Where(id => !id.IsErased).ToArray();
   }
