@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using HmGeometry;
 using LanriLix.Entities;
 using LanriLix.View.Wpf.Controls.CheckingControls;
@@ -8,6 +9,8 @@ using LanriLix.View.Wpf.Controls.DrawingControls;
 using LanriLix.View.Wpf.Controls.EditingControls;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
+using Teigha.GraphicsInterface;
+using Teigha.GraphicsSystem;
 using Xunit;
 
 namespace LanriLix.View.Wpf.Tests
@@ -89,6 +92,39 @@ namespace LanriLix.View.Wpf.Tests
             Assert.Equal(2, arc.Radius, 9);
             Assert.True(arc.Center.IsEqualTo(P(0, 0)));
             Assert.Equal(Math.PI, arc.EndAngle - arc.StartAngle, 9);
+        }
+
+        [Fact]
+        public void EllipseTakesItsAxesFromTheCentreOfTheFirstTwoPointsAndTheThird()
+        {
+            var control = new DrawingEllipseControl(view, doc);
+            foreach (var p in new[] { P(-4, 0), P(4, 0), P(0, 2) }) control.AddPoint(p);
+            control.CreateModel();
+
+            var ellipse = InSpace<Ellipse>().Single();
+            Assert.True(ellipse.Center.IsEqualTo(P(0, 0)));
+            Assert.Equal(new[] { 4.0, 2.0 }, new[] { ellipse.MajorRadius, ellipse.MinorRadius }.Select(r => Math.Round(r, 9)));
+        }
+
+        [Fact]
+        public void ExtendPicksTheCurveUnderTheCursorAndLengthensItToTheSelectedBoundary()
+        {
+            var boundary = new HmLine(new HmPoint3D(10, -5, 0), new HmPoint3D(10, 5, 0));
+            var line = new HmLine(new HmPoint3D(0, 0, 0), new HmPoint3D(4, 0, 0));
+            doc.Entities.AddRange(new List<HmEntity> { boundary, line });
+            // the graphics HmEditor hands the control: a view of the drawing 200 pixels wide (HmGraphics' constructor needs a WPF ViewPanel)
+            var graphics = (HmGraphics)FormatterServices.GetUninitializedObject(typeof(HmGraphics));
+            graphics.HelperDevice = LayoutHelperDevice.SetupActiveLayoutViews(new Device(), new ContextForDbDatabase(doc.GetDatabase()));
+            graphics.HelperDevice.OnSize(new System.Drawing.Rectangle(0, 0, 200, 200));
+            graphics.GetActiveView().ZoomExtents(P(-1, -6), P(11, 6));
+
+            var control = new ExtendControl(graphics.GetActiveView(), doc) { SelectedEntities = Ids(boundary) };
+            Point3d pick = Aux.WorldToEye(graphics.HelperDevice, 3.5, 0);
+            Assert.True(control.SelectCurve((int)pick.X, (int)pick.Y, graphics, 5));
+            control.EditEntity();
+
+            var extended = InSpace<Line>().Single(l => l.StartPoint.Y == 0);
+            Assert.True(extended.StartPoint.IsEqualTo(P(0, 0)) && extended.EndPoint.IsEqualTo(P(10, 0)), extended.EndPoint.ToString());
         }
 
         [Fact]

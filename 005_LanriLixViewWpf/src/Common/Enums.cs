@@ -62,8 +62,10 @@ namespace LanriLix.View.Wpf
         LBUTTONDBLCLK = 0x0203,
         RBUTTONDOWN = 0x0204,
         RBUTTONUP = 0x0205,
+        RBUTTONDBLCLK = 0x0206,
         MBUTTONDOWN = 0x0207,
         MBUTTONUP = 0x0208,
+        MBUTTONDBLCLK = 0x0209,
         MOUSEWHEEL = 0x020A,
         MOUSEHOVER = 0x02A1,
         MOUSELEAVE = 0x02A3

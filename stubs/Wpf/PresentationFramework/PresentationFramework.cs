@@ -1,4 +1,5 @@
-// Stand-in for WPF's PresentationFramework at run time on Mono (not the real product): only the members 004's code reaches.
+// Stand-in for WPF's PresentationFramework at run time on Mono (not the real product): only the members 004's code reaches, and the
+// names the view control's (005) classes need to load.
 // No WPF application runs here and there is no user to answer a window: a message goes to the error stream, a file dialog is cancelled.
 using System;
 
@@ -18,6 +19,14 @@ namespace System.Windows
             Console.Error.WriteLine(messageBoxText);
             return MessageBoxResult.OK;
         }
+    }
+}
+
+namespace System.Windows.Interop
+{
+    /// <summary>Only the name: the view control's panel derives from it, so a class holding such a panel loads. No window is hosted here.</summary>
+    public abstract class HwndHost
+    {
     }
 }
 

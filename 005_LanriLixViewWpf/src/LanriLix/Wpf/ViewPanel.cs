@@ -15,7 +15,7 @@ namespace LanriLix.View.Wpf
     /// </summary>
     public class ViewPanel : HwndHost
     {
-        private const int WS_CHILD = 0x40000000, WS_VISIBLE = 0x10000000, WS_CLIPCHILDREN = 0x02000000;
+        private const int WS_CHILD = 0x40000000, WS_VISIBLE = 0x10000000, WS_CLIPCHILDREN = 0x02000000, SS_NOTIFY = 0x00000100;
         private const int TME_LEAVE = 0x00000002;
 
         [StructLayout(LayoutKind.Sequential)]
@@ -404,7 +404,6 @@ namespace LanriLix.View.Wpf
             {
                 // Backspace also goes to the editor as the character that deletes typed input
                 Editor.KeyDownEvent(key, Special(), key == Key.BackSpace ? '\b' : '\0');
-                e.Handled = true;
             }
         }
 
@@ -440,7 +439,20 @@ namespace LanriLix.View.Wpf
                     isTrackingLeave = false;
                 }
 
-                viewControl.ApplicationMessageFilter(hwnd, msg, wParam, lParam, ref handled);
+                // The window class has CS_DBLCLKS, so a quick second press comes as a double click: the editor gets it as a press
+                // (the middle one as MiddleDoubleClick, which zooms to the extents), ViewControl as its MouseDoubleClick.
+                if (msg == (int)WM.MBUTTONDBLCLK)
+                {
+                    Editor.MouseDownEvent(MouseButton.MiddleDoubleClick, (short)((long)lParam & 0xffff), (short)(((long)lParam >> 16) & 0xffff));
+                    handled = true;
+                }
+                else
+                {
+                    bool doubleClick = msg == (int)WM.LBUTTONDBLCLK || msg == (int)WM.RBUTTONDBLCLK;
+                    viewControl.ApplicationMessageFilter(hwnd, doubleClick ? msg - 1 : msg, wParam, lParam, ref handled);
+                }
+
+                RaiseMouseEvent(viewControl, msg, wParam);
                 if (handled)
                 {
                     return IntPtr.Zero;
@@ -450,9 +462,32 @@ namespace LanriLix.View.Wpf
             return base.WndProc(hwnd, msg, wParam, lParam, ref handled);
         }
 
+        /// <summary>
+        /// WPF raises no mouse events over the hosted window: the ones ViewControl listens to (PreviewMouseMove and MouseWheel, which
+        /// reach it from this panel, and its own MouseDoubleClick) are raised here from the window's messages.
+        /// </summary>
+        private void RaiseMouseEvent(ViewControl viewControl, int msg, IntPtr wParam)
+        {
+            switch ((WM)msg)
+            {
+                case WM.MOUSEMOVE:
+                    RaiseEvent(new MouseEventArgs(Mouse.PrimaryDevice, Environment.TickCount) { RoutedEvent = PreviewMouseMoveEvent });
+                    break;
+                case WM.MOUSEWHEEL:
+                    RaiseEvent(new MouseWheelEventArgs(Mouse.PrimaryDevice, Environment.TickCount, (short)(((long)wParam >> 16) & 0xffff)) { RoutedEvent = MouseWheelEvent });
+                    break;
+                case WM.LBUTTONDBLCLK:
+                case WM.RBUTTONDBLCLK:
+                    System.Windows.Input.MouseButton button = msg == (int)WM.LBUTTONDBLCLK ? System.Windows.Input.MouseButton.Left : System.Windows.Input.MouseButton.Right;
+                    viewControl.RaiseEvent(new MouseButtonEventArgs(Mouse.PrimaryDevice, Environment.TickCount, button) { RoutedEvent = System.Windows.Controls.Control.MouseDoubleClickEvent });
+                    break;
+            }
+        }
+
         protected override HandleRef BuildWindowCore(HandleRef hwndParent)
         {
-            IntPtr hwnd = CreateWindowEx(0, "static", string.Empty, WS_CHILD | WS_VISIBLE | WS_CLIPCHILDREN,
+            // SS_NOTIFY: without it a static window is transparent to the mouse (HTTRANSPARENT) and its clicks go to the parent window
+            IntPtr hwnd = CreateWindowEx(0, "static", string.Empty, WS_CHILD | WS_VISIBLE | WS_CLIPCHILDREN | SS_NOTIFY,
                 0, 0, Math.Max(1, (int)ActualWidth), Math.Max(1, (int)ActualHeight), hwndParent.Handle, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
             return new HandleRef(this, hwnd);
         }

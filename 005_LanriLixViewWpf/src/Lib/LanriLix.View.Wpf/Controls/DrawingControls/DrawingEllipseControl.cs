@@ -23,7 +23,7 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls {
                         return;
                     }
                     Teigha.Geometry.Point3d center = GetCenterPoint(Points[0], refPnt);
-                    double radiusX = GetRadius(Points[0], refPnt);
+                    double radiusX = GetRadius(center, refPnt);
                     double radiusY = GetRadius(center, MovePoint);
 
                     vd.SubEntityTraits.Color = Teigha.Colors.Color.FromRgb(50, 50, 200).ColorIndex;
@@ -37,7 +37,7 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls {
 
         protected override void SetDatabase() {
             Teigha.Geometry.Point3d Center = GetCenterPoint(Points[0], Points[1]);
-            double radiusX = GetRadius(Points[0], Points[1]);
+            double radiusX = GetRadius(Center, Points[1]);
             double radiusY = GetRadius(Center, Points[2]);
 
             HmGeometry.HmPoint3D center = new HmGeometry.HmPoint3D(Center.X, Center.Y);

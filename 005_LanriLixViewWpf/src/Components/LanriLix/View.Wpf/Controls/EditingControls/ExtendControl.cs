@@ -47,7 +47,7 @@ public class ExtendControl : BaseEditingControl
         View.Select(new Point2dCollection
         (new Point2d[]{
             new Point2d(pointX - pixelRange,pointY - pixelRange),
-            new Point2d(pointX + pixelRange,pointY + pixelRange)}), new SR(ids, dravoTo.GetDatabase().CurrentSpaceId), SelectionMode.Window);
+            new Point2d(pointX + pixelRange,pointY + pixelRange)}), new SR(ids, dravoTo.GetDatabase().CurrentSpaceId), SelectionMode.Crossing);
         if (ids.Count > 0)
         {
             //源堆叠避免添加
