@@ -40,7 +40,7 @@ namespace Teigha.DatabaseServices
 
     static XElement Object(DBObject obj, Database.Store store)
     {
-      var e = new XElement("object", new XAttribute("h", obj.Handle.Value), new XAttribute("t", obj.GetType().AssemblyQualifiedName));
+      var e = new XElement("object", new XAttribute("h", obj.Handle.Value), new XAttribute("t", obj.GetType().FullName));
       foreach (FieldInfo f in Fields(obj.GetType())) e.Add(Value(f.GetValue(obj), store, f.DeclaringType.Name + "." + f.Name));
       return e;
     }
@@ -50,7 +50,7 @@ namespace Teigha.DatabaseServices
       var e = new XElement("v", new XAttribute("n", name));
       if (v == null) { e.Add(new XAttribute("null", true)); return e; }
       Type t = v.GetType();
-      e.Add(new XAttribute("t", t.AssemblyQualifiedName));
+      e.Add(new XAttribute("t", t.FullName));
       if (t.IsPrimitive || t.IsEnum || v is string || v is decimal)
         e.Value = Convert.ToString(t.IsEnum ? Convert.ChangeType(v, Enum.GetUnderlyingType(t)) : v, CultureInfo.InvariantCulture);
       else if (v is ObjectId id) e.Add(new XAttribute("ref", id.IsNull ? 0 : id.Handle.Value));
