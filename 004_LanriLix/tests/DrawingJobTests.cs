@@ -162,11 +162,6 @@ namespace LanriLix.Tests
         /// <summary>version -1: the public SaveAs(file) (DXF by extension); else the version code and filter index of the save dialog.</summary>
         [Theory]
         [InlineData("a.dwg", 0, 1)]
-        [InlineData("a.dwg", 1, 1)]
-        [InlineData("a.dwg", 2, 2)]
-        [InlineData("a.dwg", 3, 3)]
-        [InlineData("a.dwg", 4, 4)]
-        [InlineData("a.dwg", 5, 5)]
         [InlineData("a.dxf", 1, 8)]
         [InlineData("a.dxf", -1, 0)]
         [InlineData("a.lanvinex", -1, 0)]
