@@ -45,7 +45,6 @@ namespace HmGeometry
 
         public double EndAngle => StartAngle + SweepAngle;
         public double Bulge => Math.Tan(SweepAngle / 4);
-        public double Length => Radius * Math.Abs(SweepAngle);
         public HmPoint2D StartPoint => PointAtAngle(StartAngle);
         public HmPoint2D EndPoint => PointAtAngle(EndAngle);
         public HmPoint2D MidPoint => PointAtAngle(StartAngle + SweepAngle / 2);

@@ -19,8 +19,6 @@ namespace HmGeometry
             ControlPoints = i_controlPoints; Degree = i_degree; IsFitPointType = i_isFitPointType; Closed = i_closed;
         }
 
-        public List<double> Weights => ControlPoints.Select(p => p.W).ToList();
-
         /// <summary>양끝 고정 균일 매듭 (0 … 1), 개수 = 제어점 수 + 차수 + 1</summary>
         public List<double> Knots
         {

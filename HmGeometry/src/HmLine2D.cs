@@ -9,8 +9,6 @@ namespace HmGeometry
     {
         public HmPoint2D StartPoint { get; set; }
         public HmPoint2D EndPoint { get; set; }
-
-        public HmLine2D() : this(new HmPoint2D(), new HmPoint2D()) { }
         public HmLine2D(HmPoint2D i_start, HmPoint2D i_end) { StartPoint = i_start; EndPoint = i_end; }
         public HmLine2D(double i_x1, double i_y1, double i_x2, double i_y2) : this(new HmPoint2D(i_x1, i_y1), new HmPoint2D(i_x2, i_y2)) { }
 

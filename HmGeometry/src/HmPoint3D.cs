@@ -40,7 +40,6 @@ namespace HmGeometry
         public static HmPoint3D operator -(HmPoint3D a, HmPoint3D b) => new HmPoint3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static HmPoint3D operator +(HmPoint3D a, HmPoint3D b) => new HmPoint3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static HmPoint3D operator +(HmPoint3D a, HmVector3D v) => new HmPoint3D(a.X + v.X, a.Y + v.Y, a.Z + v.Z);
-        public static HmPoint3D operator -(HmPoint3D a, HmVector3D v) => new HmPoint3D(a.X - v.X, a.Y - v.Y, a.Z - v.Z);
         public static HmPoint3D operator /(HmPoint3D a, double s) => new HmPoint3D(a.X / s, a.Y / s, a.Z / s);
 
         public override HmGEntityType Get_Type() => HmGEntityType.Point3D;

@@ -6,8 +6,6 @@ namespace HmGeometry
     public class HmPoint4D : HmPoint3D
     {
         public double W { get; set; } = 1.0;
-
-        public HmPoint4D() { }
         public HmPoint4D(double i_x, double i_y, double i_z, double i_w) : base(i_x, i_y, i_z) { W = i_w; }
     }
 }

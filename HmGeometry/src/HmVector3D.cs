@@ -38,8 +38,6 @@ namespace HmGeometry
 
         public static HmVector3D Cross(HmVector3D a, HmVector3D b) => new HmVector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
         public static double Dot(HmVector3D a, HmVector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-
-        public static HmVector3D operator +(HmVector3D a, HmVector3D b) => new HmVector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static HmVector3D operator -(HmVector3D a, HmVector3D b) => new HmVector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static HmVector3D operator -(HmVector3D a) => new HmVector3D(-a.X, -a.Y, -a.Z);
         public static HmVector3D operator *(HmVector3D a, double s) => new HmVector3D(a.X * s, a.Y * s, a.Z * s);

@@ -58,5 +58,4 @@ internal enum CUI_ITEMS { }
 
 internal interface IIcMgdMenuProvider
 {
-  void onCommand(uint menuItemId);
 }

@@ -6,7 +6,5 @@ namespace DBRecord
     public class HmMaterial : HmDBDictionaryEntry
     {
         public HmMaterial(string i_name) : base(i_name) { }
-
-        public string TextureFileName { get; set; }
     }
 }

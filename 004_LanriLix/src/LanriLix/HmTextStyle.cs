@@ -28,7 +28,5 @@ namespace LanriLix
         public bool Backward { get; set; }
 
         public bool UpsideDown { get; set; }
-
-        public int FlagBits { get; set; }
     }
 }

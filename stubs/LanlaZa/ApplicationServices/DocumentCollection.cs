@@ -23,8 +23,6 @@ namespace LanlaZa.ApplicationServices
 
     public event DocumentCollectionEventHandler DocumentBecameCurrent;
 
-    public int Count => m_documents.Count;
-
     public Document MdiActiveDocument
     {
       get => m_active;

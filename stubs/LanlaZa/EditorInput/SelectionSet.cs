@@ -9,8 +9,6 @@ namespace LanlaZa.EditorInput
 
     internal SelectionSet(ObjectId[] ids) { m_ids = ids; }
 
-    public int Count => m_ids.Length;
-
     public ObjectId[] GetObjectIds() => (ObjectId[])m_ids.Clone();
   }
 }

@@ -28,8 +28,6 @@ namespace LanlaZa.Windows
       m_tabs.TabPages.Add(page);
     }
 
-    public Size Size { get => Form.ClientSize; set => Form.ClientSize = value; }
-
     public bool Visible
     {
       get => Form.Visible;

@@ -29,7 +29,6 @@ namespace Teigha.Colors
 
     public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
     public bool IsByBlock => ColorMethod == ColorMethod.ByBlock;
-    public bool IsByAci => ColorMethod == ColorMethod.ByAci;
     public bool IsByColor => ColorMethod == ColorMethod.ByColor;
 
     public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)

@@ -29,7 +29,6 @@ namespace Teigha.Colors
     public bool IsByAci => ColorMethod == ColorMethod.ByAci;
     public bool IsByBlock => ColorMethod == ColorMethod.ByBlock;
     public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
-    public bool IsByColor => ColorMethod == ColorMethod.ByColor;
 
     internal EntityColor(OdCmEntityColor* p0) : this(ColorMethod.ByLayer, 256) { }
 

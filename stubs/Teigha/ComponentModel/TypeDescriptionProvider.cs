@@ -4,6 +4,5 @@ namespace Teigha.ComponentModel
   /// <summary>Describes T to property grids as the default reflection-based provider does.</summary>
   public partial class TypeDescriptionProvider<T> : System.ComponentModel.TypeDescriptionProvider
   {
-    public TypeDescriptionProvider() : base(System.ComponentModel.TypeDescriptor.GetProvider(typeof(object))) { }
   }
 }

@@ -6,8 +6,6 @@ namespace Teigha.DatabaseServices
   /// <summary>An arc length dimension.</summary>
   public partial class ArcDimension : Dimension
   {
-    public ArcDimension() { }
-
     public ArcDimension(Point3d centerPoint, Point3d xLine1Point, Point3d xLine2Point, Point3d arcPoint, string dimensionText, ObjectId dimensionStyle)
     {
       CenterPoint = centerPoint;
@@ -22,20 +20,6 @@ namespace Teigha.DatabaseServices
     public Point3d XLine1Point { get; set; }
     public Point3d XLine2Point { get; set; }
     public Point3d ArcPoint { get; set; }
-
-    /// <summary>The length of the arc from the first to the second extension line point, counter-clockwise.</summary>
-    public double Measurement
-    {
-      get
-      {
-        double r = CenterPoint.DistanceTo(XLine1Point);
-        double a1 = System.Math.Atan2(XLine1Point.Y - CenterPoint.Y, XLine1Point.X - CenterPoint.X);
-        double a2 = System.Math.Atan2(XLine2Point.Y - CenterPoint.Y, XLine2Point.X - CenterPoint.X);
-        double sweep = a2 - a1;
-        while (sweep <= 0) sweep += 2 * System.Math.PI;
-        return r * sweep;
-      }
-    }
 
     /// <summary>The box around the defining points.</summary>
     public override Extents3d GeometricExtents

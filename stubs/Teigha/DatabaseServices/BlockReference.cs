@@ -19,7 +19,6 @@ namespace Teigha.DatabaseServices
     public ObjectId BlockTableRecord { get; set; }
     public double Rotation { get; set; }
     public Scale3d ScaleFactors { get; set; } = new Scale3d(1);
-    public Vector3d Normal { get; set; } = Vector3d.ZAxis;
     public AttributeCollection AttributeCollection { get; private set; }
 
     public string Name => BlockTableRecord.IsNull ? "" : ((BlockTableRecord)BlockTableRecord.Object).Name;

@@ -10,12 +10,6 @@ namespace Teigha.DatabaseServices
   {
     public BulgeVertexCollection() { }
 
-    public BulgeVertexCollection(int capacity) { }
-
-    public BulgeVertexCollection(BulgeVertex[] values) : base(values.ToList()) { }
-
-    public BulgeVertex[] ToArray() => this.ToList().ToArray();
-
     public void Dispose() { }
   }
 }

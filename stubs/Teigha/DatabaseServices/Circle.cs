@@ -6,8 +6,6 @@ namespace Teigha.DatabaseServices
 {
   public partial class Circle : Curve
   {
-    public Circle() { }
-
     public Circle(Point3d center, Vector3d normal, double radius)
     {
       Center = center;
@@ -19,7 +17,6 @@ namespace Teigha.DatabaseServices
     public double Radius { get; set; }
     public Vector3d Normal { get; set; } = Vector3d.ZAxis;
     public double Thickness { get; set; }
-    public double Diameter => 2 * Radius;
     public override bool Closed { get => true; set { } }
 
     public override Curve3d GetGeCurve() => new CircularArc3d(Center, Normal, Radius);

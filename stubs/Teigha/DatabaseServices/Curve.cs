@@ -15,8 +15,6 @@ namespace Teigha.DatabaseServices
   {
     protected Curve() { }
 
-    protected internal Curve(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) { }
-
     public virtual Curve3d GetGeCurve() => throw new Teigha.Runtime.Exception(ErrorStatus.NotApplicable);
 
     public virtual bool Closed

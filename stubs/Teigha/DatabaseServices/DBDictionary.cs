@@ -38,8 +38,6 @@ namespace Teigha.DatabaseServices
 
     public bool Contains(string entryName) => IndexOf(entryName) >= 0;
 
-    public bool Contains(ObjectId id) => !id.IsErased && m_entries.Any(e => e.Value == id);
-
     public ObjectId Remove(string key)
     {
       int i = IndexOf(key);
@@ -48,10 +46,6 @@ namespace Teigha.DatabaseServices
       m_entries.RemoveAt(i);
       return id;
     }
-
-    public void Remove(ObjectId id) => m_entries.RemoveAll(e => e.Value == id);
-
-    public int Count => m_entries.Count(e => !e.Value.IsErased);
 
     public IEnumerator<DBDictionaryEntry> GetEnumerator() => m_entries.Where(e => !e.Value.IsErased).GetEnumerator();
 

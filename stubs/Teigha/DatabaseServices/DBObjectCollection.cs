@@ -10,12 +10,6 @@ namespace Teigha.DatabaseServices
   {
     public DBObjectCollection() { }
 
-    public DBObjectCollection(int capacity) { }
-
-    public DBObjectCollection(DBObject[] values) : base(values.ToList()) { }
-
-    public DBObject[] ToArray() => this.ToList().ToArray();
-
     public void Dispose() { }
   }
 }

@@ -5,8 +5,6 @@ namespace Teigha.DatabaseServices
 {
   public partial class DBPoint : Entity
   {
-    public DBPoint() { }
-
     public DBPoint(Point3d position) { Position = position; }
 
     public Point3d Position { get; set; }

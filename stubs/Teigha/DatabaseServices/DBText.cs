@@ -23,7 +23,6 @@ namespace Teigha.DatabaseServices
     public string TextString { get; set; } = "";
     public AttachmentPoint Justify { get; set; } = AttachmentPoint.BaseLeft;
     public Vector3d Normal { get; set; } = Vector3d.ZAxis;
-    public double Thickness { get; set; }
 
     public string TextStyleName => m_textStyleName;
 

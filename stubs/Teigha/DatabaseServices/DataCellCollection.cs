@@ -12,8 +12,6 @@ namespace Teigha.DatabaseServices
 
     public DataCell this[int index] => m_cells[index];
 
-    public void Add(DataCell cell) => m_cells.Add(cell);
-
     public IEnumerator GetEnumerator() => new DataCellCollectionEnumerator(this);
   }
 }

@@ -83,8 +83,6 @@ namespace Teigha.DatabaseServices
       obj.Erase(true);
     }
 
-    internal IEnumerable<DBObject> Objects => m_store.Objects.Values;
-
     public TransactionManager TransactionManager => m_store.TransactionManager;
 
     public ObjectId BlockTableId { get => m_store.BlockTableId; internal set => m_store.BlockTableId = value; }

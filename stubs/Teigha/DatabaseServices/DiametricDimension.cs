@@ -10,9 +10,6 @@ namespace Teigha.DatabaseServices
 
     public Point3d ChordPoint { get; set; }
     public Point3d FarChordPoint { get; set; }
-    public double LeaderLength { get; set; }
-
-    public double Measurement => ChordPoint.DistanceTo(FarChordPoint);
 
     /// <summary>The box around the defining points.</summary>
     public override Extents3d GeometricExtents

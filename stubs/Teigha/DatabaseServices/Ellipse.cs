@@ -7,8 +7,6 @@ namespace Teigha.DatabaseServices
   /// <summary>An ellipse (or elliptical arc between two angles measured from the major axis).</summary>
   public partial class Ellipse : Curve
   {
-    public Ellipse() { }
-
     public Ellipse(Point3d center, Vector3d unitNormal, Vector3d majorAxis, double radiusRatio, double startAngle, double endAngle)
     {
       Set(center, unitNormal, majorAxis, radiusRatio, startAngle, endAngle);

@@ -30,8 +30,6 @@ namespace Teigha.DatabaseServices
       }
     }
 
-    public void SetDatabaseDefaults() => SetDatabaseDefaults(HostApplicationServices.WorkingDatabase);
-
     /// <summary>Takes the current layer and linetype of the database (and, for a dimension, the current dimension style).</summary>
     public void SetDatabaseDefaults(Database db)
     {

@@ -9,8 +9,6 @@ namespace Teigha.DatabaseServices
   {
     readonly List<ObjectId> m_ids = new List<ObjectId>();
 
-    public Group() { }
-
     public Group(string grpDesc, bool selectable)
     {
       Description = grpDesc;

@@ -10,9 +10,6 @@ namespace Teigha.DatabaseServices
 
     public long Value { get; }
 
-    public static bool operator ==(Handle a, Handle b) => a.Value == b.Value;
-    public static bool operator !=(Handle a, Handle b) => a.Value != b.Value;
-
     public override bool Equals(object obj) => obj is Handle h && h.Value == Value;
 
     public override int GetHashCode() => Value.GetHashCode();

@@ -55,8 +55,6 @@ namespace Teigha.DatabaseServices
 
     public GradientColor[] GetGradientColors() => (GradientColor[])m_gradient.Clone();
 
-    public void AppendLoop(HatchLoop hatchLoop) => InsertLoopAt(m_loops.Count, hatchLoop);
-
     public void InsertLoopAt(int loopIndex, HatchLoop hatchLoop)
     {
       m_loops.Insert(loopIndex, hatchLoop);

@@ -14,8 +14,6 @@ namespace Teigha.DatabaseServices
 
     public IdPair this[ObjectId key] => m_pairs[key];
 
-    public bool Contains(ObjectId key) => m_pairs.ContainsKey(key);
-
     internal void Add(ObjectId key, ObjectId value) => m_pairs[key] = new IdPair(key, value, true);
   }
 }

@@ -15,7 +15,6 @@ namespace Teigha.DatabaseServices
     public Point3d VertexAt(int index) => m_vertices[index];
     public void AppendVertex(Point3d point) => m_vertices.Add(point);
     public void RemoveLastVertex() => m_vertices.RemoveAt(m_vertices.Count - 1);
-    public void SetVertexAt(int index, Point3d point) => m_vertices[index] = point;
 
     public ObjectId Annotation { get; set; }
     public Vector3d AnnotationOffset { get; set; }

@@ -7,8 +7,6 @@ namespace Teigha.DatabaseServices
   {
     Point3d m_start, m_end;
 
-    public Line() { }
-
     public Line(Point3d pointer1, Point3d pointer2)
     {
       m_start = pointer1;

@@ -6,8 +6,6 @@ namespace Teigha.DatabaseServices
   {
     MText m_mtext = new MText();
 
-    public MLeader() { }
-
     public MText MText
     {
       get => (MText)m_mtext.Clone();

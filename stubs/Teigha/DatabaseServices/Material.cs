@@ -4,6 +4,5 @@ namespace Teigha.DatabaseServices
   public partial class Material : DBObject
   {
     public string Name { get; set; } = "";
-    public string Description { get; set; } = "";
   }
 }

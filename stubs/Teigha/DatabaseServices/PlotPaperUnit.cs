@@ -1,10 +1,4 @@
 // Stand-in for Teigha.DatabaseServices.PlotPaperUnit (ODA Teigha .NET API); not the real product.
 namespace Teigha.DatabaseServices
 {
-  public enum PlotPaperUnit
-  {
-    Inches,
-    Millimeters,
-    Pixels,
-  }
 }

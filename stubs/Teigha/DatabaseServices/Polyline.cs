@@ -24,8 +24,6 @@ namespace Teigha.DatabaseServices
 
     public Polyline() { }
 
-    public Polyline(int vertices) { }
-
     public int NumberOfVertices => m_v.Count;
     public override bool Closed { get => m_closed; set => m_closed = value; }
     public double Elevation { get; set; }
@@ -33,7 +31,6 @@ namespace Teigha.DatabaseServices
     public double Thickness { get; set; }
     public bool Plinegen { get; set; }
     public bool HasBulges => m_v.Any(v => v.Bulge != 0);
-    public bool HasWidth => m_v.Any(v => v.StartWidth != 0 || v.EndWidth != 0);
 
     /// <summary>The common width of all segments (-1 when they differ); setting it sets every width.</summary>
     public double ConstantWidth

@@ -5,12 +5,9 @@ namespace Teigha.DatabaseServices
 {
   public partial class PolylineVertex3d : Vertex
   {
-    public PolylineVertex3d() { }
-
     public PolylineVertex3d(Point3d position) { Position = position; }
 
     public Point3d Position { get; set; }
-    public Vertex3dType VertexType { get; set; } = Vertex3dType.SimpleVertex;
 
     public override void TransformBy(Matrix3d transform) => Position = transform * Position;
   }

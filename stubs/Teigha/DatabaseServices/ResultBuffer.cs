@@ -14,8 +14,6 @@ namespace Teigha.DatabaseServices
 
     public void Add(TypedValue value) => m_values.Add(value);
 
-    public void Add(object value) => m_values.Add((TypedValue)value);
-
     public TypedValue[] AsArray() => m_values.ToArray();
 
     public ResultBufferEnumerator GetEnumerator() => new ResultBufferEnumerator(m_values);

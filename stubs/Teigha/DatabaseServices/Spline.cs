@@ -16,8 +16,6 @@ namespace Teigha.DatabaseServices
     List<double> m_knots = new List<double>();
     List<Point3d> m_fit = new List<Point3d>();
 
-    public Spline() { }
-
     public Spline(Point3dCollection fitPoints, int order, double fitTolerance)
     {
       m_fit = fitPoints.Cast<Point3d>().ToList();
@@ -61,7 +59,6 @@ namespace Teigha.DatabaseServices
     public double FitTolerance { get; set; }
     public bool HasFitData => m_fit.Count > 0;
     public int NumFitPoints => m_fit.Count;
-    public int NumControlPoints => m_cps.Count;
 
     public NurbsData NurbsData => new NurbsData(Degree, m_cps, m_knots, m_weights, IsPeriodic);
 
@@ -144,6 +141,5 @@ namespace Teigha.DatabaseServices
     public bool Periodic { get; }
     public Point3dCollection GetControlPoints() => new Point3dCollection(m_cps.ToArray());
     public DoubleCollection GetWeights() => new DoubleCollection(m_weights.ToArray());
-    public KnotCollection GetKnots() => new KnotCollection(m_knots.ToArray());
   }
 }

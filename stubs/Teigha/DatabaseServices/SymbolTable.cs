@@ -18,8 +18,6 @@ namespace Teigha.DatabaseServices
 
     public bool Has(string name) => !Find(name).IsNull;
 
-    public bool Has(ObjectId id) => !id.IsErased && m_records.Contains(id);
-
     public ObjectId this[string name]
     {
       get

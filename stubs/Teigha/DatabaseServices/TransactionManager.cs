@@ -20,8 +20,6 @@ namespace Teigha.DatabaseServices
 
     public Transaction TopTransaction => m_active.Count == 0 ? null : m_active[m_active.Count - 1];
 
-    public int NumberOfActiveTransactions => m_active.Count;
-
     internal void End(Transaction tr) => m_active.Remove(tr);
   }
 }

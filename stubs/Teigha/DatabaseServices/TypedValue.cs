@@ -9,14 +9,9 @@ namespace Teigha.DatabaseServices
       Value = value;
     }
 
-    public TypedValue(int typeCode) : this(typeCode, null) { }
-
     public short TypeCode { get; }
 
     public object Value { get; }
-
-    public static bool operator ==(TypedValue a, TypedValue b) => a.Equals(b);
-    public static bool operator !=(TypedValue a, TypedValue b) => !a.Equals(b);
 
     public override bool Equals(object obj) => obj is TypedValue t && t.TypeCode == TypeCode && Equals(t.Value, Value);
 

@@ -21,7 +21,6 @@ namespace Teigha.DatabaseServices
     public double StartWidth { get; set; }
     public double EndWidth { get; set; }
     public double Tangent { get; set; }
-    public Vertex2dType VertexType { get; set; } = Vertex2dType.SimpleVertex;
 
     public override void TransformBy(Matrix3d transform) => Position = transform * Position;
   }

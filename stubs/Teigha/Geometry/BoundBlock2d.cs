@@ -12,8 +12,5 @@ namespace Teigha.Geometry
 
     internal Point2d Minimum { get; }
     internal Point2d Maximum { get; }
-
-    public Point2d GetMinimumPoint() => Minimum;
-    public Point2d GetMaximumPoint() => Maximum;
   }
 }

@@ -10,8 +10,6 @@ namespace Teigha.Geometry
 
     public BoundBlock3d() { }
 
-    public BoundBlock3d(Point3d point1, Point3d point2) { Set(point1, point2); }
-
     public Point3d BasePoint => m_min;
     public Vector3d Direction1 => new Vector3d(m_max.X - m_min.X, 0, 0);
     public Vector3d Direction2 => new Vector3d(0, m_max.Y - m_min.Y, 0);

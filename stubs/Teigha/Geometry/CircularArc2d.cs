@@ -39,8 +39,6 @@ namespace Teigha.Geometry
     public Point2d Center { get; }
     public double Radius { get; }
 
-    public bool IsClockWise => m_end < m_start;
-
     internal override double StartParam => m_start;
     internal override double EndParam => m_end;
 

@@ -10,12 +10,6 @@ namespace Teigha.Geometry
   {
     public Curve2dCollection() { }
 
-    public Curve2dCollection(int capacity) { }
-
-    public Curve2dCollection(Curve2d[] values) : base(values.ToList()) { }
-
-    public Curve2d[] ToArray() => this.ToList().ToArray();
-
     public void Dispose() { }
   }
 }

@@ -8,14 +8,6 @@ namespace Teigha.Geometry
   /// <summary>A managed list of Curve3d values.</summary>
   public partial class Curve3dCollection : Collection<Curve3d>, IDisposable
   {
-    public Curve3dCollection() { }
-
-    public Curve3dCollection(int capacity) { }
-
-    public Curve3dCollection(Curve3d[] values) : base(values.ToList()) { }
-
-    public Curve3d[] ToArray() => this.ToList().ToArray();
-
     public void Dispose() { }
   }
 }

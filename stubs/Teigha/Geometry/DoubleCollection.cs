@@ -10,8 +10,6 @@ namespace Teigha.Geometry
   {
     public DoubleCollection() { }
 
-    public DoubleCollection(int capacity) { }
-
     public DoubleCollection(double[] values) : base(values.ToList()) { }
 
     public double[] ToArray() => this.ToList().ToArray();

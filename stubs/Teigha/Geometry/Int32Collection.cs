@@ -10,8 +10,6 @@ namespace Teigha.Geometry
   {
     public Int32Collection() { }
 
-    public Int32Collection(int capacity) { }
-
     public Int32Collection(int[] values) : base(values.ToList()) { }
 
     public int[] ToArray() => this.ToList().ToArray();

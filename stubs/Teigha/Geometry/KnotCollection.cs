@@ -10,8 +10,6 @@ namespace Teigha.Geometry
   {
     public KnotCollection() { }
 
-    public KnotCollection(int capacity) { }
-
     public KnotCollection(double[] values) : base(values.ToList()) { }
 
     public double[] ToArray() => this.ToList().ToArray();

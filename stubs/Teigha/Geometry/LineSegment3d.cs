@@ -9,8 +9,6 @@ namespace Teigha.Geometry
     internal override double StartParam => 0;
     internal override double EndParam => 1;
 
-    public double Length => m_direction.Length;
-
     public override Curve3d GetReverseParameterCurve() => new LineSegment3d(EndPoint, StartPoint);
   }
 }

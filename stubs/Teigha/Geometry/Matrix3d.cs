@@ -22,18 +22,7 @@ namespace Teigha.Geometry
 
     public double this[int row, int column] => E[row * 4 + column];
 
-    public double ElementAt(int row, int column) => this[row, column];
-
     public double[] ToArray() => (double[])E.Clone();
-
-    public Vector3d Translation => new Vector3d(E[3], E[7], E[11]);
-
-    public bool IsEqualTo(Matrix3d m)
-    {
-      for (int i = 0; i < 16; i++)
-        if (Math.Abs(E[i] - m.E[i]) > Tolerance.Global.EqualVector) return false;
-      return true;
-    }
 
     public static Matrix3d Displacement(Vector3d v) =>
       new Matrix3d(new double[] { 1, 0, 0, v.X, 0, 1, 0, v.Y, 0, 0, 1, v.Z, 0, 0, 0, 1 });
@@ -61,9 +50,6 @@ namespace Teigha.Geometry
       return Displacement(o) * r * Displacement(-o);
     }
 
-    /// <summary>Point reflection through the given point.</summary>
-    public static Matrix3d Mirroring(Point3d point) => Scaling(-1, point);
-
     public static Matrix3d operator *(Matrix3d a, Matrix3d b)
     {
       double[] r = new double[16], x = a.E, y = b.E;
@@ -87,8 +73,6 @@ namespace Teigha.Geometry
       double[] e = m.E;
       return new Vector3d(e[0] * v.X + e[1] * v.Y + e[2] * v.Z, e[4] * v.X + e[5] * v.Y + e[6] * v.Z, e[8] * v.X + e[9] * v.Y + e[10] * v.Z);
     }
-
-    public Matrix3d PreMultiplyBy(Matrix3d left) => left * this;
 
     public Matrix3d PostMultiplyBy(Matrix3d right) => this * right;
 
@@ -120,9 +104,6 @@ namespace Teigha.Geometry
       }
       return new Matrix3d(inv);
     }
-
-    public static bool operator ==(Matrix3d a, Matrix3d b) => a.Equals(b);
-    public static bool operator !=(Matrix3d a, Matrix3d b) => !a.Equals(b);
 
     public override bool Equals(object obj)
     {

@@ -7,8 +7,6 @@ namespace Teigha.Geometry
   {
     public Point2d(double x, double y) { X = x; Y = y; }
 
-    public static Point2d Origin => new Point2d(0, 0);
-
     public double X { get; }
     public double Y { get; }
 
@@ -19,7 +17,6 @@ namespace Teigha.Geometry
     public bool IsEqualTo(Point2d point) => GetDistanceTo(point) <= Tolerance.Global.EqualPoint;
 
     public static Point2d operator +(Point2d p, Vector2d v) => new Point2d(p.X + v.X, p.Y + v.Y);
-    public static Point2d operator -(Point2d p, Vector2d v) => new Point2d(p.X - v.X, p.Y - v.Y);
     public static Vector2d operator -(Point2d a, Point2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
     public static bool operator ==(Point2d a, Point2d b) => a.X == b.X && a.Y == b.Y;
     public static bool operator !=(Point2d a, Point2d b) => !(a == b);

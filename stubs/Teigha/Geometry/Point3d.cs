@@ -15,19 +15,11 @@ namespace Teigha.Geometry
     public double Y { get; }
     public double Z { get; }
 
-    public double this[int i] => i == 0 ? X : i == 1 ? Y : Z;
-
     public double DistanceTo(Point3d point) => GetVectorTo(point).Length;
 
     public Vector3d GetVectorTo(Point3d point) => point - this;
 
-    public Point3d Add(Vector3d v) => this + v;
-
-    public Point3d Subtract(Vector3d v) => this - v;
-
     public Point3d TransformBy(Matrix3d m) => m * this;
-
-    public Point2d Convert2d() => new Point2d(X, Y);
 
     public Vector3d GetAsVector() => new Vector3d(X, Y, Z);
 
@@ -40,9 +32,6 @@ namespace Teigha.Geometry
     public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
     public static Point3d operator -(Point3d p, Vector3d v) => new Point3d(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
     public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-    public static Point3d operator *(Point3d p, double s) => new Point3d(p.X * s, p.Y * s, p.Z * s);
-    public static Point3d operator *(double s, Point3d p) => p * s;
-    public static Point3d operator /(Point3d p, double s) => new Point3d(p.X / s, p.Y / s, p.Z / s);
     public static bool operator ==(Point3d a, Point3d b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
     public static bool operator !=(Point3d a, Point3d b) => !(a == b);
 

@@ -3,8 +3,6 @@ namespace Teigha.Geometry
 {
   public sealed partial class Point3dCollection : System.IDisposable
   {
-    public Point3dCollection(int capacity) { }
-
     public Point3d[] ToArray()
     {
       var result = new Point3d[Count];

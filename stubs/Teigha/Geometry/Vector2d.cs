@@ -7,23 +7,10 @@ namespace Teigha.Geometry
   {
     public Vector2d(double x, double y) { X = x; Y = y; }
 
-    public static Vector2d XAxis => new Vector2d(1, 0);
-    public static Vector2d YAxis => new Vector2d(0, 1);
-
     public double X { get; }
     public double Y { get; }
 
     public double Length => Math.Sqrt(X * X + Y * Y);
-
-    /// <summary>Angle in 0..2pi from the X axis.</summary>
-    public double Angle
-    {
-      get
-      {
-        double a = Math.Atan2(Y, X);
-        return a < 0 ? a + 2 * Math.PI : a;
-      }
-    }
 
     public Vector2d GetNormal()
     {
@@ -35,9 +22,7 @@ namespace Teigha.Geometry
 
     public static Vector2d operator +(Vector2d a, Vector2d b) => new Vector2d(a.X + b.X, a.Y + b.Y);
     public static Vector2d operator -(Vector2d a, Vector2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
-    public static Vector2d operator -(Vector2d a) => new Vector2d(-a.X, -a.Y);
     public static Vector2d operator *(Vector2d a, double s) => new Vector2d(a.X * s, a.Y * s);
-    public static Vector2d operator *(double s, Vector2d a) => a * s;
     public static Vector2d operator /(Vector2d a, double s) => new Vector2d(a.X / s, a.Y / s);
     public static bool operator ==(Vector2d a, Vector2d b) => a.X == b.X && a.Y == b.Y;
     public static bool operator !=(Vector2d a, Vector2d b) => !(a == b);

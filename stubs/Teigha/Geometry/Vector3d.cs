@@ -17,8 +17,6 @@ namespace Teigha.Geometry
     public double Y { get; }
     public double Z { get; }
 
-    public double this[int i] => i == 0 ? X : i == 1 ? Y : Z;
-
     public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
 
     public Vector3d GetNormal()
@@ -42,10 +40,6 @@ namespace Teigha.Geometry
     }
 
     public Vector3d Negate() => -this;
-
-    public Vector3d MultiplyBy(double s) => this * s;
-
-    public Vector3d DivideBy(double s) => this / s;
 
     public Vector3d TransformBy(Matrix3d m) => m * this;
 

@@ -15,8 +15,6 @@ namespace Teigha.GraphicsInterface
 
     public void ViewportDraw(ViewportDraw vd) => SubViewportDraw(vd);
 
-    public int SetAttributes(DrawableTraits traits) => SubSetAttributes(traits);
-
     protected virtual bool SubWorldDraw(WorldDraw wd) => false;
 
     protected virtual void SubViewportDraw(ViewportDraw vd) { }

@@ -6,8 +6,6 @@ namespace Teigha.GraphicsSystem
   /// <summary>Describes a selected drawable: its database object (PersistId, the object's stub pointer) and the description of its parent.</summary>
   public partial class DrawableDesc
   {
-    public DrawableDesc() { }
-
     internal DrawableDesc(DrawableDesc parent, IntPtr persistId)
     {
       Parent = parent;

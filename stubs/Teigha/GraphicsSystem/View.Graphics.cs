@@ -12,9 +12,6 @@ namespace Teigha.GraphicsSystem
     readonly List<Drawable> m_drawables = new List<Drawable>();
     byte[] m_lineweights = new byte[0];
 
-    /// <summary>The transient drawables shown in the view.</summary>
-    public IReadOnlyList<Drawable> Drawables => m_drawables;
-
     public double LineweightToDcScale { get; set; }
 
     public double LinetypeScaleMultiplier { get; set; } = 1;
@@ -51,8 +48,6 @@ namespace Teigha.GraphicsSystem
     }
 
     public bool Erase(Drawable sceneGraph) => m_drawables.Remove(sceneGraph);
-
-    public void EraseAll() => m_drawables.Clear();
 
     public void Invalidate() => Device.Invalidate();
 

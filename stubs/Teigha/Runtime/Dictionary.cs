@@ -20,7 +20,5 @@ namespace Teigha.Runtime
     {
       if (m_values.ContainsKey(key)) m_values[key] = value;
     }
-
-    public RxVariant GetAt(string key) => m_values.TryGetValue(key, out RxVariant v) ? v : null;
   }
 }

@@ -21,8 +21,6 @@ namespace Teigha.Runtime
 
     public IntPtr UnmanagedObject => m_imp;
 
-    public bool AutoDelete { get => m_autoDelete; protected internal set => m_autoDelete = value; }
-
     public bool IsDisposed => m_disposed;
 
     public void Dispose()

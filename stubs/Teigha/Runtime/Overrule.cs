@@ -10,20 +10,9 @@ namespace Teigha.Runtime
 
     public static bool Overruling { get; set; }
 
-    public static void AddOverrule(RXClass targetClass, Overrule overrule, bool addAtLast)
-    {
-      if (!s_overrules.TryGetValue(targetClass, out List<Overrule> list)) s_overrules[targetClass] = list = new List<Overrule>();
-      if (list.Contains(overrule)) return;
-      if (addAtLast) list.Add(overrule);
-      else list.Insert(0, overrule);
-    }
-
     public static void RemoveOverrule(RXClass targetClass, Overrule overrule)
     {
       if (s_overrules.TryGetValue(targetClass, out List<Overrule> list)) list.Remove(overrule);
     }
-
-    public static bool HasOverrule(RXObject overruledSubject, RXClass overrideClass) =>
-      s_overrules.TryGetValue(GetClass(overruledSubject.GetType()), out List<Overrule> list) && list.Exists(o => overrideClass.Type.IsInstanceOfType(o));
   }
 }

@@ -8,8 +8,6 @@ namespace Teigha.Runtime
 
     public RxVariant(bool value) { Value = value; }
 
-    public RxVariant(string value) { Value = value; }
-
     public object Value { get; }
   }
 }

@@ -5,8 +5,6 @@ namespace Teigha.DatabaseServices
 {
   public sealed partial class ColumnsCollection
   {
-    public Table Table => this.m_table;
-
     public int Count
     {
       get

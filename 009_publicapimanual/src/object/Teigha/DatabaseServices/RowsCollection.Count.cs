@@ -5,8 +5,6 @@ namespace Teigha.DatabaseServices
 {
   public sealed partial class RowsCollection
   {
-    public Table Table => this.m_table;
-
     public int Count
     {
       get
