@@ -449,7 +449,7 @@ namespace LanriLix.View.Wpf
                 else
                 {
                     bool doubleClick = msg == (int)WM.LBUTTONDBLCLK || msg == (int)WM.RBUTTONDBLCLK;
-                    viewControl.ApplicationMessageFilter(hwnd, doubleClick ? msg - 1 : msg, wParam, lParam, ref handled);
+                    viewControl.ApplicationMessageFilter(hwnd, doubleClick ? msg - 2 : msg, wParam, lParam, ref handled);
                 }
 
                 RaiseMouseEvent(viewControl, msg, wParam);
