@@ -104,6 +104,16 @@ namespace LanriLix.View.Wpf.Tests
             var ellipse = InSpace<Ellipse>().Single();
             Assert.True(ellipse.Center.IsEqualTo(P(0, 0)));
             Assert.Equal(new[] { 4.0, 2.0 }, new[] { ellipse.MajorRadius, ellipse.MinorRadius }.Select(r => Math.Round(r, 9)));
+
+            // a third pick farther than the first two: the major axis is the longer one, along Y, and the ellipse keeps its points
+            control = new DrawingEllipseControl(view, doc);
+            foreach (var p in new[] { P(-1, 0), P(1, 0), P(0, 3) }) control.AddPoint(p);
+            control.CreateModel();
+
+            ellipse = InSpace<Ellipse>().Last();
+            Assert.Equal(new[] { 3.0, 1.0 }, new[] { ellipse.MajorRadius, ellipse.MinorRadius }.Select(r => Math.Round(r, 9)));
+            var ends = new[] { ellipse.MajorAxis, -ellipse.MajorAxis, ellipse.MinorAxis, -ellipse.MinorAxis }.Select(a => ellipse.Center + a);
+            Assert.All(new[] { P(1, 0), P(-1, 0), P(0, 3), P(0, -3) }, q => Assert.Contains(ends, e => e.IsEqualTo(q)));
         }
 
         [Fact]
