@@ -21,7 +21,7 @@ namespace HmGeometry
             : this(i_origin, i_axisX.Normal, i_axisY.Normal, HmVector3D.Cross(i_axisX, i_axisY).Normal) { }
 
         /// <summary>평면 안의 Y축: Z × X (Z축 방향이 뒤집히면 Y축도 뒤집힘)</summary>
-        internal HmVector3D InPlaneAxisY => HmVector3D.Cross(AxisZ, AxisX).Normal;
+        public HmVector3D InPlaneAxisY => HmVector3D.Cross(AxisZ, AxisX).Normal;
 
         /// <summary>평면 좌표 (u, v)의 전역 좌표</summary>
         public HmPoint3D ToGlobal(double i_u, double i_v) => Origin + AxisX * i_u + InPlaneAxisY * i_v;

@@ -15,7 +15,7 @@ namespace LanriLix.Entities
             // 장축이 더 긴 축: 두 번째 반지름이 더 길면 평면을 1/4 회전하고 반지름을 바꿈 (같은 타원)
             if (i_minorRadius > i_majorRadius)
             {
-                i_plane = new HmPlane3D(i_plane.Origin, HmVector3D.Cross(i_plane.AxisZ, i_plane.AxisX), -i_plane.AxisX);
+                i_plane = new HmPlane3D(i_plane.Origin, i_plane.InPlaneAxisY, -i_plane.AxisX);
                 (i_majorRadius, i_minorRadius) = (i_minorRadius, i_majorRadius);
             }
             Geometry = new HmEllipse3D(i_plane, i_center, i_majorRadius, i_minorRadius);
