@@ -1274,7 +1274,7 @@ namespace PRIDAVAN
                         int result = deleteSentenceAndTranslationsFromDb(Convert.ToInt32(e.Row.Tag));
                         if (result == 0)
                         {
-                            dataGridViewCustomDict.Rows.Remove(e.Row);
+                            // the grid removes e.Row itself once this event completes
                         }
                         else {
                             e.Cancel = true;
@@ -2001,6 +2001,11 @@ namespace PRIDAVAN
 
                     bool isPresent = false;
                     bool proceed = false;
+
+                    if (row.Tag == null || row.Cells["ColumnSentence"].Value == null)
+                    {
+                        continue;
+                    }
 
                     int sentenceID = Convert.ToInt32(row.Tag);
                     string sentenceText = row.Cells["ColumnSentence"].Value.ToString();
