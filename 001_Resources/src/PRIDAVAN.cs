@@ -69,7 +69,7 @@ namespace CalreNo
         #region Funzioni di Utilita' Varie
         public static string GetProgramName()
         {
-            if (Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("PROGRAM").ToString().Substring(0, 7) == "CalreNo")
+            if (Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("PROGRAM").ToString().StartsWith("CalreNo", StringComparison.Ordinal))
                 return "CALRENO";
             else
                 return "ICAD";
