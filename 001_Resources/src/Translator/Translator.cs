@@ -324,7 +324,7 @@ namespace PRIDAVAN
             return entries;
         }
 
-        private static void WriteXData(Transaction tr, DBObject obj, bool marked, Dictionary<string, string> entries)
+        private static bool WriteXData(Transaction tr, DBObject obj, bool marked, Dictionary<string, string> entries)
         {
             RegAppTable regApps = (RegAppTable)tr.GetObject(obj.Database.RegAppTableId, OpenMode.ForRead);
             if (!regApps.Has(APPNAME))
@@ -344,7 +344,16 @@ namespace PRIDAVAN
                 values.Add(new TypedValue((int)DxfCode.ExtendedDataAsciiString, entry.Value));
             }
             obj.UpgradeOpen();
-            obj.XData = new ResultBuffer(values.ToArray());
+            try
+            {
+                obj.XData = new ResultBuffer(values.ToArray());
+                return true;
+            }
+            catch (System.Exception ex)
+            {
+                WriteMessage("Exception: " + ex.Message + Environment.NewLine);
+                return false;
+            }
         }
 
         // Esegue un'operazione su ogni entita', aperta in scrittura, dentro il lock del documento
@@ -493,8 +502,7 @@ namespace PRIDAVAN
                 entries[dest] = ent is Table
                     ? string.Join(TABLE_CELL_SEPARATOR, original.Split(new[] { TABLE_CELL_SEPARATOR }, StringSplitOptions.None).Select(cell => TranslateText(cell, dest)))
                     : TranslateText(original, dest);
-                WriteXData(tr, ent, true, entries);
-                translated++;
+                if (WriteXData(tr, ent, true, entries)) translated++;
             });
             if (translated == 0) WriteMessage(GetDllString(TMSGNOTHINGTOTRANSLATE) + Environment.NewLine);
         }
@@ -631,8 +639,7 @@ namespace PRIDAVAN
                     entries[ORIGINAL] = original;
                     entries[dest] = editor.cellText;
                 }
-                WriteXData(tr, ent, true, entries);
-                SetText(ent, entries[dest]);
+                if (WriteXData(tr, ent, true, entries)) SetText(ent, entries[dest]);
             });
         }
 
