@@ -56,6 +56,7 @@ namespace LanriLix
                     }
                     tr.Commit();
                 }
+                List.Clear();
                 return;
             }
 
