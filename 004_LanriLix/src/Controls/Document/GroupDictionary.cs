@@ -163,6 +163,10 @@ namespace LanriLix
                         {
                             foreach (ObjectId groupId in entity.GetPersistentReactorIds())
                             {
+                                if (groupId.IsErased)
+                                {
+                                    continue;
+                                }
                                 DBObject dbObject = tr.GetObject(groupId, OpenMode.ForRead);
                                 if (dbObject is Group)
                                 {
