@@ -74,7 +74,7 @@ namespace LanriLix
             }
 
             HmPolyline hmPoly = hmEnt as HmPolyline;
-            UpdateCommonTeighaProperties(tgPoly, hmPoly);
+            UpdateCommonTeighaProperties(tgPoly, hmEnt);
 
             if (hmPoly != null)
             {
