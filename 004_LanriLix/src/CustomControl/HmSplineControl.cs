@@ -127,7 +127,7 @@ namespace LanriLix
                 {
                     for (int i = 0, count = tgSpline.NumFitPoints; i < count; i++)
                     {
-                        tgSpline.RemoveFitPointAt(i);
+                        tgSpline.RemoveFitPointAt(count - 1 - i);
                     }
                     for (int i = 0; i < hmSpline.NumFitPoints; i++)
                     {
