@@ -30,7 +30,7 @@ namespace RENNEREN.Adapter.Lanvinex.Models
                 { typeof(MLeader),              ("MULTILEADER",    "AcDbMLeader")                   },
                 { typeof(Leader),               ("LEADER",         "AcDbLeader")                    },
                 { typeof(OrdinateDimension),    ("DIMENSION",      "AcDbOrdinateDimension")         },
-                { typeof(RadialDimension),      ("DIMENSION",      "AcDbRadialDimensionLarge")      },
+                { typeof(RadialDimension),      ("DIMENSION",      "AcDbRadialDimension")           },
                 { typeof(DiametricDimension),   ("DIMENSION",      "AcDbDiametricDimension")        },
                 { typeof(Circle),               ("CIRCLE",         "AcDbCircle")                    },
                 { typeof(LineAngularDimension2),("DIMENSION",      "AcDb2LineAngularDimension")     },
