@@ -79,10 +79,10 @@ namespace RENNEREN.Adapter.Lanvinex.Utils
             {
                 if (string.IsNullOrWhiteSpace(module) || !File.Exists(module))
                 {
-                    module = _defaultGraphicModuleName;
+                    module = GetAssemblyDir() + _defaultGraphicModuleName;
                 }
 
-                string modulePath = GetAssemblyDir() + module;
+                string modulePath = Path.GetFullPath(module);
 
                 if (!File.Exists(modulePath))
                 {
@@ -173,10 +173,10 @@ namespace RENNEREN.Adapter.Lanvinex.Utils
             {
                 if (string.IsNullOrWhiteSpace(module) || !File.Exists(module))
                 {
-                    module = _defaultGraphicModuleName;
+                    module = GetAssemblyDir() + _defaultGraphicModuleName;
                 }
 
-                string modulePath = GetAssemblyDir() + module;
+                string modulePath = Path.GetFullPath(module);
 
                 if (!File.Exists(modulePath))
                 {
