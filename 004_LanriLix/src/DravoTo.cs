@@ -166,7 +166,13 @@ namespace LanriLix
                         Curve3d tdCrv = crv.GetGeCurve();
                         geCrv = i_goForward ? tdCrv : tdCrv.GetReverseParameterCurve();
                     }
-                    trans.Abort();
+                    foreach (ObjectId resId in oresIds)
+                    {
+                        DBObject resObj = trans.GetObject(resId, OpenMode.ForWrite);
+                        if (resObj != null)
+                            resObj.Erase();
+                    }
+                    trans.Commit();
                 }
                 initPara = geCrv.GetParameterOf(geCrv.StartPoint);
             }
