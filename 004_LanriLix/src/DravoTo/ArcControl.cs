@@ -45,6 +45,9 @@ namespace LanriLix
             {
                 Layer = tgArc.Layer
             };
+            ((HmGeometry.HmArc3D)hmArc.Geometry).Plane.AxisX = new HmGeometry.HmVector3D(tgArc.Ecs[0, 0], tgArc.Ecs[1, 0], tgArc.Ecs[2, 0]);
+            ((HmGeometry.HmArc3D)hmArc.Geometry).Plane.AxisZ.X = tgArc.Normal.X;
+            ((HmGeometry.HmArc3D)hmArc.Geometry).Plane.AxisZ.Y = tgArc.Normal.Y;
             ((HmGeometry.HmArc3D)hmArc.Geometry).Plane.AxisZ.Z = tgArc.Normal.Z;
             hmArc.Thickness = tgArc.Thickness;
             return hmArc;
@@ -83,8 +86,8 @@ namespace LanriLix
             tgArc.Normal = hmGeometryArc.Plane.AxisZ.ToVector3d();
 
             double pointtoucs1X = tgArc.Center.X + tgArc.Ecs[0, 0];
-            double pointtoucs1Y = tgArc.Center.Y + tgArc.Ecs[0, 1];
-            double pointtoucs1Z = tgArc.Center.Z + tgArc.Ecs[0, 2];
+            double pointtoucs1Y = tgArc.Center.Y + tgArc.Ecs[1, 0];
+            double pointtoucs1Z = tgArc.Center.Z + tgArc.Ecs[2, 0];
             HmGeometry.GeometryEngine.GCS2UCS(ref pointtoucs1X, ref pointtoucs1Y, ref pointtoucs1Z, hmGeometryArc.Plane);
             double ang = -HmGeometry.GeometryEngine.Angle(pointtoucs1X, pointtoucs1Y, false, true);
             if (HmGeometry.Constants.EqualsZero(ang))

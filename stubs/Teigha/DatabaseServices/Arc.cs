@@ -41,7 +41,15 @@ namespace Teigha.DatabaseServices
 
     Vector3d XDir => Normal.IsEqualTo(Vector3d.ZAxis) ? Vector3d.XAxis : CircularArc3d.Perpendicular(Normal);
 
-    public override Matrix3d Ecs => Matrix3d.Identity;
+    /// <summary>The object coordinate system: its columns are the arc's X axis (where angles start), Y axis and normal.</summary>
+    public override Matrix3d Ecs
+    {
+      get
+      {
+        Vector3d z = Normal.GetNormal(), x = XDir, y = z.CrossProduct(x);
+        return new Matrix3d(new[] { x.X, y.X, z.X, 0, x.Y, y.Y, z.Y, 0, x.Z, y.Z, z.Z, 0, 0, 0, 0, 1 });
+      }
+    }
 
     public override Curve3d GetGeCurve() => new CircularArc3d(Center, Normal, XDir, Radius, m_start, m_start + TotalAngle);
 
