@@ -3,6 +3,7 @@ using Teigha.DatabaseServices;
 using LanriLix.Entities;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Document = LanriLix.DravoTo;
 using HmGeoNum = HmGeometry.Constants;
@@ -97,12 +98,14 @@ namespace LanriLix
 
                     if(attrRef.IsMTextAttribute == true)
                     {
-                        attrRef.MTextAttribute.Contents = hmAttRef.MTextAttribute.Contents;
+                        var mText = attrRef.MTextAttribute;
+                        mText.Contents = hmAttRef.MTextAttribute.Contents;
                         if (attrRef.WidthFactor != 1)
                         {
-                            var prefix = MText.WidthChange + attrRef.WidthFactor.ToString() + ";";
-                            attrRef.MTextAttribute.Contents = prefix + attrRef.MTextAttribute.Contents;
+                            var prefix = MText.WidthChange + attrRef.WidthFactor.ToString(CultureInfo.InvariantCulture) + ";";
+                            mText.Contents = prefix + mText.Contents;
                         }
+                        attrRef.MTextAttribute = mText;
                     }
                     else
                     {
@@ -153,7 +156,7 @@ namespace LanriLix
 
             SetCommonHmProperties(i_hmBlock, i_tgBlkRef);
             i_hmBlock.Position = new HmGeometry.HmPoint3D(i_tgBlkRef.Position.ToArray());
-            i_hmBlock.Rotation = MathExtension.AngRad(i_tgBlkRef.Rotation);
+            i_hmBlock.Rotation = MathExtension.RadAng(i_tgBlkRef.Rotation);
             i_hmBlock.ScaleX = i_tgBlkRef.ScaleFactors.X;
             i_hmBlock.ScaleY = i_tgBlkRef.ScaleFactors.Y;
             i_hmBlock.ScaleZ = i_tgBlkRef.ScaleFactors.Z;
@@ -260,7 +263,7 @@ namespace LanriLix
                                 attrRef.Justify = attrDef.Justify;
                                 attrRef.SetAttributeFromBlock(attrDef, matBlock);
 
-                                if (i_hmBlock.AttributeDictionary.Any(x => x.Key == attrRef.Tag))
+                                if (i_hmBlock.AttributeDictionary != null && i_hmBlock.AttributeDictionary.Any(x => x.Key == attrRef.Tag))
                                 {
                                     var hmAtRef = i_hmBlock.AttributeDictionary.First(x => x.Key == attrRef.Tag).Value;
 
@@ -314,7 +317,7 @@ namespace LanriLix
                                             //Пересчет в радианы
                                             attrRef.Rotation = MathExtension.AngRad(hmAtRef.Rotation);
                                         }
-                                        hmAtRef.Rotation = attrRef.Rotation;
+                                        hmAtRef.Rotation = MathExtension.RadAng(attrRef.Rotation);
 
 
                                         //Высота текста атрибутов
@@ -435,7 +438,7 @@ namespace LanriLix
 
                         if (hmBlockRef.IsAddAttribute && hmBlockRef.Rotation != 0.0)
                         {
-                            double stockRotationAttribute = MathExtension.AngRad(attrRef.Rotation);
+                            double stockRotationAttribute = attrRef.Rotation;
                             double hmRotationAttribute = MathExtension.AngRad(hmBlockRef.Rotation);
 
                             double deltaRotation = 0;

@@ -1,3 +1,4 @@
+using HmGeometry;
 using LanriLix.Util;
 
 namespace LanriLix
@@ -9,6 +10,13 @@ namespace LanriLix
             if (DravoTo.Options.Instance.AngleMode != AngleMode.Degree)
                 return ang;
             return MathExtensions.DegeeToRadian(ang);
+        }
+
+        public static double RadAng(this double rad)
+        {
+            if (DravoTo.Options.Instance.AngleMode != AngleMode.Degree)
+                return rad;
+            return rad.RadToDeg();
         }
     }
 }
