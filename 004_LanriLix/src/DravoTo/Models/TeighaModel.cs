@@ -186,7 +186,7 @@ namespace RENNEREN.Adapter.Lanvinex.Models
         /// <param name="textStlyeId"></param>
         internal static void SetTextStyle(Transaction transaction, ObjectId textStlyeId)
         {
-            using (TextStyleTableRecord ttr = transaction.GetObject(textStlyeId, OpenMode.ForNotify) as TextStyleTableRecord)
+            using (TextStyleTableRecord ttr = transaction.GetObject(textStlyeId, OpenMode.ForWrite) as TextStyleTableRecord)
             {
                 if (!(ttr.FileName.ToLower().EndsWith(".shx") || ttr.FileName.ToLower().EndsWith(".shp") || ttr.IsShapeFile))
                 {
