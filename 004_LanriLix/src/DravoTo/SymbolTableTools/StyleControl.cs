@@ -192,6 +192,11 @@ namespace LanriLix
                         if (styleTableRecord.PriorSize != textStyle.PriorSize) styleTableRecord.PriorSize = textStyle.PriorSize;
                         if (styleTableRecord.TextSize != textStyle.TextSize) styleTableRecord.TextSize = textStyle.TextSize;
                         if (styleTableRecord.XScale != textStyle.XScale) styleTableRecord.XScale = textStyle.XScale;
+                        byte flagBits = (byte)(styleTableRecord.FlagBits & ~6);
+                        if (textStyle.Backward) flagBits |= 2;
+                        if (textStyle.UpsideDown) flagBits |= 4;
+                        if (styleTableRecord.FlagBits != flagBits) styleTableRecord.FlagBits = flagBits;
+                        if (styleTableRecord.IsVertical != textStyle.IsVertical) styleTableRecord.IsVertical = textStyle.IsVertical;
                         Teigha.GraphicsInterface.FontDescriptor newFont =
                             new Teigha.GraphicsInterface.FontDescriptor(textStyle.Font.TypeFace, textStyle.Font.Bold, textStyle.Font.Italic,
                             textStyle.Font.CharacterSet, textStyle.Font.PitchAndFamily);
@@ -399,6 +404,9 @@ namespace LanriLix
                 PriorSize = tgStyleRec.PriorSize,
                 TextSize = tgStyleRec.TextSize,
                 XScale = tgStyleRec.XScale,                
+                IsVertical = tgStyleRec.IsVertical,
+                Backward = (tgStyleRec.FlagBits & 2) != 0,
+                UpsideDown = (tgStyleRec.FlagBits & 4) != 0,
             };
             tableRecord.Font = new HmFontDescriptor(tgStyleRec.Font.Bold, tgStyleRec.Font.CharacterSet, tgStyleRec.Font.Italic, tgStyleRec.Font.PitchAndFamily,
                 (findTypeFace == false ? tgStyleRec.Font.TypeFace : FindTypeFace(tgStyleRec)));
