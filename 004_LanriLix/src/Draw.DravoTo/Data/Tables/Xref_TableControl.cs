@@ -203,7 +203,8 @@ namespace LanriLix
                             {
                                 names.Add(btr.Name);
                                 database.DetachXref(xrefNode.BlockTableRecordId);
-                                btr.Erase();
+                                if (!btr.IsErased)
+                                    btr.Erase();
                             }
                             transaction.Commit();
                         }
