@@ -286,7 +286,11 @@ namespace LanriLix
                                 {
                                     for (int i = 1; i < i_index; ++i)
                                     {
-                                        tgResBuf.Add(new TypedValue(0, null));
+                                        var hmItem = hmxData.GetItem(i_hmEnt.Handle, i_regAppName, i);
+                                        if (hmItem.HasValue && hmItem.Value.Value != null)
+                                            tgResBuf.Add(new TypedValue((int)hmItem.Value.Key, HmXDataManager.ConvertHmXDataValueToTeigha(hmItem.Value.Value)));
+                                        else
+                                            tgResBuf.Add(new TypedValue((int)DxfCode.ExtendedDataAsciiString, string.Empty));
                                     }
 
                                     tgResBuf.Add(new TypedValue((int)itmCode, HmXDataManager.ConvertHmXDataValueToTeigha(i_dataItem)));
@@ -456,7 +460,9 @@ namespace LanriLix
 
             using (Transaction tr = tgDb.TransactionManager.StartTransaction())
             {
-                using (BlockTableRecord curSpace = tr.GetObject(tgDb.CurrentSpaceId, OpenMode.ForWrite) as BlockTableRecord)
+                using (BlockTable blkTbl = tr.GetObject(tgDb.BlockTableId, OpenMode.ForRead) as BlockTable)
+                foreach (ObjectId btrId in blkTbl)
+                using (BlockTableRecord curSpace = tr.GetObject(btrId, OpenMode.ForRead) as BlockTableRecord)
                 {
                     foreach(ObjectId id in curSpace)
                     {
