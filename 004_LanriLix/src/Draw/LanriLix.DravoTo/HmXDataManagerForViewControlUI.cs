@@ -23,7 +23,7 @@ namespace LanriLix
         {
             try
             {
-                var serializer = new XmlSerializer(typeof(object));
+                var serializer = new XmlSerializer(typeof(object), obj == null ? Type.EmptyTypes : new[] { obj.GetType() });
                 using (var stream = new MemoryStream())
                 {
                     serializer.Serialize(stream, obj);
@@ -49,7 +49,7 @@ namespace LanriLix
         {
             try
             {
-                var serializer = new XmlSerializer(typeof(object));
+                var serializer = new XmlSerializer(typeof(object), obj == null ? Type.EmptyTypes : new[] { obj.GetType() });
                 using (var stream = new MemoryStream())
                 {
                     serializer.Serialize(stream, obj);
