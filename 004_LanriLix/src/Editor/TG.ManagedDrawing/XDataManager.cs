@@ -82,7 +82,7 @@ namespace LanriLix
                 }
             }
 
-            return false;
+            return true;
         }
 
         private static bool GetXData(Entity i_entity, string i_regAppName, ref int i_type, ref List<string> i_values, ref Point3dCollection i_points)
@@ -266,7 +266,7 @@ namespace LanriLix
                         return false;
                     }
 
-                    return false;
+                    return true;
                 }
                 catch(Exception)
                 {
