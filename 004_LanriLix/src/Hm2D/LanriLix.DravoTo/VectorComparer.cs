@@ -9,8 +9,6 @@ namespace LanriLix
     public class VectorComparer : IEqualityComparer<HmPoint2D>
     {
         readonly double tolerance = 1e-6;
-        readonly int p1 = 73856093;
-        readonly int p2 = 19349663;
         public VectorComparer(double tolerance = 1e-6) 
         {
             this.tolerance = tolerance;
@@ -27,10 +25,8 @@ namespace LanriLix
 
         public int GetHashCode(HmPoint2D obj)
         {
-            if (obj.X == 0 && obj.Y == 0) return 0;
-            long ix = (long)System.Math.Truncate(obj.X / tolerance);
-            long iy = (long)System.Math.Truncate(obj.Y / tolerance);
-            return (int)(ix * p1 ^ iy * p2);
+            // points within the tolerance of each other must hash alike, and that equality is not transitive
+            return 0;
         }
     }
 }
