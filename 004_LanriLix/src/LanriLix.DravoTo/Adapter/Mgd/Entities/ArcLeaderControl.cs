@@ -60,6 +60,12 @@ namespace LanriLix
             {
                 hTb.Rotation = (hTb.Position.Y < hmArc.Center.Y) ? -Math.Atan((y3 - dyp) / (hTb.Position.X - hmArc.Center.X - x3)) : (Math.PI - Math.Atan((y3 - dyp) / (hTb.Position.X - hmArc.Center.X - x3)));
             }
+            if (Constants.EqualsZero(dyp))
+            {
+                x3 = (Math.Pow(hmArc.Radius, 2) - Math.Pow(wx * 0.7, 2) + Math.Pow(dxp, 2)) / (2 * dxp);
+                y3 = (hmArcLeader.Direction == 0 ? Math.Sign(dxp) : -Math.Sign(dxp)) * Math.Sqrt(Math.Pow(hmArc.Radius, 2) - x3 * x3);
+                hTb.Rotation = Math.Atan2(dyp - y3, dxp - x3);
+            }
             var newBkName = string.Format("ArcLeader{0}", ++ArcLeaderControl.count);
             var hbk = new HmBlock(newBkName);
             hbk.Entities.Add(hmArc);
