@@ -149,6 +149,10 @@ namespace LanriLix
                 dsTableRecord.Dimblk1s = hmDimStyle.Arrow_Dimblk1s;
                 dsTableRecord.Dimblks = hmDimStyle.Arrow_Dimblks;
             }
+            else
+            {
+                dsTableRecord.Dimblks = hmDimStyle.Arrow_Dimblks;
+            }
 
             dsTableRecord.Dimazin = hmDimStyle.PrimUnits_Dimazin;
             dsTableRecord.Dimaunit = hmDimStyle.PrimUnits_Dimaunit;
@@ -258,7 +262,7 @@ namespace LanriLix
 
                 hmDimStyleTableRecord.Symbol_Dimarcsym = acadDimStyleTableRecord.Dimarcsym;
                 hmDimStyleTableRecord.Symbol_Dimcen = acadDimStyleTableRecord.Dimcen;
-                hmDimStyleTableRecord.Symbol_Dimjogang = acadDimStyleTableRecord.Dimjogang.DegToRad();
+                hmDimStyleTableRecord.Symbol_Dimjogang = acadDimStyleTableRecord.Dimjogang.RadAng();
 
                 hmDimStyleTableRecord.Text_Dimclrt = acadDimStyleTableRecord.Dimclrt.ColorIndex;
                 hmDimStyleTableRecord.Text_Dimtfillclr = acadDimStyleTableRecord.Dimtfillclr.ColorIndex;
@@ -415,7 +419,7 @@ namespace LanriLix
 
             hDimStyle.Symbol_Dimarcsym = dimStyleRec.Dimarcsym;
             hDimStyle.Symbol_Dimcen = dimStyleRec.Dimcen;
-            hDimStyle.Symbol_Dimjogang = dimStyleRec.Dimjogang;
+            hDimStyle.Symbol_Dimjogang = dimStyleRec.Dimjogang.RadAng();
 
             hDimStyle.Text_Dimclrt = dimStyleRec.Dimclrt.ColorIndex;
             hDimStyle.Text_Dimtfillclr = dimStyleRec.Dimtfillclr.ColorIndex;
@@ -558,11 +562,15 @@ namespace LanriLix
                             object val = dstrProp.GetValue(dimStyleTblRec, null);
                             if (dstrProp.Name.Contains("Dimjogang"))
                             {
-                                val = ((double)val).AngRad();
+                                val = ((double)val).RadAng();
                             }
                             if (!HmProp_TblValue.Equals(val))
                             {
                                 dstrProp_Value = Convert.ChangeType(HmProp_TblValue, dstrProp.PropertyType);
+                                if (dstrProp.Name.Contains("Dimjogang"))
+                                {
+                                    dstrProp_Value = ((double)dstrProp_Value).AngRad();
+                                }
 
                                 try
                                 {
@@ -665,7 +673,7 @@ namespace LanriLix
 
                 hmDimStyleTableRecord.Symbol_Dimarcsym = acadDimStyleTableRecord.Dimarcsym;
                 hmDimStyleTableRecord.Symbol_Dimcen = acadDimStyleTableRecord.Dimcen;
-                hmDimStyleTableRecord.Symbol_Dimjogang = acadDimStyleTableRecord.Dimjogang.DegToRad();
+                hmDimStyleTableRecord.Symbol_Dimjogang = acadDimStyleTableRecord.Dimjogang.RadAng();
 
                 hmDimStyleTableRecord.Text_Dimclrt = acadDimStyleTableRecord.Dimclrt.ColorIndex;
                 hmDimStyleTableRecord.Text_Dimtfillclr = acadDimStyleTableRecord.Dimtfillclr.ColorIndex;
