@@ -84,8 +84,8 @@ internal class TextControl : EntityControl
 
         hmText.WidthFactor = acText.WidthFactor;
 
-        hmText.Rotation = acText.Rotation;
-        hmText.Oblique = acText.Oblique;
+        hmText.Rotation = acText.Rotation.RadAng();
+        hmText.Oblique = acText.Oblique.RadAng();
 
         hmText.Normal = ConvertGeometry.ToHmVector3d(acText.Normal);
 
