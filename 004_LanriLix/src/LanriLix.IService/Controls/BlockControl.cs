@@ -164,7 +164,7 @@ namespace LanriLix
 
             BlockTableRecord blkTableRecord = new BlockTableRecord();
 
-            using (BlockTable btable = tr.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable)
+            using (BlockTable btable = tr.GetObject(database.BlockTableId, OpenMode.ForWrite) as BlockTable)
             {
                 if (btable.Has(hmBlock.Name))
                 {
