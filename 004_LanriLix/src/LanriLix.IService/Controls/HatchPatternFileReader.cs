@@ -16,7 +16,7 @@ namespace LanriLix
         {
             get
             {
-                List<string> modelList = m_patterns.Keys.ToList();
+                List<string> modelList = (null != m_patterns) ? m_patterns.Keys.ToList() : new List<string>();
                 modelList.Sort();
 
                 return modelList;
