@@ -581,8 +581,11 @@ namespace LanriLix
         public void AddBlocksFromFile(string file)
         {
             string tName = "Block";
-            DravoTo fileDoc = new DravoTo();
+            using (DravoTo fileDoc = new DravoTo())
+            {
             fileDoc.FileOpen(file, true);
+            HostApplicationServices.WorkingDatabase = database;
+            HmServiceLocator.Register<IEditableService>(this, FileName);
             var tempDatabase = fileDoc.GetDatabase();
             ControlFactory controlFactory = new ControlFactory();
             using (Transaction tr = tempDatabase.TransactionManager.StartTransaction())
@@ -626,6 +629,7 @@ namespace LanriLix
                 }
                 tr.Commit();
             }
+            }
         }
         /// <summary>
         /// Add Layers From File
@@ -634,8 +638,11 @@ namespace LanriLix
         public void AddLayersFromFile(string file)
         {
             string tName = "Layer";
-            DravoTo fileDoc = new DravoTo();
+            using (DravoTo fileDoc = new DravoTo())
+            {
             fileDoc.FileOpen(file, true);
+            HostApplicationServices.WorkingDatabase = database;
+            HmServiceLocator.Register<IEditableService>(this, FileName);
             var tempDatabase = fileDoc.GetDatabase();
             ControlFactory controlFactory = new ControlFactory();
             using (Transaction tr = tempDatabase.TransactionManager.StartTransaction())
@@ -679,6 +686,7 @@ namespace LanriLix
                 }
                 tr.Commit();
             }
+            }
         }
         /// <summary>
         /// Add LineType From File
@@ -687,8 +695,11 @@ namespace LanriLix
         public void AddLineTypeFromFile(string file)
         {
             string tName = "LineType";
-            DravoTo fileDoc = new DravoTo();
+            using (DravoTo fileDoc = new DravoTo())
+            {
             fileDoc.FileOpen(file, true);
+            HostApplicationServices.WorkingDatabase = database;
+            HmServiceLocator.Register<IEditableService>(this, FileName);
             var tempDatabase = fileDoc.GetDatabase();
             ControlFactory controlFactory = new ControlFactory();
             using (Transaction tr = tempDatabase.TransactionManager.StartTransaction())
@@ -731,6 +742,7 @@ namespace LanriLix
                     }
                 }
                 tr.Commit();
+            }
             }
         }
 
