@@ -292,7 +292,7 @@ namespace LanriLix
                         Entity added = piece;
                         if (piece is AttributeDefinition attDef)
                         {
-                            if (!i_burst || attDef.Constant && !attValues.ContainsKey(attDef.Tag)) continue;
+                            if (!i_burst || !attDef.Constant && !attValues.ContainsKey(attDef.Tag)) continue;
                             added = new DBText
                             {
                                 Position = attDef.Position,
