@@ -478,6 +478,7 @@ namespace LanriLix
             StartUndo(false, false);
             ObjectId oi = ObjectId.Null;
             Teigha.DatabaseServices.Entity posindor = null;
+            bool cutterUsed = false;
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 // LayerTable에서 rec 레이어를 검출
@@ -510,8 +511,9 @@ namespace LanriLix
                     if (objEnt.LayerId != oi)
                     {
                         Point3dCollection Pt3dcol = new Point3dCollection();
-                        Polyline curpoly = (Polyline)objEnt;
-                        Polyline posindorPoly = (Polyline)posindor;
+                        Polyline curpoly = objEnt as Polyline;
+                        Polyline posindorPoly = posindor as Polyline;
+                        if (curpoly == null || posindorPoly == null) continue;
                         curpoly.IntersectWith(posindorPoly, Intersect.OnBothOperands, Pt3dcol, IntPtr.Zero, IntPtr.Zero);
 
                         if (Pt3dcol.Count != 0)
@@ -520,6 +522,7 @@ namespace LanriLix
                             if (posindor.Id.ObjectClass.DxfName == "LWPOLYLINE")
                             {
                                 DBObjectCollection res = ((Teigha.DatabaseServices.Curve)objEnt).GetSplitCurves(Pt3dcol);
+                                if (res.Count < 3) { foreach (DBObject o in res) o.Dispose(); continue; }
 
                                 BlockTableRecord btr = (BlockTableRecord)tr.GetObject(database.CurrentSpaceId, OpenMode.ForWrite);
 
@@ -538,12 +541,19 @@ namespace LanriLix
                                 if (!auxLine2.IsWriteEnabled) auxLine2.UpgradeOpen();
                                 auxLine2.Dispose();
 
-                                if (!posindor.IsWriteEnabled) posindor.UpgradeOpen();
-                                posindor.Erase();
-                                posindor.Dispose();
+                                if (!objEnt.IsWriteEnabled) objEnt.UpgradeOpen();
+                                objEnt.Erase();
+                                cutterUsed = true;
                             }
                         }
                     }
+                }
+
+                if (cutterUsed)
+                {
+                    if (!posindor.IsWriteEnabled) posindor.UpgradeOpen();
+                    posindor.Erase();
+                    posindor.Dispose();
                 }
 
                 tr.Commit();
@@ -559,17 +569,12 @@ namespace LanriLix
                 List<HmEntity> ents = HmTrimEntityByMultiCutter(hmEnt, i_hmBounds, i_pickPts);
                 if (ents.Any())
                 {
-                    o_resHmEnts = new List<HmEntity>();
+                    if (o_resHmEnts == null) o_resHmEnts = new List<HmEntity>();
                     (o_resHmEnts as List<HmEntity>).AddRange(ents);
-                    return true;
-                }
-                else
-                {
-                    return false;
                 }
             }
 
-            return false;
+            return o_resHmEnts != null;
         }
 
 
@@ -668,7 +673,8 @@ namespace LanriLix
             List<HmEntity> entsToKeep = null;
             List<HmEntity> entsToDel = null;
             List<HmEntity> entsTrimmed = null;
-            TrimRegion(Entities, i_cutterGeom, i_trimInside, out entsToKeep, out entsToDel, out entsTrimmed, isTrimOptionCenter);
+            if (!TrimRegion(Entities, i_cutterGeom, i_trimInside, out entsToKeep, out entsToDel, out entsTrimmed, isTrimOptionCenter))
+                return false;
             
             Entities.RemoveAll();
             if (entsToKeep != null && entsToKeep.Count > 0)
