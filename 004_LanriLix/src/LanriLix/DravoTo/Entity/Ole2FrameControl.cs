@@ -81,7 +81,7 @@ namespace LanriLix
 
             if (File.Exists(hmOle2Frame.ImageFilePath))
             {
-                using (FileStreamBuf fileStreamBuf = new FileStreamBuf(hmOle2Frame.ImageFilePath, false, FileShareMode.DenyNo, FileCreationDisposition.CreateAlways))
+                using (FileStreamBuf fileStreamBuf = new FileStreamBuf(hmOle2Frame.ImageFilePath, true, FileShareMode.DenyNo, FileCreationDisposition.OpenExisting))
                 {
 
                 }
