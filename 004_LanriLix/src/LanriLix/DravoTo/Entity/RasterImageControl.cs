@@ -148,7 +148,7 @@ namespace LanriLix
                 }
             }
 
-            double rate = hmImage.Width / hmImage.Height;
+            double rate = def.Size.Y / def.Size.X;
             double height = hmImage.KeepAspectRatio ? hmImage.Width * rate : hmImage.Height;
 
             Vector3d u = new Vector3d(hmImage.Width, 0, 0);
