@@ -20,12 +20,12 @@ namespace Teigha.DatabaseServices
       Orientation = new CoordinateSystem3d(new Point3d(minX, minY, 0), new Vector3d(maxX - minX, 0, 0), new Vector3d(0, maxY - minY, 0));
     }
 
-    /// <summary>The polygon in drawing units, closed.</summary>
-    public new Point2dCollection GetClipBoundary()
+    /// <summary>The polygon in drawing units (world coordinates), closed.</summary>
+    public Point3dCollection GetVertices()
     {
-      var pts = m_points.ToList();
+      var pts = m_points.Select(p => new Point3d(p.X, p.Y, 0)).ToList();
       if (pts.Count > 0 && pts[0] != pts[pts.Count - 1]) pts.Add(pts[0]);
-      return new Point2dCollection(pts.ToArray());
+      return new Point3dCollection(pts.ToArray());
     }
 
     public override void TransformBy(Matrix3d transform)

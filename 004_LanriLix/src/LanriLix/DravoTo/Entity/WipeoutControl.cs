@@ -26,7 +26,7 @@ namespace LanriLix
         public override HmEntity CreateHmEntity(Entity entity)
         {
             var wipeout = entity as Wipeout;
-            Point2dCollection points = wipeout.GetClipBoundary();
+            Point3dCollection points = wipeout.GetVertices();
             
             List<HmGeometry.HmPoint2D> hmPs = new List<HmGeometry.HmPoint2D>();
             for(int i =0;i< points?.Count; i++)
