@@ -175,7 +175,8 @@ namespace LanriLix
                         List<string> labelList = new List<string>();
                         XDataManager.GetXData(ltr.Id,
                             XDataTableType.Label.ToString(), ref labelList);
-                        if (labelList.Count > 0 && !labelList[0].Equals(hmLayer.Label))
+                        if ((labelList.Count > 0 && !labelList[0].Equals(hmLayer.Label)) ||
+                            (labelList.Count == 0 && !string.IsNullOrEmpty(hmLayer.Label)))
                         {
                             EntityControl.SetLabel(ltr.Id, XDataTableType.Label.ToString(), hmLayer.Label);
                         }
@@ -226,6 +227,7 @@ namespace LanriLix
                             outLayer.Label = labelList[0];
 
                         outLayer.IsLocked = ltr.IsLocked;
+                        outLayer.LineWeight = ltr.LineWeight;
                         outLayer.IsFrozen = ltr.IsFrozen;
                         outLayer.IsHidden = ltr.IsHidden;
                         outLayer.IsOff = ltr.IsOff;
@@ -276,6 +278,7 @@ namespace LanriLix
                         outLayer.Label = listLabel[0];
 
                     outLayer.IsLocked = ltr.IsLocked;
+                    outLayer.LineWeight = ltr.LineWeight;
                     outLayer.IsFrozen = ltr.IsFrozen;
                     outLayer.IsHidden = ltr.IsHidden;
                     outLayer.IsOff = ltr.IsOff;
@@ -383,7 +386,8 @@ namespace LanriLix
                         List<string> labelList = new List<string>();
                         XDataManager.GetXData(ltr.Id,
                             XDataTableType.Label.ToString(), ref labelList);
-                        if (labelList.Count > 0 && !labelList[0].Equals(hmLayer.Label))
+                        if ((labelList.Count > 0 && !labelList[0].Equals(hmLayer.Label)) ||
+                            (labelList.Count == 0 && !string.IsNullOrEmpty(hmLayer.Label)))
                         {
                             EntityControl.SetLabel(ltr.Id, XDataTableType.Label.ToString(), hmLayer.Label);
                         }
