@@ -35,8 +35,7 @@ namespace LanriLix
                     if (ent != null)
                     {
                         ObjectId oid;
-                        database.TryGetObjectId(new Handle(ent.Handle), out oid);
-                        if (!oid.IsErased)
+                        if (database.TryGetObjectId(new Handle(ent.Handle), out oid) && !oid.IsErased)
                         {
                             using (var entity = trans.GetObject(oid, OpenMode.ForWrite) as Entity)
                                 entity.Erase();
