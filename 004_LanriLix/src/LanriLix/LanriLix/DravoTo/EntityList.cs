@@ -752,6 +752,7 @@ namespace LanriLix {
 								if (this[i].Handle == hmEnt.Handle) {
 									lock (List) {
 										List[i] = hmEnt;
+										EntityDictionary[hmEnt.Handle] = hmEnt;
 									}
 									state.Stop();
 								}
@@ -806,6 +807,7 @@ namespace LanriLix {
 			QTreeObjectHash.Clear();
 			this.Document.Entities.QTreeDirty = true;
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에 Teigha 데이터베이스를 로드할 수 없음");
+			List.Clear();
 
 			var cb = this.Document.GetDatabase();
 			using (var trans = cb.TransactionManager.StartTransaction()) {
