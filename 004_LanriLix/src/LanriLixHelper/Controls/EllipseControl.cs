@@ -35,6 +35,8 @@ namespace LanriLix
             HmVector3D minorAxis = ConvertGeometry.ToHmVector3d(tgEllipse.MinorAxis);
 
             HmEllipse hmEllipse = new HmEllipse(new HmPlane3D(center, majorAxis, minorAxis), center, majorRadius, minorRadius);
+            hmEllipse.StartAngle = tgEllipse.StartAngle;
+            hmEllipse.EndAngle = tgEllipse.EndAngle;
             return hmEllipse;
         }
 
