@@ -48,7 +48,15 @@ namespace LanriLix
                 Dimasz = leader.Dimasz,
                 IsSplined = leader.IsSplined,
                 Annotation = leader.Annotation.Handle.Value,
-                AnnotationOffset = ConvertGeometry.ToHmVector3d(leader.AnnotationOffset)
+                AnnotationOffset = ConvertGeometry.ToHmVector3d(leader.AnnotationOffset),
+                Dimtxsty = leader.TextStyleId.Handle.Value,
+                Dimgap = leader.Dimgap,
+                Dimscale = leader.Dimscale,
+                Dimtxt = leader.Dimtxt,
+                Dimclrd = leader.Dimclrd.ColorIndex,
+                Dimldrblk = leader.Dimldrblk.Handle.Value,
+                Dimsah = leader.Dimsah,
+                Dimtad = leader.Dimtad
             };
 
             return hmLeader;
@@ -100,7 +108,7 @@ namespace LanriLix
                 double dimAzs = hmLeader.Dimasz;
             }
 
-            if (!vListSame)
+            if (!vListSame && hmLeader.VertexList != null)
             {
                 // remove all existing vertices
                 while (leader.NumVertices > 0)
