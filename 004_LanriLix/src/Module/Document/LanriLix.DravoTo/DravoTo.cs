@@ -200,6 +200,7 @@ namespace LanriLix
                 {
                     System.Windows.MessageBox.Show("파일을 열지 못함. 파일명: " + i_file + "\n에러 메시지: " + ex.Message);
                     isOpenSuccessed = false;
+                    return;
                 }
                 
                 if(isOpenSuccessed == true)
