@@ -306,7 +306,7 @@ namespace LanriLix
                             {
                                 if ((flag && ptList[index2d] != pt1) || (!flag && ptList[index2d] != pt2))
                                 {
-                                    int num3 = index2d - 1;
+                                    int num3 = index2d > 0 ? index2d - 1 : ptList.Count - 1;
                                     Point3d point3d3 = ptList[num3];
                                     Point3d pt3 = ptList[index2d];
                                     Point3d pt4 = flag ? pt1 : pt2;
@@ -314,14 +314,15 @@ namespace LanriLix
                                     if (vertexBulge != 0.0)
                                     {
                                         Point3d arcCenter = GetArcCenter(point3d3, pt3, vertexBulge);
-                                        bulge = flag ? GetBulgeFromArc(pt4, pt3, arcCenter) : GetBulgeFromArc(point3d3, pt4, arcCenter);
+                                        bulge = flag ? GetBulgeFromArc(pt4, pt3, arcCenter) : GetBulgeFromArc(new Point3d(poly2.GetPoint2dAt(num2 - 1).X, poly2.GetPoint2dAt(num2 - 1).Y, point3d3.Z), pt4, arcCenter);
                                     }
 
                                     startWidth = poly.GetStartWidthAt(num3);
                                     endWidth = poly.GetEndWidthAt(num3);
-                                    poly2.AddVertexAt(num2, new Point2d(pt4.ToArray()), bulge, startWidth, endWidth);
+                                    poly2.AddVertexAt(num2, new Point2d(pt4.ToArray()), flag ? bulge : 0, startWidth, endWidth);
                                     if (!flag)
                                     {
+                                        poly2.SetBulgeAt(num2 - 1, bulge);
                                         break;
                                     }
 
@@ -441,6 +442,7 @@ namespace LanriLix
                     Curve3d hostCurv3d = hostCurv.GetGeCurve();
                     var comparer = new PointComparer(hostCurv3d);
                     var finalPtList = new List<Point3d>();
+                    bool hasIntersection = false;
 
                     if (!hostCurv3d.IsClosed())
                     {
@@ -465,6 +467,7 @@ namespace LanriLix
                         var curvInfoCol = GetIntersectionPoints(hostCurv3d, bndCurv3d, false, false);
                         if (curvInfoCol != null && curvInfoCol.Count > 0)
                         {
+                            hasIntersection = true;
                             foreach (var curvPt in curvInfoCol)
                             {
                                 int index = finalPtList.BinarySearch(curvPt, comparer);
@@ -473,7 +476,11 @@ namespace LanriLix
                                     finalPtList.Insert(~index, curvPt);
                                 }
                             }
+                        }
+                    }
 
+                    if (hasIntersection)
+                    {
                             var bandIds = GetSplitCurves2(database, hostId, new Point3dCollection(finalPtList.ToArray()));
                             if (bandIds.Count <= 0)
                             {
@@ -557,7 +564,6 @@ namespace LanriLix
                             }
 
                             segmentIdCol.Dispose();
-                        }
                     }
 
                     hostCurv.Erase();
