@@ -177,7 +177,7 @@ namespace LanriLix
                             helperDevice.OnSize(new Rectangle(0, 0, nWidth, nHeight));
 
                             // ViewMatrix 설정.
-                            if (expParams.ViewBounds != null && expParams.ViewBounds.Width > 0 && expParams.ViewBounds.Height > 0 && expParams.ViewBounds.Depth > 0)
+                            if (expParams.ViewBounds != null && expParams.ViewBounds.Width > 0 && expParams.ViewBounds.Height > 0)
                             {
                                 using (View view = helperDevice.ViewAt(0))
                                 {
