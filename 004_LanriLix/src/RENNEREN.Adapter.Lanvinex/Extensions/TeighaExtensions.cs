@@ -26,7 +26,9 @@ namespace RENNEREN.Adapter.Lanvinex.Extensions
         /// <param name="mode">打开模式</param>
         public static void DoTransaction(this IEnumerable<ObjectId> source, Action<Transaction> action, OpenMode mode)
         {
-            source.First().Database.DoTransaction(action, mode);
+            var first = source.FirstOrDefault();
+            if (!first.IsNull)
+                first.Database.DoTransaction(action, mode);
         }
 
         /// <summary>
