@@ -167,6 +167,7 @@ namespace LanriLix
                                 Teigha.Geometry.Point2d midp = circularArc2d.EvaluatePoint(paramMid);
                                 if (circularArc2d.StartPoint.IsEqualTo(circularArc2d.EndPoint, new Teigha.Geometry.Tolerance(0.00001, 0.00001)))
                                 {
+                                    (group.list as List<HmGEntity>).Add(new HCircle3D(new HPoint3d(circularArc2d.Center.X, circularArc2d.Center.Y, 0), circularArc2d.Radius));
                                     continue;
                                 }
                                 HmGeometry.HmArc2D c = new HmGeometry.HmArc2D(ConvertGeometry.ToHmPoint2d(circularArc2d.StartPoint), ConvertGeometry.ToHmPoint2d(midp), ConvertGeometry.ToHmPoint2d(circularArc2d.EndPoint));
