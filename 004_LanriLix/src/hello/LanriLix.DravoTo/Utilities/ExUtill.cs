@@ -90,11 +90,11 @@ namespace LanriLix
         /// </summary>
         public static Vector3d ConvertUcsToGcsVector(Vector3d ucsPoint,Point3d ucsOrigin,Vector3d ucsXAxis,Vector3d ucsYAxis,Vector3d ucsZAxis)
         {
-            Matrix3d UcsMat = new Matrix3d(new double[] { ucsXAxis.X, ucsYAxis.X, ucsZAxis.X, 0,
-                        ucsXAxis.Y, ucsYAxis.Y, ucsZAxis.Y, 0,
-                        ucsXAxis.Z, ucsYAxis.Z, ucsZAxis.Z, 0,
-                        ucsOrigin.X, ucsOrigin.Y, ucsOrigin.Z, 1});
-            return ucsPoint.TransformBy(UcsMat);
+            Matrix3d UcsMat = new Matrix3d(new double[] { ucsXAxis.X, ucsYAxis.X, ucsZAxis.X, ucsOrigin.X,
+                        ucsXAxis.Y, ucsYAxis.Y, ucsZAxis.Y, ucsOrigin.Y,
+                        ucsXAxis.Z, ucsYAxis.Z, ucsZAxis.Z, ucsOrigin.Z,
+                        0, 0, 0, 1});
+            return (Point3d.Origin + ucsPoint).TransformBy(UcsMat).GetAsVector();
         }
     }
 }
