@@ -70,8 +70,9 @@ namespace LanriLix.HmCommand
                 else
                 {
                     string[] textArr = text.Split(',');
-                    int x = System.Convert.ToInt32(textArr[0]);
-                    int y = System.Convert.ToInt32(textArr[1]);
+                    int x, y;
+                    if (textArr.Length < 2 || !int.TryParse(textArr[0], out x) || !int.TryParse(textArr[1], out y))
+                        return;
                     Editor.GetCorner(x, y, 1);
                     AskLevel = 2;
                 }
