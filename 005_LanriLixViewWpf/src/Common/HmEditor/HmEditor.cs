@@ -187,6 +187,8 @@ namespace LanriLix {
                     break;
             }
             MouseMode = Modes.Quiescent;
+            if (type == CommandTypes.ZoomWindow || type == CommandTypes.ExportClipboard)
+                CommandType = CommandTypes.Default;
         }
 
         public bool DrawingCurve(CommandTypes i_command, params object[] i_params) {
@@ -1650,7 +1652,6 @@ namespace LanriLix {
                     break;
                 case LanriLix.Modes.MustClick:
                     if (i_button == MouseButton.Left) {
-                        this.MakeGetClickPointEvent(i_button, point);
                         OsnapManager.LastPoint = point;
                     }
                     break;
@@ -2199,6 +2200,7 @@ namespace LanriLix {
                         zoomWindowControl.OverlayEnd();
                         zoomWindowControl = null;
                         this.MouseMode = LanriLix.Modes.Quiescent;
+                        this.CommandType = CommandTypes.Default;
                     }
                 }
                 else if (this.CommandType == CommandTypes.ExportClipboard) {
@@ -2955,6 +2957,11 @@ namespace LanriLix {
                             }
 
                             if (i == 0) {
+                                if (i_handles.Count == 1) {
+                                    AddVertex(polyline, new Teigha.Geometry.Point2d(firstStartPoint.X, firstStartPoint.Y), firstBulgeValue, 0, 0);
+                                    AddVertex(polyline, new Teigha.Geometry.Point2d(firstEndPoint.X, firstEndPoint.Y), 0, 0, 0);
+                                    i_bulgeValues.Add(firstBulgeValue);
+                                }
                                 continue;
                             }
 
