@@ -96,18 +96,20 @@ public class ExtendControl : BaseEditingControl
                 var entity = dravoTo.Entities.GetEntityByHandle(objectHandle);
                 entities.Add(entity);
             }
+            int rangeIndex = 0;
             foreach (ObjectId objectId in SelectingCurveIds)
             {
                 using Curve entity = trans.GetObject(objectId, OpenMode.ForRead) as Curve;
                 long objectHandle = entity.Handle.Value;
                 var targetEntity = dravoTo.Entities.GetEntityByHandle(objectHandle);
                 var geometry = targetEntity.Geometry;
+                int rangeBase = rangeIndex++ * 4;
                 List<HmVertex2D> rangePoints = new List<HmVertex2D>
                 {
-                    new HmVertex2D(RangePoints[0].X, RangePoints[0].Y),
-                    new HmVertex2D(RangePoints[1].X, RangePoints[1].Y),
-                    new HmVertex2D(RangePoints[2].X, RangePoints[2].Y),
-                    new HmVertex2D(RangePoints[3].X, RangePoints[3].Y)
+                    new HmVertex2D(RangePoints[rangeBase].X, RangePoints[rangeBase].Y),
+                    new HmVertex2D(RangePoints[rangeBase + 1].X, RangePoints[rangeBase + 1].Y),
+                    new HmVertex2D(RangePoints[rangeBase + 2].X, RangePoints[rangeBase + 2].Y),
+                    new HmVertex2D(RangePoints[rangeBase + 3].X, RangePoints[rangeBase + 3].Y)
                 };
                 HmPolyline poly = new(Poly3dType.XYPlane, rangePoints, true);
                 List<HmPoint2D> intersectPnt = new();
