@@ -55,31 +55,34 @@ public class OffsetControl : BaseEditingControl
                     Teigha.Geometry.Point3d offsetPnt1 = line.StartPoint;
                     Teigha.Geometry.Point3d offsetPnt2 = line.EndPoint;
                     dist = (offsetPnt2.X - offsetPnt1.X) * (MovePoint.Y - offsetPnt1.Y) - (offsetPnt2.Y - offsetPnt1.Y) * (MovePoint.X - offsetPnt1.X) > 0
-                        ? dist
-                        : -dist;
+                        ? Math.Abs(dist)
+                        : -Math.Abs(dist);
                     Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)line.GetOffsetCurves(dist)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
                 else if (entity is Teigha.DatabaseServices.Polyline poly)
                 {
-                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)poly.GetOffsetCurves(3)[0];
+                    dist = (poly.EndPoint.X - poly.StartPoint.X) * (MovePoint.Y - poly.StartPoint.Y) - (poly.EndPoint.Y - poly.StartPoint.Y) * (MovePoint.X - poly.StartPoint.X) > 0
+                        ? Math.Abs(dist)
+                        : -Math.Abs(dist);
+                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)poly.GetOffsetCurves(dist)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
                 else if (entity is Teigha.DatabaseServices.Arc arc)
                 {
                     arc.GetClosestPointTo(MovePoint, false);
                     dist = (MovePoint - arc.Center).Length - arc.Radius > 0
-                        ? dist
-                        : -dist;
+                        ? Math.Abs(dist)
+                        : -Math.Abs(dist);
                     Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)arc.GetOffsetCurves(dist)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
                 else if (entity is Teigha.DatabaseServices.Circle circle)
                 {
                     dist = (MovePoint - circle.Center).Length - circle.Radius > 0
-                        ? dist
-                        : -dist;
-                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)circle.GetOffsetCurves(20)[0];
+                        ? Math.Abs(dist)
+                        : -Math.Abs(dist);
+                    Teigha.DatabaseServices.Entity offsetCurve = (Teigha.DatabaseServices.Entity)circle.GetOffsetCurves(dist)[0];
                     offsetCurve.WorldDraw(i_worldDraw);
                 }
 
