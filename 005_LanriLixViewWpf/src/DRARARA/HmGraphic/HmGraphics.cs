@@ -240,9 +240,8 @@ namespace LanriLix
 			if (this.HelperDevice != null)
 			{
 				Rectangle bound = i_bound;
-				i_bound.Offset(-i_x, -i_y);
+				bound.Offset(-i_x, -i_y);
 				this.HelperDevice.OnSize(bound);
-				this.Dispose();
 			}
 		}
 
