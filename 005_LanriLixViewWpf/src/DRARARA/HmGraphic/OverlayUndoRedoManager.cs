@@ -34,6 +34,7 @@ namespace LanriLix
 			}
 
 			undoStack.Push(item);
+			redoStack?.Clear();
 		}
 
 		public void Undo()
