@@ -52,6 +52,7 @@ namespace LanriLix.HmCommand
             curBehavior = (BaseCommand)Editor.CmdFactory.GetCommand("GetPoint", this.HistoryTextBox, this.SystemMessageBox, this.InputCommandBox, this.Editor);
             if (!curBehavior.Execute("두 번째 치수보조선 원점 지정 :"))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
@@ -63,6 +64,7 @@ namespace LanriLix.HmCommand
             curBehavior = (BaseCommand)Editor.CmdFactory.GetCommand("GetPoint", this.HistoryTextBox, this.SystemMessageBox, this.InputCommandBox, this.Editor);
             if (!curBehavior.Execute("치수선의 위치 지정 :"))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
