@@ -54,6 +54,7 @@ namespace LanriLix.HmCommand
             string prompt = ((SubGetLength)curBehavior).Length > 0 ? "반지름 지정 : <" + ((SubGetLength)curBehavior).Length.ToString() + ">" : "반지름 지정 :";
             if (!curBehavior.Execute(prompt, basePoint))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
