@@ -66,6 +66,7 @@ namespace LanriLix.HmCommand
             curBehavior = (BaseCommand)Editor.CmdFactory.GetCommand("GetPoint", this.HistoryTextBox, this.SystemMessageBox, this.InputCommandBox, this.Editor);
             if (!curBehavior.Execute("두 번째 치수보조선 원점 지정 :"))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
@@ -77,6 +78,7 @@ namespace LanriLix.HmCommand
             curBehavior = (BaseCommand)Editor.CmdFactory.GetCommand("GetPoint", this.HistoryTextBox, this.SystemMessageBox, this.InputCommandBox, this.Editor);
             if (!curBehavior.Execute("치수선의 위치 지정 :"))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
