@@ -54,6 +54,7 @@ namespace LanriLix.HmCommand
             string prompt = ((SubGetLength)curBehavior).Length > 0 ? "높이 지정 : <" + ((SubGetLength)curBehavior).Length.ToString() + ">" : "높이 지정 :";
             if (!curBehavior.Execute(prompt, basePoint))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
@@ -65,6 +66,7 @@ namespace LanriLix.HmCommand
             prompt = ((SubGetRotation)curBehavior).Rotation >= 0 ? "회전 각도 지정 : <" + ((SubGetRotation)curBehavior).Rotation.ToString() + ">" : "회전 각도 지정 :";
             if (!curBehavior.Execute(prompt, basePoint))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
