@@ -51,6 +51,7 @@ namespace LanriLix.HmCommand
             curBehavior = Editor.CmdFactory.GetCommand("GetPoint", this.HistoryTextBox, this.SystemMessageBox, this.InputCommandBox, Editor);
             if (!curBehavior.Execute("두 번째 점 지정 :"))
             {
+                Editor.GetMovePoint -= handler;
                 End(control);
                 return false;
             }
