@@ -13,7 +13,11 @@ namespace LanriLix.HmCommand
 
         private string state;
 
-        public Point3d ResultPt { get; set; }
+        private bool isPicked;
+
+        private Point3d resultPt;
+
+        public Point3d ResultPt { get => resultPt; set { resultPt = value; isPicked = true; } }
 
         public SubGetPoint() : base(Name)
         {
@@ -66,13 +70,14 @@ namespace LanriLix.HmCommand
         public bool GetPoint(string sysMessage)
         {
             state = sysMessage;
+            isPicked = false;
             Editor.MouseMode = Modes.GetRotation;
             Editor.GetClickPoint += Editor_GetClickPoint;
             Editor.KeyEvent += GetPointByKey;
             SystemMessageBox(state, 0);
             while (!mainCommand.IsCancel && !mainCommand.IsCommit)
             {
-                if (ResultPt != Point3d.Origin)
+                if (isPicked)
                 {
                     Editor.KeyEvent -= GetPointByKey;
                     return true;
