@@ -79,7 +79,11 @@ namespace LanriLix.View.Wpf.Controls.DrawingControls {
         private double GetAngle(Teigha.Geometry.Vector3d firstVec, Teigha.Geometry.Vector3d secondVec) {
             var a1 = System.Math.Atan2(secondVec.Y, secondVec.X);
             var a2 = System.Math.Atan2(firstVec.Y, firstVec.X);
-            return a1 - a2;
+            var angle = a1 - a2;
+            if (angle < 0) {
+                angle += 2 * System.Math.PI;
+            }
+            return angle;
         }
     }
 }
