@@ -64,7 +64,7 @@ namespace LanriLix.View.Wpf.Controls.EditingControls {
                 View.Select(new Point2dCollection() {
                     new Point2d(SelectedPointX, SelectedPointY),
                     new Point2d(pointX, pointY)
-                }, new SR(selecting, dravoTo.GetDatabase().CurrentSpaceId), SelectionMode.Fence);
+                }, new SR(selecting, dravoTo.GetDatabase().CurrentSpaceId), SelectionMode.Crossing);
             }
 
             if (selecting.Count > 0) {
