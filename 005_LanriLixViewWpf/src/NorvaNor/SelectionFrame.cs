@@ -11,6 +11,8 @@ namespace LanriLix
         public SelectionFrame()
         {
             points = new Point3dCollection();
+            points.Add(Point3d.Origin);
+            points.Add(Point3d.Origin);
         }
         public SelectionFrame(Point3d i_point)
         {
