@@ -157,6 +157,7 @@ namespace LanriLix.GraphicsInterface
 				var newPoint = drawingGeometry[0].Clone();
 				newPoint.Point = newP;
 				drawingGeometry.Insert(0, newPoint);
+				undoRedoManager.AddUndo(OverlayActionHelper.MakeInsertAction("", new List<Tuple<int, OverlayGripPoint>> { new Tuple<int, OverlayGripPoint>(0, newPoint) }));
 				layoutHelperDevice.Update();
 				GripPointsModified?.Invoke();
 			}
@@ -309,7 +310,9 @@ namespace LanriLix.GraphicsInterface
 				if (result == MessageBoxResult.Yes)
 				{
 					
-					drawingGeometry.Remove(checkPoint[0]);
+					int removeIndex = drawingGeometry.IndexOf(checkPoint[0]);
+					drawingGeometry.RemoveAt(removeIndex);
+					undoRedoManager.AddUndo(OverlayActionHelper.MakeRemoveAction("", new List<Tuple<int, OverlayGripPoint>> { new Tuple<int, OverlayGripPoint>(removeIndex, checkPoint[0]) }));
 					layoutHelperDevice.Update();
 
 					GripPointsModified?.Invoke();
@@ -602,6 +605,7 @@ namespace LanriLix.GraphicsInterface
 		}
 		public HmPolyline2D GetChaikinsSpline()
 		{
+			UpdateSpline();
 			return spline;
 		}
 
