@@ -62,6 +62,7 @@ namespace LanriLix
                 if (ents.Any())
                 {
                     ents = ents.OrderByDescending(ent => ent.Handle).ToList();
+                    SnapPoint = null;
                     using (Transaction tr = doc.GetDatabase().TransactionManager.StartTransaction())
                     {
                         using (LayerTable lt = tr.GetObject(doc.GetDatabase().LayerTableId, OpenMode.ForRead) as LayerTable)
