@@ -46,7 +46,7 @@ namespace log4netManager.Utils
                 }
 
                 DirectoryInfo di = new DirectoryInfo(logPath);
-                FileInfo[] delFiles = di.GetFiles();
+                FileInfo[] delFiles = di.GetFiles("*.log*");
 
                 foreach (var files in delFiles)
                 {
