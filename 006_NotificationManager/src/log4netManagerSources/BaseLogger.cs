@@ -369,13 +369,13 @@ namespace log4netManager
                 //Count와 data기준이 다를 때
                 if (fileAppender.RollingStyle != RollingFileAppender.RollingMode.Date && fileAppender.RollingStyle != RollingFileAppender.RollingMode.Composite)
                 {
-                    return;
+                    continue;
                 }
 
                 //설정이 0이면
                 if (fileAppender.MaxSizeRollBackups <= 0)
                 {
-                    return;
+                    continue;
                 }
 
                 Task.Factory.StartNew(_DeleteLogs, fileAppender);
