@@ -311,7 +311,7 @@ namespace Teigha.Export_Import
                 DwfPageData* pPage = Module1.DwfPageDataArrayBegin((DwfPageDataArray*)((byte*)GetImpObj() + 76));
                 while (pPage != Module1.DwfPageDataArrayEnd((DwfPageDataArray*)((byte*)GetImpObj() + 76)))
                 {
-                    list.Add(new DWFPageData(new IntPtr(pPage), true));
+                    list.Add(new DWFPageData(new IntPtr(pPage), false));
                     pPage = (DwfPageData*)((IntPtr)(void*)pPage + 76);
                 }
                 GC.KeepAlive(this);
