@@ -34,7 +34,9 @@ namespace HmGeometry
             var res = new List<KeyValuePair<double, double>>();
             if (IsClosedCurve(i_curve))
             {
-                var cs = i_cuts.Select(t => t % end).Distinct().OrderBy(t => t).ToList();
+                var cs = new List<double>();
+                foreach (double t in i_cuts.Select(x => end - x % end <= Tol ? 0 : x % end).OrderBy(x => x))
+                    if (cs.Count == 0 || t - cs[cs.Count - 1] > Tol) cs.Add(t);
                 if (cs.Count < 2)
                 {
                     res.Add(new KeyValuePair<double, double>(0, end));
