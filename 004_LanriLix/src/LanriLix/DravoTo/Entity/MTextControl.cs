@@ -36,7 +36,7 @@ namespace LanriLix
             ent.Attachment = mt.Attachment;
 
 
-            ent.Rotation = mt.Rotation.AngRad();
+            ent.Rotation = mt.Rotation.RadAng();
 
             ent.TextStyleName = mt.TextStyleName;
             ent.TextWidth = mt.Width;
