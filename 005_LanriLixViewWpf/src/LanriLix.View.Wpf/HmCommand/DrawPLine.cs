@@ -12,6 +12,7 @@ namespace LanriLix.HmCommand
 
         BaseCommand curBehavior;
         Point3d basePoint;
+        bool basePicked;
         Point3d lastPoint = Point3d.Origin;
 
         public DrawPLine() : base(Name) { }
@@ -19,6 +20,7 @@ namespace LanriLix.HmCommand
         public override void Init()
         {
             basePoint = Point3d.Origin;
+            basePicked = false;
             IsCancel = false;
             IsCommit = false;
         }
@@ -43,6 +45,7 @@ namespace LanriLix.HmCommand
             LanriLix.GraphicsInterface.DrawingPLineControl control = new LanriLix.GraphicsInterface.DrawingPLineControl(Editor.GetViewPanel().Graphics);
 
             basePoint = ((SubGetPoint)curBehavior).ResultPt;
+            basePicked = true;
             System.Windows.Point cp = System.Windows.Input.Mouse.GetPosition(Editor.GetViewPanel());
             control.AddPoint(basePoint);
             control.MovePoint = LanriLix.Aux.EyeToWorld(Editor.GetViewPanel().Graphics.HelperDevice, cp.X, cp.Y);
@@ -88,7 +91,7 @@ namespace LanriLix.HmCommand
             if (InputCommandBox("", 0) == "")
             {
                 BaseCommand previousCommand = Editor.GetPreviousCommand();
-                if (basePoint == Point3d.Origin && previousCommand != null)
+                if (!basePicked && previousCommand != null)
                 {
                     if (previousCommand.LastPoint != null)
                     {
