@@ -74,6 +74,7 @@ namespace LanriLix.Tests
             ["arc"] = d => new HmArc(P(1, 1), 3, 0.5, 2),
             ["circle"] = d => new HmCircle(P(5, 5), 2) { LineTypeScale = 2 },
             ["ellipse"] = d => new HmEllipse(new HmPlane3D(), P(0, 0), 4, 2),
+            ["elliptical arc"] = d => new HmEllipse(new HmPlane3D(), P(0, 0), 4, 2) { StartAngle = 0.5, EndAngle = 2 },
             ["lwpolyline"] = d => new HmPolyline(new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(4, 0, 1), new HmVertex2D(4, 4) } }),
             ["rect"] = d => new HmRect(new HmRectangle3D(new[] { P(0, 0), P(4, 0), P(4, 2), P(0, 2) })),
             ["polyline2d"] = d => new Hm2DPolyline(new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(3, 1), new HmVertex2D(5, 0) } }),
@@ -97,7 +98,7 @@ namespace LanriLix.Tests
                 d.Blocks.Add(new HmBlock("_Arrow1") { Entities = { new HmLine(P(0, 0), P(-1, 0.3)), new HmLine(P(0, 0), P(-1, -0.3)) } });
                 return new HmArcLeader { Arc = new HmArc(P(0, 0), 5, 0.3, 1.2), Text = new HmMText(P(0, 0), 1, "R5") };
             },
-            ["leader"] = d => new HmLeader(new HmPolyline3D(new List<HmPoint3D> { P(0, 0), P(5, 5), P(8, 5) })),
+            ["leader"] = d => new HmLeader(new HmPolyline3D(new List<HmPoint3D> { P(0, 0), P(5, 5), P(8, 5) })) { Dimgap = 1.5, Dimscale = 2, Dimtxt = 3.5 },
             ["aligned dimension"] = d => new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3) },
             ["arc dimension"] = d => new HmArcDimension(P(0, 0), P(5, 0), P(0, 5), P(3.5355, 3.5355), "", "Standard"),
             ["diametric dimension"] = d => new HmDiametricDimension { ChordPoint = P(5, 0), FarChordPoint = P(-5, 0) },
@@ -228,6 +229,26 @@ namespace LanriLix.Tests
         }
 
         [Fact]
+        public void AnArcOnATiltedPlaneComesBackThroughTheSamePoints()
+        {
+            var arc = new HmArc(P(1, 2, 3), 3, 0.5, 2);
+            var written = (HmArc3D)arc.Geometry;
+            written.Plane = new HmPlane3D(P(1, 2, 3), new HmVector3D(1, 0, 0), new HmVector3D(0, 0, -1), new HmVector3D(0, 1, 0));
+            doc.Entities.Add(arc);
+            var read = (HmArc3D)doc.Entities.GetEntityByHandle(arc.Handle).Geometry;
+            Assert.Equal(Show(new[] { written.StartPoint, written.EndPoint }, 1), Show(new[] { read.StartPoint, read.EndPoint }, 1));
+        }
+
+        [Fact]
+        public void AHatchBoundedByACircleComesBackWithItsCircle()
+        {
+            var hatch = new HmHatch { PatternName = "SOLID", PatternType = HatchPatternType.PreDefined, Geometry = new HmGroup { list = { new HmGroup { list = { new HmCircle3D(P(2, 2), 3) } } } } };
+            doc.Entities.Add(hatch);
+            var loop = (HmGroup)((HmGroup)doc.Entities.GetEntityByHandle(hatch.Handle).Geometry).list.Single();
+            Assert.Equal(3, ((HmCircle3D)loop.list.Single()).Radius, 9);
+        }
+
+        [Fact]
         public void SymbolTablesAreEditedPurgedAndImportedFromAnotherFile()
         {
             doc.SaveAs(Path.Combine(dir, "main.dwg")); // registered under its own name, apart from the other documents
@@ -255,10 +276,11 @@ namespace LanriLix.Tests
                 Assert.True(list.Remove(record.Name), record.Name);
                 Assert.DoesNotContain(record.Name, list.ReadNames());
             }
-            Assert.True(doc.DimStyles.Add(new HmDimStyle("D2")) && doc.DimStyles.SetAsCurrent("D2"));
+            Assert.True(doc.DimStyles.Add(new HmDimStyle("D2") { Symbol_Dimjogang = 0.7 }) && doc.DimStyles.SetAsCurrent("D2"));
             HmSymbolTableRecord current = null;
             Assert.True(doc.DimStyles.GetCurrent(ref current));
             Assert.Equal("D2", current.Name);
+            Assert.Equal(0.7, ((HmDimStyle)current).Symbol_Dimjogang, 9);
             doc.Layers.Add(new HmLayer("unused") { Label = "spare" });
             var labelled = new List<HmSymbolTableRecord>();
             Assert.True(doc.Layers.GetItemsbyLabel("spare", ref labelled));

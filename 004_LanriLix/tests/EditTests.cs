@@ -179,6 +179,9 @@ namespace LanriLix.Tests
             Assert.Equal(3, texts[1].Position.X, 6);
             Assert.True(texts[1].Position.Y > 11);
             Assert.Equal(Math.PI / 2, texts[0].Rotation, 6);
+            var db = doc.GetDatabase();
+            using (var tr = db.TransactionManager.StartTransaction())
+                Assert.Equal(3, ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForRead)).Cast<ObjectId>().Count()); // the line and the two texts: the offset curve they follow is gone
 
             var geoms = new HmGEntity[] { new HmPolyline2D { Vertices = { new HmVertex2D(0, 0), new HmVertex2D(1, 0) } }, new HmArc2D(new HmPoint2D(1, 0), new HmPoint2D(-1, 0), -1) };
             var ents = DravoTo.CreateHmEntitiesFromGeom(geoms, "walls", "Hm2DPolyline");

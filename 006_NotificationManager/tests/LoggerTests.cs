@@ -84,10 +84,12 @@ namespace log4netManager.Tests
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
             var oldFile = Path.Combine(dir, "old.log");
             var newFile = Path.Combine(dir, "new.log");
+            var otherFile = Path.Combine(dir, "app.config");
             File.WriteAllText(oldFile, "old");
             File.WriteAllText(newFile, "new");
+            File.WriteAllText(otherFile, "not a log");
             // Mono on Linux reports the earlier of the change and write times as the creation time: set both.
-            foreach (var (file, days) in new[] { (oldFile, oldDays), (newFile, newDays) })
+            foreach (var (file, days) in new[] { (oldFile, oldDays), (newFile, newDays), (otherFile, oldDays) })
             {
                 File.SetCreationTime(file, DateTime.Now.AddDays(days));
                 File.SetLastWriteTime(file, DateTime.Now.AddDays(days));
@@ -97,6 +99,7 @@ namespace log4netManager.Tests
 
             Assert.False(File.Exists(oldFile));
             Assert.True(File.Exists(newFile));
+            Assert.True(File.Exists(otherFile));
             Directory.Delete(dir, true);
         }
     }
