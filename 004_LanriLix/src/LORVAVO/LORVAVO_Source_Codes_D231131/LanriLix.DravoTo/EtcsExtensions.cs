@@ -92,6 +92,7 @@ namespace LanriLix
                             lock (hmDoc.Entities)
                             {
                                 hmDoc.Entities[i] = hmEnt;
+                                hmDoc.Entities.EntityDictionary[hmEnt.Handle] = hmEnt;
                             }
                             state.Stop();
                         }
