@@ -9,7 +9,7 @@ using Xunit;
 namespace LanriLix.Tests
 {
     /// <summary>
-    /// Issue 8: editing, trimming, boundary tracing, quad trees and view queries through DravoTo, EntityList and their extensions.
+    /// Editing, trimming, boundary tracing, quad trees and view queries through DravoTo, EntityList and their extensions.
     /// </summary>
     public class EditTests : IDisposable
     {

@@ -347,7 +347,7 @@ namespace PRIDAVAN
             switch (evvomexTheme)
             {
                 case 11: //Lite
-                    this.setColor(this, Color.FromArgb(PALETTE_LANGUAGES_CMB, PALETTE_LANGUAGES_CMB, PALETTE_LANGUAGES_CMB), Color.White, Color.FromArgb(PALETTE_SOURCELANG_CMB, PALETTE_SOURCELANG_CMB, PALETTE_SOURCELANG_CMB));
+                    this.setColor(this, Color.FromArgb(95, 95, 95), Color.White, Color.FromArgb(80, 80, 80));
                     setLightImages();
                     labelSource.SendToBack();
                     labelDestination.SendToBack();
@@ -359,7 +359,7 @@ namespace PRIDAVAN
                     labelDestination.SendToBack();
                     break;
                 case 13: // Dark 2         
-                    this.setColor(this, Color.FromArgb(59, PALETTE_ORI_BTN, PALETTE_AUTO_LABEL), Color.White, Color.FromArgb(34, 41, 51));
+                    this.setColor(this, Color.FromArgb(59, 68, 83), Color.White, Color.FromArgb(34, 41, 51));
                     setLightImages();
                     labelSource.SendToBack();
                     labelDestination.SendToBack();

@@ -23,10 +23,8 @@ namespace LanriLix
     {
         public HmGBlock Get_HmBlock(string blockName, bool bClone = false)
         {
-            object hmBlock = GetHmBlock(blockName);
-            if (!(hmBlock is HmBlock)) return null;
+            if (!(GetHmBlock(blockName) is HmBlock block)) return null;
 
-            HmBlock block = (HmBlock)hmBlock;
             HmGBlock gBlock = new HmGBlock("");
             gBlock.Name = block.Name;
 
@@ -476,8 +474,8 @@ namespace LanriLix
         public void TrimDirect()
         {
             StartUndo(false, false);
-            ObjectId oi = ObjectId.Null;
-            Teigha.DatabaseServices.Entity posindor = null;
+            ObjectId recLayerId = ObjectId.Null;
+            Teigha.DatabaseServices.Entity cutter = null;
             bool cutterUsed = false;
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
@@ -487,19 +485,19 @@ namespace LanriLix
                 {
                     using (LayerTableRecord ltr = tr.GetObject(lt["rec"], OpenMode.ForWrite) as LayerTableRecord)
                     {
-                        oi = ltr.Id;
+                        recLayerId = ltr.Id;
                     }
                 }
 
                 // 도면의 개체를 for문으로 읽어서 rec 레이어의 개체를 추출
-                ObjectId btrModelspace = database.CurrentSpaceId;
-                BlockTableRecord btrModelSpace = (BlockTableRecord)tr.GetObject(btrModelspace, OpenMode.ForWrite);
+                ObjectId currentSpaceId = database.CurrentSpaceId;
+                BlockTableRecord btrModelSpace = (BlockTableRecord)tr.GetObject(currentSpaceId, OpenMode.ForWrite);
                 foreach (ObjectId obj in btrModelSpace)
                 {
                     Teigha.DatabaseServices.Entity objEnt = tr.GetObject(obj, OpenMode.ForRead) as Teigha.DatabaseServices.Entity;
-                    if (objEnt.LayerId == oi)
+                    if (objEnt.LayerId == recLayerId)
                     {
-                        posindor = objEnt;
+                        cutter = objEnt;
                         break;
                     }
                 }
@@ -508,20 +506,20 @@ namespace LanriLix
                 foreach (ObjectId obj in btrModelSpace)
                 {
                     Teigha.DatabaseServices.Entity objEnt = tr.GetObject(obj, OpenMode.ForRead) as Teigha.DatabaseServices.Entity;
-                    if (objEnt.LayerId != oi)
+                    if (objEnt.LayerId != recLayerId)
                     {
-                        Point3dCollection Pt3dcol = new Point3dCollection();
+                        Point3dCollection intersections = new Point3dCollection();
                         Polyline curpoly = objEnt as Polyline;
-                        Polyline posindorPoly = posindor as Polyline;
-                        if (curpoly == null || posindorPoly == null) continue;
-                        curpoly.IntersectWith(posindorPoly, Intersect.OnBothOperands, Pt3dcol, IntPtr.Zero, IntPtr.Zero);
+                        Polyline cutterPoly = cutter as Polyline;
+                        if (curpoly == null || cutterPoly == null) continue;
+                        curpoly.IntersectWith(cutterPoly, Intersect.OnBothOperands, intersections, IntPtr.Zero, IntPtr.Zero);
 
-                        if (Pt3dcol.Count != 0)
+                        if (intersections.Count != 0)
                         {
                             // Polyline 객체인 경우 GetSplitCurves 함수에 교차점 옵션을 첨부해 실행 후 객체 배열을 반환
-                            if (posindor.Id.ObjectClass.DxfName == "LWPOLYLINE")
+                            if (cutter.Id.ObjectClass.DxfName == "LWPOLYLINE")
                             {
-                                DBObjectCollection res = ((Teigha.DatabaseServices.Curve)objEnt).GetSplitCurves(Pt3dcol);
+                                DBObjectCollection res = curpoly.GetSplitCurves(intersections);
                                 if (res.Count < 3) { foreach (DBObject o in res) o.Dispose(); continue; }
 
                                 BlockTableRecord btr = (BlockTableRecord)tr.GetObject(database.CurrentSpaceId, OpenMode.ForWrite);
@@ -551,9 +549,9 @@ namespace LanriLix
 
                 if (cutterUsed)
                 {
-                    if (!posindor.IsWriteEnabled) posindor.UpgradeOpen();
-                    posindor.Erase();
-                    posindor.Dispose();
+                    if (!cutter.IsWriteEnabled) cutter.UpgradeOpen();
+                    cutter.Erase();
+                    cutter.Dispose();
                 }
 
                 tr.Commit();
