@@ -1034,8 +1034,8 @@ namespace PRIDAVAN
             {
                 if (!String.IsNullOrEmpty(cellValue.ToString()))
                 {
-                    int diddbresult = deleteSentenceAndTranslationsFromDb(Convert.ToInt32(row.Tag));
-                    if (diddbresult == 0)
+                    int dbResult = deleteSentenceAndTranslationsFromDb(Convert.ToInt32(row.Tag));
+                    if (dbResult == 0)
                     {
                         dataGridViewCustomDict.Rows.Remove(row);
                     }
@@ -1133,8 +1133,8 @@ namespace PRIDAVAN
 
                         if (translDlg.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                         {
-                            int diddbresult = deleteSentenceAndTranslationsFromDb(sentenceID);
-                            if (diddbresult == 0)
+                            int dbResult = deleteSentenceAndTranslationsFromDb(sentenceID);
+                            if (dbResult == 0)
                             {
                                 dataGridViewCustomDict.Rows.Remove(row);
                             }
@@ -1157,9 +1157,9 @@ namespace PRIDAVAN
 
                         if (translDlg.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                         {
-                            int diddbresult = deleteSentenceAndTranslationsFromDb(sentenceID);
+                            int dbResult = deleteSentenceAndTranslationsFromDb(sentenceID);
 
-                            if (diddbresult == 0)
+                            if (dbResult == 0)
                             {
                                 dataGridViewCustomDict.Rows.Remove(row);
                             }
@@ -1177,8 +1177,8 @@ namespace PRIDAVAN
                         bool isPresentInDb = isSentencePresentInDB(result.ToString());
                         if (!isPresentInDb)
                         {
-                            int diddbresult = modifySentenceInDb(sentenceID, result.ToString());
-                            if (diddbresult != 0)
+                            int dbResult = modifySentenceInDb(sentenceID, result.ToString());
+                            if (dbResult != 0)
                             {
                                 MessageBox.Show(Translator.GetDllString(CUSTOMDICT_ALREADYPRESENTINCDDB), "Translator");
                             }
@@ -1199,8 +1199,8 @@ namespace PRIDAVAN
                     string languageCode = dataGridViewCustomDict.Columns[cellIndex].Name;
                     if (isTranslationPresentInDB(sentenceID, languageCode))
                     {
-                        int diddbresult = deleteSingleTranslationFromDb(Convert.ToInt32(row.Tag), languageCode);
-                        if (diddbresult < 1)
+                        int dbResult = deleteSingleTranslationFromDb(Convert.ToInt32(row.Tag), languageCode);
+                        if (dbResult < 1)
                         {
                             MessageBox.Show(Translator.GetDllString(CUSTOMDICT_ALREADYPRESENTINCDDB), "Translator");
                         }
@@ -1223,15 +1223,15 @@ namespace PRIDAVAN
 
                             if (isTranslationPresentInDB(sentenceID, languageCode))
                             {
-                                int diddbresult = modifyTranslationInDb(sentenceID, languageCode, translationText);
-                                if (diddbresult != 0)
+                                int dbResult = modifyTranslationInDb(sentenceID, languageCode, translationText);
+                                if (dbResult != 0)
                                 {
                                     MessageBox.Show(Translator.GetDllString(CUSTOMDICT_ALREADYPRESENTINCDDB), "Translator");
                                 }
                             }
                             else {
-                                int diddbresult = insertTranslationInDb(sentenceID, languageCode, translationText);
-                                if (diddbresult != 0)
+                                int dbResult = insertTranslationInDb(sentenceID, languageCode, translationText);
+                                if (dbResult != 0)
                                 {
                                     MessageBox.Show(Translator.GetDllString(CUSTOMDICT_ALREADYPRESENTINCDDB), "Translator");
                                 }
@@ -1295,9 +1295,9 @@ namespace PRIDAVAN
             if (cellValue == null || String.IsNullOrEmpty(cellValue.ToString()))
             {
                 string translationText = TModule.doTranslation(sentenceText, languageCode, "");
-                int diddbresult = insertTranslationInDb(sentenceID, languageCode, translationText);
+                int dbResult = insertTranslationInDb(sentenceID, languageCode, translationText);
                 dataGridViewCustomDict.Rows[rowIndex].Cells[columnIndex].Value = translationText;
-                if (diddbresult != 0)
+                if (dbResult != 0)
                 {
                     MessageBox.Show(Translator.GetDllString(CUSTOMDICT_ALREADYPRESENTINCDDB), "Translator");
                 }
@@ -1331,10 +1331,10 @@ namespace PRIDAVAN
                     if (proceed)
                     {
                         string translationText = TModule.doTranslation(sentenceText, languageCode, "");
-                        int diddbresult = modifyTranslationInDb(sentenceID, languageCode, translationText);
+                        int dbResult = modifyTranslationInDb(sentenceID, languageCode, translationText);
                         dataGridViewCustomDict.Rows[rowIndex].Cells[columnIndex].Value = translationText;
 
-                        if (diddbresult != 0)
+                        if (dbResult != 0)
                         {
                             MessageBox.Show(Translator.GetDllString(CUSTOMDICT_ALREADYPRESENTINCDDB), "Translator");
                         }

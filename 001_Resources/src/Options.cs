@@ -76,13 +76,13 @@ namespace PRIDAVAN
 
             foreach (var line in File.ReadLines(Path.Combine(curpath, "MainLanCodeList.txt")))
             {
-                //<name>Italy</name><code>it</code> | italy
-                string[] splittage = line.Split('|');
-                string[] dataLood = splittage[0].Split('>');
-                string lanCode = splittage[1];
+                // it>Italiano|it
+                string[] split = line.Split('|');
+                string[] nameParts = split[0].Split('>');
+                string lanCode = split[1];
 
 
-                checkedListLanguages.Items.Add(dataLood[1]);
+                checkedListLanguages.Items.Add(nameParts[1]);
 
                 // for Item is Selected => CheckBox is clicked
                 if (CurrentSelectedLangs.ContainsKey(lanCode))

@@ -98,13 +98,13 @@ namespace PRIDAVAN
             
             foreach (var line in File.ReadLines(Path.Combine(curpath, "MainLanCodeList.txt")))
             {
-                //<name>Italy</name><code>it</code> | italy
-                string[] splittage = line.Split('|');
-                string[] dataLood = splittage[0].Split('>');
-                string lanCode = splittage[1];
+                // it>Italiano|it
+                string[] split = line.Split('|');
+                string[] nameParts = split[0].Split('>');
+                string lanCode = split[1];
                 
                 // I want to see the name, not the value.
-                checkedListLanguages.Items.Add(dataLood[1]);
+                checkedListLanguages.Items.Add(nameParts[1]);
                 
                 // for Item is Selected => CheckBox is clicked
                 if (CurrentSelectedLangs.ContainsKey(lanCode))
@@ -144,9 +144,9 @@ namespace PRIDAVAN
                             if (checkedListLanguages.GetItemChecked(i))
                             {
                                 writer.WriteLine(FileWithLanguages[i]);
-                                string[] splittage = FileWithLanguages[i].Split('|');
-                                string[] dataLood = splittage[0].Split('>');
-                                newDictLan.Add(splittage[1], dataLood[1]);
+                                string[] split = FileWithLanguages[i].Split('|');
+                                string[] nameParts = split[0].Split('>');
+                                newDictLan.Add(split[1], nameParts[1]);
                             }
                         }
                     }
@@ -157,9 +157,9 @@ namespace PRIDAVAN
                     {
                         if (checkedListLanguages.GetItemChecked(i))
                         {
-                            string[] splittage = FileWithLanguages[i].Split('|');
-                            string[] dataLood = splittage[0].Split('>');
-                            newDictLan.Add(splittage[1], dataLood[1]);
+                            string[] split = FileWithLanguages[i].Split('|');
+                            string[] nameParts = split[0].Split('>');
+                            newDictLan.Add(split[1], nameParts[1]);
                         }
                     }   
                 }

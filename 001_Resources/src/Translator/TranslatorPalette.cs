@@ -189,18 +189,18 @@ namespace PRIDAVAN
                     if (!string.IsNullOrEmpty(line))
                     {
                         string[] split = line.Split('|');
-                        string[] prelang = split[0].Split('>');
-                        LangCodeDict.Add(split[1], prelang[1]);
-                        comboBoxSource.Items.Add(prelang[1]);
-                        comboBoxDestination.Items.Add(prelang[1]);
+                        string[] nameParts = split[0].Split('>');
+                        LangCodeDict.Add(split[1], nameParts[1]);
+                        comboBoxSource.Items.Add(nameParts[1]);
+                        comboBoxDestination.Items.Add(nameParts[1]);
                     }
                 }
                 foreach (string tmpCode in InitLangMarked)
                 {
                     string value = MyParent.GlobalCodeList[tmpCode];
                     string[] split = value.Split('|');
-                    string[] prelang = split[0].Split('>');
-                    comboBoxShow.Items.Add(prelang[1]);
+                    string[] nameParts = split[0].Split('>');
+                    comboBoxShow.Items.Add(nameParts[1]);
                 }
             }
             catch
@@ -217,18 +217,18 @@ namespace PRIDAVAN
                     if (!string.IsNullOrEmpty(line))
                     {
                         string[] split = line.Split('|');
-                        string[] prelang = split[0].Split('>');
-                        LangCodeDict.Add(split[1], prelang[1]);
-                        comboBoxSource.Items.Add(prelang[1]);
-                        comboBoxDestination.Items.Add(prelang[1]);
+                        string[] nameParts = split[0].Split('>');
+                        LangCodeDict.Add(split[1], nameParts[1]);
+                        comboBoxSource.Items.Add(nameParts[1]);
+                        comboBoxDestination.Items.Add(nameParts[1]);
                     }
                 }
                 foreach (string tmpCode in InitLangMarked)
                 {
                     string value = MyParent.GlobalCodeList[tmpCode];
                     string[] split = value.Split('|');
-                    string[] prelang = split[0].Split('>');
-                    comboBoxShow.Items.Add(prelang[1]);
+                    string[] nameParts = split[0].Split('>');
+                    comboBoxShow.Items.Add(nameParts[1]);
                 }
             }
 
@@ -697,13 +697,13 @@ namespace PRIDAVAN
             {
                 string value = MyParent.GlobalCodeList[MyParent.strSelDestLang];
                 string[] split = value.Split('|');
-                string[] prelang = split[0].Split('>');
-                if (!comboBoxShow.Items.Contains(prelang[1]))
+                string[] nameParts = split[0].Split('>');
+                if (!comboBoxShow.Items.Contains(nameParts[1]))
                 {
-                    comboBoxShow.Items.Add(prelang[1]);
+                    comboBoxShow.Items.Add(nameParts[1]);
                     setComboMaxHeight();
                 }
-                comboBoxShow.SelectedItem = prelang[1];
+                comboBoxShow.SelectedItem = nameParts[1];
             }
             EnableAllControls();
 
@@ -798,13 +798,13 @@ namespace PRIDAVAN
             {
                 string value = MyParent.GlobalCodeList[MyParent.strSelDestLang];
                 string[] split = value.Split('|');
-                string[] prelang = split[0].Split('>');
-                if (!comboBoxShow.Items.Contains(prelang[1]))
+                string[] nameParts = split[0].Split('>');
+                if (!comboBoxShow.Items.Contains(nameParts[1]))
                 {
-                    comboBoxShow.Items.Add(prelang[1]);
+                    comboBoxShow.Items.Add(nameParts[1]);
                     setComboMaxHeight();
                 }
-                comboBoxShow.SelectedItem = prelang[1];
+                comboBoxShow.SelectedItem = nameParts[1];
             }
 
             EnableAllControls();
@@ -1065,13 +1065,13 @@ namespace PRIDAVAN
             {
                 string value = MyParent.GlobalCodeList[MyParent.strSelDestLang];
                 string[] split = value.Split('|');
-                string[] prelang = split[0].Split('>');
-                if (!comboBoxShow.Items.Contains(prelang[1]))
+                string[] nameParts = split[0].Split('>');
+                if (!comboBoxShow.Items.Contains(nameParts[1]))
                 {
-                    comboBoxShow.Items.Add(prelang[1]);
+                    comboBoxShow.Items.Add(nameParts[1]);
                     setComboMaxHeight();
                 }
-                comboBoxShow.SelectedItem = prelang[1];
+                comboBoxShow.SelectedItem = nameParts[1];
             }
 
             EnableAllControls();
@@ -1110,10 +1110,10 @@ namespace PRIDAVAN
             {
                 string value = MyParent.GlobalCodeList[tmpCode];
                 string[] split = value.Split('|');
-                string[] prelang = split[0].Split('>');
-                if (!comboBoxShow.Items.Contains(prelang[1]))
+                string[] nameParts = split[0].Split('>');
+                if (!comboBoxShow.Items.Contains(nameParts[1]))
                 {
-                    comboBoxShow.Items.Add(prelang[1]);
+                    comboBoxShow.Items.Add(nameParts[1]);
                 }
             }
             setComboMaxHeight();
