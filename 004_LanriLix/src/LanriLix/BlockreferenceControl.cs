@@ -452,7 +452,7 @@ namespace LanriLix
                                 deltaRotation = Math.Abs(hmRotationAttribute - stockRotationAttribute);
                             }
 
-                            if (hmRotationAttribute != stockRotationAttribute && deltaRotation > 1e-10)
+                            if (hmRotationAttribute != stockRotationAttribute && deltaRotation > DoubleUtil.Epsilon)
                             {
                                 attrRef.Rotation = stockRotationAttribute + hmRotationAttribute;
                             }

@@ -13,7 +13,7 @@ namespace LanriLix
                 return null;
 
             Point3d center = ConvertGeometry.ToPoint3d(circle.Center);
-            Vector3d normal = new Vector3d(0, 0, 1);
+            Vector3d normal = Vector3d.ZAxis;
             double radius = circle.Radius;
 
             Circle tgCircle = new Circle(center, normal, radius);

@@ -295,8 +295,8 @@ namespace LanriLix
 
                         var poly2 = new Polyline();
                         int index2d = index1;
-                        int num2 = 0;
-                        bool flag = true;
+                        int vertexIndex = 0;
+                        bool atFirstCut = true;
                         while (true)
                         {
                             double bulge = 0;
@@ -304,32 +304,32 @@ namespace LanriLix
                             double endWidth = 0;
                             if (index2d == index1 || index2d == index2)
                             {
-                                if ((flag && ptList[index2d] != pt1) || (!flag && ptList[index2d] != pt2))
+                                if ((atFirstCut && ptList[index2d] != pt1) || (!atFirstCut && ptList[index2d] != pt2))
                                 {
-                                    int num3 = index2d > 0 ? index2d - 1 : ptList.Count - 1;
-                                    Point3d point3d3 = ptList[num3];
+                                    int prevIndex = index2d > 0 ? index2d - 1 : ptList.Count - 1;
+                                    Point3d prevPoint = ptList[prevIndex];
                                     Point3d pt3 = ptList[index2d];
-                                    Point3d pt4 = flag ? pt1 : pt2;
-                                    double vertexBulge = poly.GetBulgeAt(num3);
+                                    Point3d pt4 = atFirstCut ? pt1 : pt2;
+                                    double vertexBulge = poly.GetBulgeAt(prevIndex);
                                     if (vertexBulge != 0.0)
                                     {
-                                        Point3d arcCenter = GetArcCenter(point3d3, pt3, vertexBulge);
-                                        bulge = flag ? GetBulgeFromArc(pt4, pt3, arcCenter) : GetBulgeFromArc(new Point3d(poly2.GetPoint2dAt(num2 - 1).X, poly2.GetPoint2dAt(num2 - 1).Y, point3d3.Z), pt4, arcCenter);
+                                        Point3d arcCenter = GetArcCenter(prevPoint, pt3, vertexBulge);
+                                        bulge = atFirstCut ? GetBulgeFromArc(pt4, pt3, arcCenter) : GetBulgeFromArc(new Point3d(poly2.GetPoint2dAt(vertexIndex - 1).X, poly2.GetPoint2dAt(vertexIndex - 1).Y, prevPoint.Z), pt4, arcCenter);
                                     }
 
-                                    startWidth = poly.GetStartWidthAt(num3);
-                                    endWidth = poly.GetEndWidthAt(num3);
-                                    poly2.AddVertexAt(num2, new Point2d(pt4.ToArray()), flag ? bulge : 0, startWidth, endWidth);
-                                    if (!flag)
+                                    startWidth = poly.GetStartWidthAt(prevIndex);
+                                    endWidth = poly.GetEndWidthAt(prevIndex);
+                                    poly2.AddVertexAt(vertexIndex, new Point2d(pt4.ToArray()), atFirstCut ? bulge : 0, startWidth, endWidth);
+                                    if (!atFirstCut)
                                     {
-                                        poly2.SetBulgeAt(num2 - 1, bulge);
+                                        poly2.SetBulgeAt(vertexIndex - 1, bulge);
                                         break;
                                     }
 
-                                    num2++;
+                                    vertexIndex++;
                                     if (index2d == index2)
                                     {
-                                        flag = false;
+                                        atFirstCut = false;
                                         continue;
                                     }
                                 }
@@ -338,15 +338,15 @@ namespace LanriLix
                             bulge = poly.GetBulgeAt(index2d);
                             startWidth = poly.GetStartWidthAt(index2d);
                             endWidth = poly.GetEndWidthAt(index2d);
-                            poly2.AddVertexAt(num2, new Point2d(ptList[index2d].ToArray()), bulge, startWidth, endWidth);
+                            poly2.AddVertexAt(vertexIndex, new Point2d(ptList[index2d].ToArray()), bulge, startWidth, endWidth);
                             if (index2d == index2)
                             {
                                 break;
                             }
 
-                            flag = false;
+                            atFirstCut = false;
                             index2d = (index2d < ptList.Count - 1) ? index2d + 1 : 0;
-                            num2++;
+                            vertexIndex++;
                         }
 
                         if (poly2.NumberOfVertices >= 2)
@@ -750,8 +750,7 @@ namespace LanriLix
                     Vector3d vector = pt5 - pt4;
                     Vector3d vector2 = pt6 - pt5;
                     double angle = vector.GetAngleTo(vector2, Vector3d.ZAxis);
-                    const double PI = 3.141592653589793;
-                    double bulge = Math.Tan((PI - angle) / 4.0);
+                    double bulge = Math.Tan((Math.PI - angle) / 4.0);
                     bulgedPoly.SetBulgeAt(m, bulge);
 
                     Point3d? centerOfArc = bulgeCenterList[m];

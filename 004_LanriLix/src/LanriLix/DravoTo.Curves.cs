@@ -102,10 +102,8 @@ namespace LanriLix
                 originPara = newPara;
                 newPara += min;
             }
-            PointOnCurve3d og = new PointOnCurve3d(geCurv, originPara);
-            PointOnCurve3d nw = new PointOnCurve3d(geCurv, newPara);
-            Point3d pt1 = og.Point;
-            Point3d pt2 = nw.Point;
+            Point3d pt1 = new PointOnCurve3d(geCurv, originPara).Point;
+            Point3d pt2 = new PointOnCurve3d(geCurv, newPara).Point;
             o_pos = newPara > min ? pt2 : pt1;
             o_dir = (pt2 - pt1).GetNormal();
         }

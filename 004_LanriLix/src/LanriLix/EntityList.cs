@@ -260,10 +260,10 @@ namespace LanriLix {
 			Dictionary<HmEntity, Int64> idDic = new Dictionary<HmEntity, Int64>();
 			bool hasUpdatedQTree = false;
 
-			var cb = this.Document.GetDatabase();
+			var db = this.Document.GetDatabase();
 
 			this.Document.StartUndo();
-			using (var trans = cb.TransactionManager.StartTransaction()) {
+			using (var trans = db.TransactionManager.StartTransaction()) {
 				foreach (HmEntity item in entities) {
 					if (item == null) {
 						continue;
@@ -310,7 +310,7 @@ namespace LanriLix {
 				trans.Commit();
 			}
 
-			using (var trans = cb.TransactionManager.StartTransaction()) {
+			using (var trans = db.TransactionManager.StartTransaction()) {
 				foreach (var item in idDic.Keys) {
 					EntityControl con = new ControlFactory()
 							.GetEntityControl(item.GetType().ToString(), this.Document);
@@ -320,7 +320,7 @@ namespace LanriLix {
 
 					Handle handle = new Handle(item.Handle);
 					ObjectId oId = ObjectId.Null;
-					if (item.Handle > 0 && cb.TryGetObjectId(handle, out oId)) {
+					if (item.Handle > 0 && db.TryGetObjectId(handle, out oId)) {
 						if (oId == ObjectId.Null) {
 							continue;
 						}
@@ -399,9 +399,9 @@ namespace LanriLix {
 			if (entities.IsNullOrEmpty()) { return; }
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에서는 Teigha 엔티티에 접근할 수 없음");
 
-			Database cb = Document.GetDatabase();
+			Database db = Document.GetDatabase();
 			this.Document.StartUndo();
-			EntityControl.DeleteTeighaEntities(cb, entities);
+			EntityControl.DeleteTeighaEntities(db, entities);
 			
 			var tempList = new List<HmEntity>();
 
@@ -570,20 +570,20 @@ namespace LanriLix {
 			var thatEnts = i_thatEnts.Cast<HmEntity>().Where(x => x != null);
 			var prevHandles = this.Cast<HmEntity>().Select(x => x.Handle);
 			var matchedOldEnts = thatEnts.Where(x => prevHandles.Contains(x.Handle));
-			var novelNewEnts = thatEnts.Where(x => x.Handle <= 0L);
+			var newEnts = thatEnts.Where(x => x.Handle <= 0L);
 
 			// 기존 핸들을 갖고 있는 엔티들에 대해서 적용
 			if (matchedOldEnts.Any()) {
 				var factory = new ControlFactory();
-				Database cb = this.Document.GetDatabase();
-				using (var trans = cb.TransactionManager.StartTransaction()) {
+				Database db = this.Document.GetDatabase();
+				using (var trans = db.TransactionManager.StartTransaction()) {
 					foreach (HmEntity hmEnt in matchedOldEnts) {
 						if (hmEnt == null) continue;
 						if (hmEnt.Handle <= 0L) continue;
 
 						var con = factory.GetEntityControl(hmEnt.GetType().ToString(), this.Document);
 						ObjectId id;
-						if (cb.TryGetObjectId(new Handle(hmEnt.Handle), out id)) {
+						if (db.TryGetObjectId(new Handle(hmEnt.Handle), out id)) {
 							using (var entity = trans.GetObject(id, OpenMode.ForWrite) as Entity) {
 								con.UpdateTeighaEntity(entity, hmEnt);
 							}
@@ -594,8 +594,8 @@ namespace LanriLix {
 			}
 
 			// 핸들이 없는 엔티들은 새로 추가
-			if (novelNewEnts.Any()) {
-				AddRange(novelNewEnts.ToList());
+			if (newEnts.Any()) {
+				AddRange(newEnts.ToList());
 			}
 		}
 
@@ -612,15 +612,15 @@ namespace LanriLix {
 		//24.3
 		public HmEntity Clone(HmEntity hmEntity) {//도큐먼트 내에서만 사용가능
 			long fHandle = 0;
-			var cb = this.Document.GetDatabase();
+			var db = this.Document.GetDatabase();
 
-			using (var trans = cb.TransactionManager.StartTransaction()){  
-				using (var blockTableRecord = trans.GetObject(cb.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord){
-                	var id = cb.GetObjectId(false, new Handle(hmEntity.Handle), 0);
+			using (var trans = db.TransactionManager.StartTransaction()){  
+				using (var blockTableRecord = trans.GetObject(db.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord){
+                	var id = db.GetObjectId(false, new Handle(hmEntity.Handle), 0);
                 	var tmpOriginIdList = new ObjectIdCollection(new ObjectId[] { id });
 
                     IdMapping map = new IdMapping();
-					cb.DeepCloneObjects(tmpOriginIdList, cb.CurrentSpaceId, map, false);
+					db.DeepCloneObjects(tmpOriginIdList, db.CurrentSpaceId, map, false);
 					
 					foreach (ObjectId oId in tmpOriginIdList) {
 						if (map[oId].IsCloned) {
@@ -680,13 +680,13 @@ namespace LanriLix {
 		public List<HmEntity> GetHmEntityListByHandle(List<long> handles) {
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에서는 Teigha 엔티티에 접근할 수 없음");
 			var results = new List<HmEntity>();
-			var cb = this.Document.GetDatabase();
-			using (var trans = cb.TransactionManager.StartTransaction()) {
+			var db = this.Document.GetDatabase();
+			using (var trans = db.TransactionManager.StartTransaction()) {
 				foreach (var item in handles) {
 					if (item == 0) {
 						continue;
 					}
-					var id = cb.GetObjectId(false, new Handle(item), 0);
+					var id = db.GetObjectId(false, new Handle(item), 0);
 					if(id.IsErased) continue;
 					var ent = trans.GetObject(id, OpenMode.ForRead) as Entity;
 					if (ent == null) {
@@ -768,9 +768,9 @@ namespace LanriLix {
 		}
 
 		public void Update() {
-			Database cb = this.Document.GetDatabase();
+			Database db = this.Document.GetDatabase();
 			bool hasUpdatedQTree = false;
-			using (var trans = cb.TransactionManager.StartTransaction()) {
+			using (var trans = db.TransactionManager.StartTransaction()) {
 				foreach (HmEntity hmEnt in this) {
 					if (hmEnt == null) continue;
 					if (hmEnt.Handle <= 0L) continue;
@@ -780,7 +780,7 @@ namespace LanriLix {
 					var factory = new ControlFactory();
 					EntityControl con = factory.GetEntityControl(hmEnt.GetType().ToString(), this.Document);
 					ObjectId id;
-					if (cb.TryGetObjectId(new Handle(hmEnt.Handle), out id)) {
+					if (db.TryGetObjectId(new Handle(hmEnt.Handle), out id)) {
 						using (var entity = trans.GetObject(id, OpenMode.ForWrite) as Entity) {
 							if (con.UpdateTeighaEntity(entity, hmEnt)) {
 								QTreeObjectHash.Remove(hmEnt.Handle); // 기존 키 삭제
@@ -809,9 +809,9 @@ namespace LanriLix {
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에 Teigha 데이터베이스를 로드할 수 없음");
 			List.Clear();
 
-			var cb = this.Document.GetDatabase();
-			using (var trans = cb.TransactionManager.StartTransaction()) {
-				using (var blockTableRecord = trans.GetObject(cb.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord) {
+			var db = this.Document.GetDatabase();
+			using (var trans = db.TransactionManager.StartTransaction()) {
+				using (var blockTableRecord = trans.GetObject(db.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord) {
 					foreach (var id in blockTableRecord) {
 						using (var entity = trans.GetObject(id, OpenMode.ForWrite, false, true) as Entity) {
 
@@ -824,7 +824,7 @@ namespace LanriLix {
 							if (isFixECS) {
 								Polyline poly = entity as Teigha.DatabaseServices.Polyline;
 								if (poly != null) {
-									if (poly.Normal != new Vector3d(0, 0, 1)) {
+									if (poly.Normal != Vector3d.ZAxis) {
 										List<Point3d> tmpPts = new List<Point3d>();
 										for (int i = 0; i < poly.NumberOfVertices; i++) {
 											tmpPts.Add(poly.GetPoint3dAt(i));
@@ -901,10 +901,10 @@ namespace LanriLix {
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에서는 Teigha 엔티티에 접근할 수 없음");
 			var results = new List<HmEntity>();
 
-			var cb = this.Document.GetDatabase();
-			using (var trans = cb.TransactionManager.StartTransaction()) {
+			var db = this.Document.GetDatabase();
+			using (var trans = db.TransactionManager.StartTransaction()) {
 
-				using (var blockTableRecord = trans.GetObject(cb.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord) {
+				using (var blockTableRecord = trans.GetObject(db.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord) {
 					foreach (var id in blockTableRecord) {
 						using (var entity = trans.GetObject(id, OpenMode.ForWrite) as Entity) {
 							List<string> labels = new List<string>();
@@ -943,9 +943,9 @@ namespace LanriLix {
 		public Int32 GetEntitiesCountByLabel(string label) {
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에서는 Teigha 엔티티에 접근할 수 없음");
 			int result = 0;
-			var cb = this.Document.GetDatabase();
-			using (var trans = cb.TransactionManager.StartTransaction()) {
-				using (var blockTableRecord = trans.GetObject(cb.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord) {
+			var db = this.Document.GetDatabase();
+			using (var trans = db.TransactionManager.StartTransaction()) {
+				using (var blockTableRecord = trans.GetObject(db.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord) {
 					foreach (var id in blockTableRecord) {
 						using (var entity = trans.GetObject(id, OpenMode.ForWrite) as Entity) {
 							List<string> labels = new List<string>();
@@ -972,17 +972,17 @@ namespace LanriLix {
 			if (hmEntities.IsNullOrEmpty()) { return true; }
 			if (IsQueriedSubset) throw new InvalidOperationException("Query()를 통해 생성된 서브셋 리스트에서는 Teigha 엔티티에 접근할 수 없음");
 
-			var cb = this.Document.GetDatabase();
-			var billEnts = hmEntities.Select(m => m.Handle).ToList();
+			var db = this.Document.GetDatabase();
+			var handles = hmEntities.Select(m => m.Handle).ToList();
 
-			using (var trans = cb.TransactionManager.StartTransaction()) {
+			using (var trans = db.TransactionManager.StartTransaction()) {
 				ObjectIdCollection drawOrderEntIds = new ObjectIdCollection();
-				foreach (var item in billEnts) {
-					var id = cb.GetObjectId(false, new Handle(item), 0);
+				foreach (var item in handles) {
+					var id = db.GetObjectId(false, new Handle(item), 0);
 					drawOrderEntIds.Add(id);
 				}
 
-				using (var blockTable = trans.GetObject(cb.BlockTableId, OpenMode.ForRead) as BlockTable) {
+				using (var blockTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable) {
 					using (var blockTableRecord = trans.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord) {
 						using (var drawOrderTable = trans.GetObject(blockTableRecord.DrawOrderTableId, OpenMode.ForWrite) as DrawOrderTable) {
 							if (isBack) {
@@ -1064,9 +1064,9 @@ namespace LanriLix {
 		#region under obsolete
 
 		public bool GetBounds(out HmBounds3D bounds) {
-			var cb = this.Document.GetDatabase();
-			using (var trans = cb.TransactionManager.StartTransaction()) {
-				using (var tr = trans.GetObject(cb.CurrentViewportTableRecordId, OpenMode.ForWrite) as ViewportTableRecord) {
+			var db = this.Document.GetDatabase();
+			using (var trans = db.TransactionManager.StartTransaction()) {
+				using (var tr = trans.GetObject(db.CurrentViewportTableRecordId, OpenMode.ForWrite) as ViewportTableRecord) {
 					using (AbstractViewPE view = new AbstractViewPE(tr)) {
 						using (BoundBlock3d tmp = new BoundBlock3d()) {
 							if (view.GetViewExtents(tmp)) {

@@ -26,7 +26,7 @@ namespace LanriLix
                 CoordinateSystem3d cs = ent.Ecs.CoordinateSystem3d;
                 Vector3d x = cs.Xaxis, y = cs.Yaxis, z = cs.Zaxis;
 
-                if (x == new Vector3d(1, 0, 0) && y == new Vector3d(0, 1, 0) && z == new Vector3d(0, 0, 1))
+                if (x == Vector3d.XAxis && y == Vector3d.YAxis && z == Vector3d.ZAxis)
                     return false;
                 return true;
             }
@@ -51,7 +51,7 @@ namespace LanriLix
                         CoordinateSystem3d cs = ent.Ecs.CoordinateSystem3d;
                         Vector3d x = cs.Xaxis, y = cs.Yaxis, z = cs.Zaxis;
 
-                        if (x == new Vector3d(1, 0, 0) && y == new Vector3d(0, 1, 0) && z == new Vector3d(0, 0, 1))
+                        if (x == Vector3d.XAxis && y == Vector3d.YAxis && z == Vector3d.ZAxis)
                         {
                             ents.Add(item);
                             continue;
@@ -59,8 +59,8 @@ namespace LanriLix
                         Polyline2d p2d = ent as Polyline2d;
                         if (p2d != null)
                         {
-                            Hm2DPolyline hmpl = item as Hm2DPolyline;
-                            List<HmPoint3D> hmps = new List<HmPoint3D>();
+                            Hm2DPolyline hmPolyline = item as Hm2DPolyline;
+                            List<HmPoint3D> points = new List<HmPoint3D>();
                             Point3d origin = cs.Origin + new Vector3d(0, 0, p2d.Elevation);
                             foreach (ObjectId vId in p2d)
                             {
@@ -69,11 +69,11 @@ namespace LanriLix
                                     Point3d point=v2d.Position;
                                     Vector3d vector = point.GetAsVector();
                                     Vector3d ps = ExUtill.ConvertUcsToGcsVector(vector, origin, x, y, z);
-                                    hmps.Add(new HmPoint3D(ps.ToArray()));
+                                    points.Add(new HmPoint3D(ps.ToArray()));
                                 }
                             }
-                            hmpl.Geometry = new HmGeometry.HmPolyline3D(hmps);
-                            ents.Add(hmpl);
+                            hmPolyline.Geometry = new HmGeometry.HmPolyline3D(points);
+                            ents.Add(hmPolyline);
                             continue;
                         }
                         ents.Add(item);

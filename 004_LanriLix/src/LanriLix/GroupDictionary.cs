@@ -106,16 +106,16 @@ namespace LanriLix
         public List<ObjectId> GetGroupIdsByEntityHandles(List<long> handles)
         {
             Database database = Document.GetDatabase();
-            ObjectId adoId = ObjectId.Null;
+            ObjectId entityId = ObjectId.Null;
 
             List<ObjectId> groupIds = new List<ObjectId>();
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 foreach (long handle in handles)
                 {
-                    if (database.TryGetObjectId(new Handle(handle), out adoId))
+                    if (database.TryGetObjectId(new Handle(handle), out entityId))
                     {
-                        using (Entity entity = tr.GetObject(adoId, OpenMode.ForWrite, false, true) as Entity)
+                        using (Entity entity = tr.GetObject(entityId, OpenMode.ForWrite, false, true) as Entity)
                         {
                             LayerTableRecord ltr = tr.GetObject(entity.LayerId, OpenMode.ForRead) as LayerTableRecord;
                             if (ltr != null && ltr.IsLocked)
@@ -150,16 +150,16 @@ namespace LanriLix
         public List<HmGroupEntity> GetHmGroupsByEntityHandles(List<long> handles)
         {
             Database database = Document.GetDatabase();
-            ObjectId adoId = ObjectId.Null;
+            ObjectId entityId = ObjectId.Null;
 
             List<HmGroupEntity> hmGroups = new List<HmGroupEntity>();
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 foreach (long handle in handles)
                 {
-                    if (database.TryGetObjectId(new Handle(handle), out adoId))
+                    if (database.TryGetObjectId(new Handle(handle), out entityId))
                     {
-                        using (Entity entity = tr.GetObject(adoId, OpenMode.ForRead) as Entity)
+                        using (Entity entity = tr.GetObject(entityId, OpenMode.ForRead) as Entity)
                         {
                             foreach (ObjectId groupId in entity.GetPersistentReactorIds())
                             {

@@ -87,13 +87,13 @@ namespace LanriLix
                         hmEnt.ShadeTintValue = hatch.ShadeTintValue;
                     }
                     GradientColor[] gradientColors = hatch.GetGradientColors();
-                    HmGradientColor[] array3 = new HmGradientColor[gradientColors.Length];
+                    HmGradientColor[] hmGradientColors = new HmGradientColor[gradientColors.Length];
                     for (int i = 0; i < gradientColors.Length; i++)
                     {
                         CColor color = gradientColors[i].Color;
-                        array3[i] = new HmGradientColor(color.IsByColor ? HmColor.FromColor(color.ColorValue) : HmColor.FromColorIndex(CColorMethod.Other, color.ColorIndex), gradientColors[i].Value);
+                        hmGradientColors[i] = new HmGradientColor(color.IsByColor ? HmColor.FromColor(color.ColorValue) : HmColor.FromColorIndex(CColorMethod.Other, color.ColorIndex), gradientColors[i].Value);
                     }
-                    hmEnt.GradientColorArray = array3;
+                    hmEnt.GradientColorArray = hmGradientColors;
                 }
                 hmEnt.Associative = hatch.Associative;
                 for (int i = 0; i < hatch.NumberOfLoops; i++)
@@ -121,7 +121,7 @@ namespace LanriLix
                                 curve.AddVertex(new HPoint2d(v.Vertex.ToArray()), v.Bulge);
                             }
 
-                            ((hmEnt.Geometry as HmGroup).list as List<HmGEntity>).Add(curve);
+                            (hmEnt.Geometry as HmGroup).list.Add(curve);
                         }
                     }
                     else
@@ -134,15 +134,15 @@ namespace LanriLix
                             Teigha.Geometry.Line2d line2d = item as Teigha.Geometry.Line2d;
                             if (!(line2d is null))
                             {
-                                global::HmGeometry.HmLine3D c = new global::HmGeometry.HmLine3D(new global::HmGeometry.HmLine3D(line2d.StartPoint.X, line2d.StartPoint.Y, line2d.EndPoint.X, line2d.EndPoint.Y));
-                                (group.list as List<HmGEntity>).Add((HmGEntity)c);
+                                global::HmGeometry.HmLine3D c = new global::HmGeometry.HmLine3D(line2d.StartPoint.X, line2d.StartPoint.Y, line2d.EndPoint.X, line2d.EndPoint.Y);
+                                group.list.Add(c);
                             }
 
                             Teigha.Geometry.LineSegment2d lineSeg = item as Teigha.Geometry.LineSegment2d;
                             if (!(lineSeg is null))
                             {
                                 global::HmGeometry.HmLine3D c = new global::HmGeometry.HmLine3D(lineSeg.StartPoint.X, lineSeg.StartPoint.Y, lineSeg.EndPoint.X, lineSeg.EndPoint.Y);
-                                (group.list as List<HmGEntity>).Add((HmGEntity)c);
+                                group.list.Add(c);
                             }
 
                             CircularArc2d circularArc2d = item as CircularArc2d;
@@ -167,11 +167,11 @@ namespace LanriLix
                                 Teigha.Geometry.Point2d midp = circularArc2d.EvaluatePoint(paramMid);
                                 if (circularArc2d.StartPoint.IsEqualTo(circularArc2d.EndPoint, new Teigha.Geometry.Tolerance(0.00001, 0.00001)))
                                 {
-                                    (group.list as List<HmGEntity>).Add(new HCircle3D(new HPoint3d(circularArc2d.Center.X, circularArc2d.Center.Y, 0), circularArc2d.Radius));
+                                    group.list.Add(new HCircle3D(new HPoint3d(circularArc2d.Center.X, circularArc2d.Center.Y, 0), circularArc2d.Radius));
                                     continue;
                                 }
                                 HmGeometry.HmArc2D c = new HmGeometry.HmArc2D(ConvertGeometry.ToHmPoint2d(circularArc2d.StartPoint), ConvertGeometry.ToHmPoint2d(midp), ConvertGeometry.ToHmPoint2d(circularArc2d.EndPoint));
-                                (group.list as List<HmGEntity>).Add((HmGEntity)c);
+                                group.list.Add(c);
                             }
                             Teigha.Geometry.EllipticalArc2d c2 = item as Teigha.Geometry.EllipticalArc2d;
 
@@ -181,7 +181,7 @@ namespace LanriLix
                                 HmVector3D hmVector3D = new HmVector3D(c2.MajorAxis.X, c2.MajorAxis.Y, 0);
                                 HmVector3D hmVector3D2 = new HmVector3D(c2.MinorAxis.X, c2.MinorAxis.Y, 0);
                                 HmEllipse3D hmEllipse = new HmEllipse3D(new HmPlane3D(cCenter, hmVector3D, hmVector3D2), cCenter, c2.MajorRadius, c2.MinorRadius, c2.StartAngle, c2.EndAngle);
-                                (group.list as List<HmGEntity>).Add((HmGEntity)hmEllipse);
+                                group.list.Add(hmEllipse);
                             }
                         }
 
@@ -194,7 +194,7 @@ namespace LanriLix
                 hmEnt = null;
             }
 
-            return (HmEntity)hmEnt;
+            return hmEnt;
         }
 
         public override bool UpdateTeighaEntity(Entity ent, HmEntity hmEnt)
@@ -302,14 +302,14 @@ namespace LanriLix
             }
             if (hmHatch.GradientColorArray != null)
             {
-                GradientColor[] array = new GradientColor[hmHatch.GradientColorArray.Length];
+                GradientColor[] gradientColors = new GradientColor[hmHatch.GradientColorArray.Length];
                 for (int i = 0; i < hmHatch.GradientColorArray.Length; i++)
                 {
                     var hmColor = hmHatch.GradientColorArray[i].GetColor();
                     CColor color = hmColor.IsByColor ? CColor.FromColor(hmColor.ColorValue) : CColor.FromColorIndex(CColorMethod.ByAci, hmColor.ColorIndex);
-                    array[i] = new GradientColor(color, hmHatch.GradientColorArray[i].GetValue());
+                    gradientColors[i] = new GradientColor(color, hmHatch.GradientColorArray[i].GetValue());
                 }
-                Hatch.SetGradientColors((GradientColor[])array);
+                Hatch.SetGradientColors(gradientColors);
             }
             if (hmHatch.ShadeTintValue.HasValue)
             {
@@ -337,7 +337,7 @@ namespace LanriLix
                 }
                 else if (hmGEntity is HmGroup group)
                 {
-                    if (hatchLoopTypes.HasFlag((Enum)HatchLoopTypes.Polyline))
+                    if (hatchLoopTypes.HasFlag(HatchLoopTypes.Polyline))
                     {
                         hatchLoopTypes &= ~HatchLoopTypes.Polyline;
                     }
@@ -351,7 +351,7 @@ namespace LanriLix
                                 Teigha.Geometry.Point2d startPoint = ConvertGeometry.ToPoint2d(hmLineSegment.StartPoint);
                                 Teigha.Geometry.Point2d endPoint = ConvertGeometry.ToPoint2d(hmLineSegment.EndPoint);
                                 LineSegment2d curve = new LineSegment2d(startPoint, endPoint);
-                                hatchLoop.Curves.Add((LineSegment2d)curve);
+                                hatchLoop.Curves.Add(curve);
                             }
                             else if (ent2 is HArc2D hArc2D)
                             {
@@ -363,11 +363,11 @@ namespace LanriLix
                                 {
                                     //整圆
                                     Teigha.Geometry.CircularArc2d hatchArc = new Teigha.Geometry.CircularArc2d(center, hArc2D.Radius);
-                                    hatchLoop.Curves.Add((Teigha.Geometry.Curve2d)hatchArc);
+                                    hatchLoop.Curves.Add(hatchArc);
                                     continue;
                                 }
                                 Teigha.Geometry.CircularArc2d hatchArc2 = new Teigha.Geometry.CircularArc2d(startPoint, midPoint, endPoint);
-                                hatchLoop.Curves.Add((Teigha.Geometry.Curve2d)hatchArc2);
+                                hatchLoop.Curves.Add(hatchArc2);
                             }
                             else if (ent2 is HArc3D hArc3D)
                             {
@@ -379,17 +379,17 @@ namespace LanriLix
                                 {
                                     //整圆
                                     Teigha.Geometry.CircularArc2d hatchArc = new Teigha.Geometry.CircularArc2d(center, hArc3D.Radius);
-                                    hatchLoop.Curves.Add((Teigha.Geometry.Curve2d)hatchArc);
+                                    hatchLoop.Curves.Add(hatchArc);
                                     continue;
                                 }
                                 Teigha.Geometry.CircularArc2d hatchArc2 = new Teigha.Geometry.CircularArc2d(startPoint, midPoint, endPoint);
-                                hatchLoop.Curves.Add((Teigha.Geometry.Curve2d)hatchArc2);
+                                hatchLoop.Curves.Add(hatchArc2);
                             }
                             else if (ent2 is HCircle3D hCircle3D)
                             {
                                 Teigha.Geometry.Point2d center = ConvertGeometry.ToPoint2d(hCircle3D.Center);
                                 Teigha.Geometry.CircularArc2d curve = new Teigha.Geometry.CircularArc2d(center, hCircle3D.Radius);
-                                hatchLoop.Curves.Add((Teigha.Geometry.Curve2d)curve);
+                                hatchLoop.Curves.Add(curve);
                             }
                             else if (ent2 is HPolyline3D pline3d)
                             {
@@ -398,14 +398,14 @@ namespace LanriLix
                                     var p1 = ConvertGeometry.ToPoint2d(pline3d.Vertices[i]);
                                     var p2 = ConvertGeometry.ToPoint2d(pline3d.Vertices[i+1]);
                                     LineSegment2d curve2 = new LineSegment2d(p1, p2);
-                                    hatchLoop.Curves.Add((LineSegment2d)curve2);
+                                    hatchLoop.Curves.Add(curve2);
                                 }
                                 if (pline3d.IsClosed)
                                 {
                                     var p1 = ConvertGeometry.ToPoint2d(pline3d.Vertices[pline3d.VertexCount - 1]);
                                     var p2 = ConvertGeometry.ToPoint2d(pline3d.Vertices[0]);
                                     LineSegment2d curve2 = new LineSegment2d(p1, p2);
-                                    hatchLoop.Curves.Add((LineSegment2d)curve2);
+                                    hatchLoop.Curves.Add(curve2);
                                 }
                                 
                             }
@@ -417,7 +417,7 @@ namespace LanriLix
                                 double radiusx = hEllipse3D.RadiusX;
                                 double radiusy = hEllipse3D.RadiusY;
                                 Teigha.Geometry.EllipticalArc2d curve2 = new Teigha.Geometry.EllipticalArc2d(ellipseCenter, majorAxis, minorAxis, radiusx, radiusy);
-                                hatchLoop.Curves.Add((Teigha.Geometry.Curve2d)curve2);
+                                hatchLoop.Curves.Add(curve2);
                             }
                         }
                     }

@@ -170,18 +170,18 @@ namespace LanriLix
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 ControlFactory cf = new ControlFactory();
-                ObjectId adoId = ObjectId.Null;
-                List<string> ignoreMaps = new List<string>();
-                ObjectId symboleTableId = cf.GetDicEntiryId(database, DictionaryName, ref adoId, ref ignoreMaps);
+                ObjectId currentId = ObjectId.Null;
+                List<string> requiredNames = new List<string>();
+                ObjectId symbolTableId = cf.GetDicEntiryId(database, DictionaryName, ref currentId, ref requiredNames);
 
-                using (DBDictionary symboleTable = tr.GetObject(symboleTableId, OpenMode.ForWrite) as DBDictionary)
+                using (DBDictionary symbolTable = tr.GetObject(symbolTableId, OpenMode.ForWrite) as DBDictionary)
                 {
-                    if (!symboleTable.Contains(name))
+                    if (!symbolTable.Contains(name))
                     {
                         tr.Abort();
                         return false;
                     }
-                    ObjectId recordId = (ObjectId)symboleTable[name];
+                    ObjectId recordId = symbolTable[name];
 
                     cf.SetDBDictionaryId(database, DictionaryName, recordId);
                 }

@@ -180,16 +180,16 @@ namespace LanriLix
         }
         private HmQuadTreeNode<T>[] CreateNodes(HmBounds2D bound)
         {
-            HmPoint2D lS = bound.Min;
-            HmPoint2D uE = bound.Max;
+            HmPoint2D min = bound.Min;
+            HmPoint2D max = bound.Max;
             double halfWidth = bound.Width / 2.0;
-            double halfHeiht = bound.Height / 2.0;
+            double halfHeight = bound.Height / 2.0;
 
             HmQuadTreeNode<T>[] childrenNodes = new HmQuadTreeNode<T>[4];
-            childrenNodes[0] = new HmQuadTreeNode<T>(new HmBounds2D(lS.X, lS.X + halfWidth, lS.Y + halfHeiht, uE.Y));
-            childrenNodes[1] = new HmQuadTreeNode<T>(new HmBounds2D(lS.X + halfWidth, uE.X, lS.Y + halfHeiht, uE.Y));
-            childrenNodes[2] = new HmQuadTreeNode<T>(new HmBounds2D(lS.X, lS.X + halfWidth, lS.Y, lS.Y + halfHeiht));
-            childrenNodes[3] = new HmQuadTreeNode<T>(new HmBounds2D(lS.X + halfWidth, uE.X, lS.Y, lS.Y + halfHeiht));
+            childrenNodes[0] = new HmQuadTreeNode<T>(new HmBounds2D(min.X, min.X + halfWidth, min.Y + halfHeight, max.Y));
+            childrenNodes[1] = new HmQuadTreeNode<T>(new HmBounds2D(min.X + halfWidth, max.X, min.Y + halfHeight, max.Y));
+            childrenNodes[2] = new HmQuadTreeNode<T>(new HmBounds2D(min.X, min.X + halfWidth, min.Y, min.Y + halfHeight));
+            childrenNodes[3] = new HmQuadTreeNode<T>(new HmBounds2D(min.X + halfWidth, max.X, min.Y, min.Y + halfHeight));
 
             return childrenNodes;
         }

@@ -60,21 +60,21 @@ namespace LanriLix
                 return;
             }
 
-            ObjectId adoId = ObjectId.Null;
+            ObjectId currentId = ObjectId.Null;
             ObjectId currentRecId = ObjectId.Null;
-            List<string> ignoreMaps = new List<string>();
-            ObjectId symboleTableId = cf.GetSymbolTableId(Document.GetDatabase(), TableName, ref adoId, ref ignoreMaps);
+            List<string> requiredNames = new List<string>();
+            ObjectId symbolTableId = cf.GetSymbolTableId(Document.GetDatabase(), TableName, ref currentId, ref requiredNames);
 
-            if (ignoreMaps.Count > 0)
+            if (requiredNames.Count > 0)
             {
-                SetAsCurrent(ignoreMaps[0]);
+                SetAsCurrent(requiredNames[0]);
             }
 
-            cf.GetSymbolTableId(Document.GetDatabase(), TableName, ref currentRecId, ref ignoreMaps);
+            cf.GetSymbolTableId(Document.GetDatabase(), TableName, ref currentRecId, ref requiredNames);
 
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
-                using (SymbolTable bt = (SymbolTable)tr.GetObject(symboleTableId, OpenMode.ForWrite))
+                using (SymbolTable bt = (SymbolTable)tr.GetObject(symbolTableId, OpenMode.ForWrite))
                 {
                     foreach (ObjectId id in bt)
                     {
@@ -85,9 +85,9 @@ namespace LanriLix
 
                         using (SymbolTableRecord btr = (SymbolTableRecord)tr.GetObject(id, OpenMode.ForWrite, false, true))
                         {
-                            ignoreMaps = ignoreMaps.ConvertAll(d => d.ToUpper());
+                            requiredNames = requiredNames.ConvertAll(d => d.ToUpper());
 
-                            if (Document == null || string.IsNullOrEmpty(btr.Name) || ignoreMaps.Contains(btr.Name.ToUpper()))
+                            if (Document == null || string.IsNullOrEmpty(btr.Name) || requiredNames.Contains(btr.Name.ToUpper()))
                             {
                                 continue;
                             }
@@ -185,11 +185,11 @@ namespace LanriLix
             List<string> names = new List<string>();
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
-                ObjectId adoId = ObjectId.Null;
-                List<string> ignoreMaps = new List<string>();
-                ObjectId symboleTableId = cf.GetSymbolTableId(database, TableName, ref adoId, ref ignoreMaps);
+                ObjectId currentId = ObjectId.Null;
+                List<string> requiredNames = new List<string>();
+                ObjectId symbolTableId = cf.GetSymbolTableId(database, TableName, ref currentId, ref requiredNames);
 
-                using (SymbolTable bt = (SymbolTable)tr.GetObject(symboleTableId, OpenMode.ForRead))
+                using (SymbolTable bt = (SymbolTable)tr.GetObject(symbolTableId, OpenMode.ForRead))
                 {
                     names = bt.Cast<ObjectId>().Where(id => id.IsErased == false).Select(id => ((SymbolTableRecord)tr.GetObject(id, OpenMode.ForRead)).Name).ToList();
                 }
@@ -246,12 +246,12 @@ namespace LanriLix
                 }
                 return true;
             }
-            ObjectId adoId = ObjectId.Null;
-            List<string> ignoreMaps = new List<string>();
+            ObjectId currentId = ObjectId.Null;
+            List<string> requiredNames = new List<string>();
             Database database = Document.GetDatabase();
-            ObjectId goalId = cf.GetSymbolTableId(database, TableName, ref adoId, ref ignoreMaps);
+            ObjectId goalId = cf.GetSymbolTableId(database, TableName, ref currentId, ref requiredNames);
 
-            if (Document == null || string.IsNullOrEmpty(name) || ignoreMaps.Contains(name.ToUpper()))
+            if (Document == null || string.IsNullOrEmpty(name) || requiredNames.Contains(name.ToUpper()))
             {
                 return false;
             }
@@ -260,7 +260,7 @@ namespace LanriLix
             {
                 using (SymbolTable symbolTable = (SymbolTable)tr.GetObject(goalId, OpenMode.ForWrite))
                 {
-                    if (!symbolTable.Has(name) || symbolTable[name] == adoId)
+                    if (!symbolTable.Has(name) || symbolTable[name] == currentId)
                     {
                         tr.Abort();
                         return false;
@@ -286,17 +286,17 @@ namespace LanriLix
         public virtual bool LoadDatabase()
         {
             ControlFactory cf = new ControlFactory();
-            Database buffer = Document.GetDatabase();
-            using (Transaction tr = buffer.TransactionManager.StartTransaction())
+            Database db = Document.GetDatabase();
+            using (Transaction tr = db.TransactionManager.StartTransaction())
             {
-                ObjectId adoId = ObjectId.Null;
-                List<string> ignoreMaps = new List<string>();
-                ObjectId symboleTableId = cf.GetSymbolTableId(buffer, TableName, ref adoId, ref ignoreMaps);
-                using (SymbolTable symboleTable = tr.GetObject(symboleTableId, OpenMode.ForRead) as SymbolTable)
+                ObjectId currentId = ObjectId.Null;
+                List<string> requiredNames = new List<string>();
+                ObjectId symbolTableId = cf.GetSymbolTableId(db, TableName, ref currentId, ref requiredNames);
+                using (SymbolTable symbolTable = tr.GetObject(symbolTableId, OpenMode.ForRead) as SymbolTable)
                 {
 
                     SymbolTableControl control = cf.GetTableControl(TableName, Document);
-                    foreach (ObjectId id in symboleTable)
+                    foreach (ObjectId id in symbolTable)
                     {
                         if (id.IsErased)
                         {
@@ -332,17 +332,17 @@ namespace LanriLix
         {
             List<string> list = new List<string>();
             ControlFactory cf = new ControlFactory();
-            Database buffer = Document.GetDatabase();
-            using (Transaction tr = buffer.TransactionManager.StartTransaction())
+            Database db = Document.GetDatabase();
+            using (Transaction tr = db.TransactionManager.StartTransaction())
             {
-                ObjectId adoId = ObjectId.Null;
-                List<string> ignoreMaps = new List<string>();
-                ObjectId symboleTableId = cf.GetSymbolTableId(buffer, TableName, ref adoId, ref ignoreMaps);
-                using (SymbolTable symboleTable = tr.GetObject(symboleTableId, OpenMode.ForRead) as SymbolTable)
+                ObjectId currentId = ObjectId.Null;
+                List<string> requiredNames = new List<string>();
+                ObjectId symbolTableId = cf.GetSymbolTableId(db, TableName, ref currentId, ref requiredNames);
+                using (SymbolTable symbolTable = tr.GetObject(symbolTableId, OpenMode.ForRead) as SymbolTable)
                 {
 
                     SymbolTableControl control = cf.GetTableControl(TableName, Document);
-                    foreach (ObjectId id in symboleTable)
+                    foreach (ObjectId id in symbolTable)
                     {
                         if (id.IsErased)
                         {
@@ -411,17 +411,17 @@ namespace LanriLix
             using (Transaction tr = database.TransactionManager.StartTransaction())
             {
                 ControlFactory cf = new ControlFactory();
-                ObjectId adoId = ObjectId.Null;
-                List<string> ignoreMaps = new List<string>();
-                ObjectId symboleTableId = cf.GetSymbolTableId(Document.GetDatabase(), TableName, ref adoId, ref ignoreMaps);
-                using (SymbolTable symboleTable = tr.GetObject(symboleTableId, OpenMode.ForWrite) as SymbolTable)
+                ObjectId currentId = ObjectId.Null;
+                List<string> requiredNames = new List<string>();
+                ObjectId symbolTableId = cf.GetSymbolTableId(Document.GetDatabase(), TableName, ref currentId, ref requiredNames);
+                using (SymbolTable symbolTable = tr.GetObject(symbolTableId, OpenMode.ForWrite) as SymbolTable)
                 {
-                    if (!symboleTable.Has(name))
+                    if (!symbolTable.Has(name))
                     {
                         tr.Abort();
                         return false;
                     }
-                    ObjectId recordId = symboleTable[name];
+                    ObjectId recordId = symbolTable[name];
 
                     cf.SetSymbolTableId(Document.GetDatabase(), TableName, recordId);
                 }

@@ -313,8 +313,7 @@ namespace LanriLix
                             if (string.IsNullOrEmpty(hmLayer.Label) || !hmLayer.Label.Equals(label))
                                 continue;
 
-                            HmLayer ll = hmLayer as HmLayer;
-                            layerList.Add(ll);
+                            layerList.Add(hmLayer as HmLayer);
                         }
                     }
                 }

@@ -105,7 +105,6 @@ namespace LanriLix
 
                 //get dist from first vertex to second vertex
                 double vDist = hmLeader.VertexList[0].GetDistance(hmLeader.VertexList[1]);
-                double dimAzs = hmLeader.Dimasz;
             }
 
             if (!vListSame && hmLeader.VertexList != null)

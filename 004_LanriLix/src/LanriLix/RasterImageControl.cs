@@ -42,10 +42,10 @@ namespace LanriLix
 
                 ent.KeepAspectRatio = false;
                 ent.Position = image.Orientation.Origin.ToHmPoint3d();
-                var orien = image.Orientation;
+                var orientation = image.Orientation;
 
 
-                ent.Plane = new HmGeometry.HmPlane3D(ent.Position, orien.Xaxis.ToHmVector3d(), orien.Yaxis.ToHmVector3d(), orien.Zaxis.ToHmVector3d());
+                ent.Plane = new HmGeometry.HmPlane3D(ent.Position, orientation.Xaxis.ToHmVector3d(), orientation.Yaxis.ToHmVector3d(), orientation.Zaxis.ToHmVector3d());
 
                 if (image.IsClipped)
                 {

@@ -67,20 +67,20 @@ namespace LanriLix
                 }
                 int TriCount = hmMesh.Triangles.Count ;
                 int nSize = 30000;
-                int nMok = TriCount / nSize +1;
-                for (int num = 0; num < nMok; num++)
+                int chunkCount = TriCount / nSize +1;
+                for (int num = 0; num < chunkCount; num++)
                 {
-                    int nfrom = num * nSize;
-                    int nSubSize = (num == nMok - 1 ? TriCount - (num * nSize) : nSize);
+                    int chunkStart = num * nSize;
+                    int nSubSize = (num == chunkCount - 1 ? TriCount - (num * nSize) : nSize);
                     // Mesh를 생성하기 위한 Point리스트와 Triangle Index를 계산하다.
                     Int32Collection vtxList = new Int32Collection();
 
                     for (int i = 0; i < nSubSize; i++)
                     {
                         vtxList.Add(3);
-                        vtxList.Add(hmMesh.Triangles[i+nfrom].V0);
-                        vtxList.Add(hmMesh.Triangles[i+nfrom].V1);
-                        vtxList.Add(hmMesh.Triangles[i+nfrom].V2);
+                        vtxList.Add(hmMesh.Triangles[i+chunkStart].V0);
+                        vtxList.Add(hmMesh.Triangles[i+chunkStart].V1);
+                        vtxList.Add(hmMesh.Triangles[i+chunkStart].V2);
 
                     }
 

@@ -44,8 +44,8 @@ namespace LanriLix
         }
         public override SymbolTableRecord CreateTeighaSymbolTableRecord(HmSymbolTableRecord hmStr)
         {
-            HmUcs hmTll = hmStr as HmUcs;
-            if (hmTll == null)
+            HmUcs hmUcs = hmStr as HmUcs;
+            if (hmUcs == null)
                 return null;
 
             Database database = Document.GetDatabase();
@@ -53,15 +53,15 @@ namespace LanriLix
             {
                 using (UcsTable ucsTable = transaction.GetObject(database.UcsTableId, OpenMode.ForRead) as UcsTable)
                 {
-                    if (ucsTable.Has(hmTll.Name))
+                    if (ucsTable.Has(hmUcs.Name))
                         return null;
                 }
             }
             return new UcsTableRecord()
             {
-                Origin = ConvertGeometry.ToPoint3d(hmTll.Origin),
-                XAxis = ConvertGeometry.ToVector3d(hmTll.XAxis),
-                YAxis = ConvertGeometry.ToVector3d(hmTll.YAxis)
+                Origin = ConvertGeometry.ToPoint3d(hmUcs.Origin),
+                XAxis = ConvertGeometry.ToVector3d(hmUcs.XAxis),
+                YAxis = ConvertGeometry.ToVector3d(hmUcs.YAxis)
             };
         }
 
@@ -98,23 +98,23 @@ namespace LanriLix
             Database database = i_document.GetDatabase();
             if (database == null || hmTableRecord == null)
                 return false;
-            HmUcs hmTll = hmTableRecord as HmUcs;
+            HmUcs hmUcs = hmTableRecord as HmUcs;
             i_document.StartUndo(false, false);
             using (Transaction transaction = database.TransactionManager.StartTransaction())
             {
                 using (UcsTable ucsTable = transaction.GetObject(database.UcsTableId, OpenMode.ForWrite) as UcsTable)
                 {
-                    if (!ucsTable.Has(hmTll.Name))
+                    if (!ucsTable.Has(hmUcs.Name))
                     {
                         transaction.Abort();
                         return false;
                     }
-                    using (UcsTableRecord ucsRec = transaction.GetObject(ucsTable[hmTll.Name], OpenMode.ForWrite) as UcsTableRecord)
+                    using (UcsTableRecord ucsRec = transaction.GetObject(ucsTable[hmUcs.Name], OpenMode.ForWrite) as UcsTableRecord)
                     {
-                        ucsRec.Name = hmTll.Name;
-                        if (ucsRec.Origin != new Point3d(hmTll.Origin.ToArray())) { ucsRec.Origin = new Teigha.Geometry.Point3d(hmTll.Origin.ToArray()); }
-                        if (ucsRec.XAxis != new Vector3d(hmTll.XAxis.ToArray())) { ucsRec.XAxis = new Teigha.Geometry.Vector3d(hmTll.XAxis.ToArray()); }
-                        if(ucsRec.YAxis != new Vector3d(hmTll.YAxis.ToArray())) { ucsRec.YAxis = new Teigha.Geometry.Vector3d(hmTll.YAxis.ToArray()); }
+                        ucsRec.Name = hmUcs.Name;
+                        if (ucsRec.Origin != new Point3d(hmUcs.Origin.ToArray())) { ucsRec.Origin = new Teigha.Geometry.Point3d(hmUcs.Origin.ToArray()); }
+                        if (ucsRec.XAxis != new Vector3d(hmUcs.XAxis.ToArray())) { ucsRec.XAxis = new Teigha.Geometry.Vector3d(hmUcs.XAxis.ToArray()); }
+                        if(ucsRec.YAxis != new Vector3d(hmUcs.YAxis.ToArray())) { ucsRec.YAxis = new Teigha.Geometry.Vector3d(hmUcs.YAxis.ToArray()); }
                     }
                 }
                 transaction.Commit();

@@ -60,14 +60,14 @@ namespace LanriLix
 
         public override void SetIndividualProperties(Entity ent, HmEntity hmEnt)
         {
-            var teighaWpout = ent as Wipeout;
-            var hmRectangle = hmEnt as HmWipeout;
-            Point2dCollection points = new Point2dCollection(hmRectangle.Points.Count);
-            foreach(var p in hmRectangle.Points)
+            var wipeout = ent as Wipeout;
+            var hmWipeout = hmEnt as HmWipeout;
+            Point2dCollection points = new Point2dCollection(hmWipeout.Points.Count);
+            foreach(var p in hmWipeout.Points)
             {
                 points.Add(new Point2d(p.X, p.Y));
             }
-            teighaWpout.SetFrom(points, new Vector3d(0, 0, 1) );
+            wipeout.SetFrom(points, Vector3d.ZAxis);
         }
 
 

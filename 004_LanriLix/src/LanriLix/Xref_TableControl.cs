@@ -68,10 +68,10 @@ namespace LanriLix
         {
             HmXref hmXref = null;
 
-            var tgDocumet = i_document.GetDatabase();
-            using (var transaction = tgDocumet.TransactionManager.StartTransaction())
+            var tgDb = i_document.GetDatabase();
+            using (var transaction = tgDb.TransactionManager.StartTransaction())
             {
-                using (var blockTable = (BlockTable)transaction.GetObject(tgDocumet.BlockTableId, OpenMode.ForRead))
+                using (var blockTable = (BlockTable)transaction.GetObject(tgDb.BlockTableId, OpenMode.ForRead))
                 {
                     if (!blockTable.Has(name))
                     {
