@@ -1241,7 +1241,7 @@ namespace LanriLix {
                 return false;
             }
             HmGraphics graphics = viewPanel.Graphics;
-            Teigha.DatabaseServices.Database current = viewPanel.Document.GetDatabase();
+            Teigha.DatabaseServices.Database db = viewPanel.Document.GetDatabase();
             Teigha.GraphicsSystem.LayoutHelperDevice device = graphics.HelperDevice;
             if (device == null) {
                 return false;
@@ -1250,24 +1250,24 @@ namespace LanriLix {
                 return false;
             }
             double dZoomSensitivity = viewPanel.Preset.ZoomSensitivity;
-            using (Teigha.DatabaseServices.Transaction tran = current.TransactionManager.StartTransaction()) {
-                using (Teigha.DatabaseServices.DBDictionary dict = tran.GetObject(current.LayoutDictionaryId, Teigha.DatabaseServices.OpenMode.ForRead) as Teigha.DatabaseServices.DBDictionary) {
+            using (Teigha.DatabaseServices.Transaction tran = db.TransactionManager.StartTransaction()) {
+                using (Teigha.DatabaseServices.DBDictionary dict = tran.GetObject(db.LayoutDictionaryId, Teigha.DatabaseServices.OpenMode.ForRead) as Teigha.DatabaseServices.DBDictionary) {
                     using (Teigha.DatabaseServices.Layout layout = tran.GetObject(dict.GetAt(Teigha.DatabaseServices.LayoutManager.Current.CurrentLayout), Teigha.DatabaseServices.OpenMode.ForRead) as Teigha.DatabaseServices.Layout) {
                         using (Teigha.GraphicsSystem.View view = graphics.GetActiveView()) {
                             Teigha.Geometry.Point3d position = view.Position;
                             position = position.TransformBy(view.WorldToDeviceMatrix);
-                            int cOffsetX = (int)position.X;
-                            int num3 = (int)position.Y;
-                            cOffsetX = i_x - cOffsetX;
-                            num3 = i_y - num3;
-                            this.Dolly(view, -cOffsetX, -num3);
+                            int offsetX = (int)position.X;
+                            int offsetY = (int)position.Y;
+                            offsetX = i_x - offsetX;
+                            offsetY = i_y - offsetY;
+                            this.Dolly(view, -offsetX, -offsetY);
                             view.Zoom(i_delta > 0 ? 1.0 / dZoomSensitivity : dZoomSensitivity);
-                            this.Dolly(view, cOffsetX, num3);
+                            this.Dolly(view, offsetX, offsetY);
                             Teigha.Geometry.Point3d point = LanriLix.Aux.EyeToWorld(device, i_x, i_y);
                             graphics.MouseX = i_x;
                             graphics.MouseY = i_y;
                             if (layout.LayoutName == "Model") {
-                                using (Teigha.DatabaseServices.AbstractViewTableRecord vTable = tran.GetObject(current.CurrentViewportTableRecordId, Teigha.DatabaseServices.OpenMode.ForWrite) as Teigha.DatabaseServices.AbstractViewTableRecord) {
+                                using (Teigha.DatabaseServices.AbstractViewTableRecord vTable = tran.GetObject(db.CurrentViewportTableRecordId, Teigha.DatabaseServices.OpenMode.ForWrite) as Teigha.DatabaseServices.AbstractViewTableRecord) {
                                     new Teigha.DatabaseServices.AbstractViewportData(vTable).SetView(view);
                                 }
                             }

@@ -134,9 +134,9 @@ namespace LanriLix
 								char[] split = SplitJongSung(JongChar);
 								int jgIndex = JongSung.ToList().IndexOf(split[0]);  // ex) 'ㄳ' 은 ㄱ_ㅅ」
 								int cIndex = ChoSung.ToList().IndexOf(split[1]);    // ex) ㄱ_「ㅅ」
-								int cIdex = JungSung.ToList().IndexOf(c2);
+								int jIndex = JungSung.ToList().IndexOf(c2);
 								result[0] = 0xAC00 + (588 * cIdx) + (28 * jIdx) + (jgIndex + 1);
-								result[1] = 0xAC00 + (588 * cIndex) + (28 * cIdex);
+								result[1] = 0xAC00 + (588 * cIndex) + (28 * jIndex);
 							}
 						}
 
@@ -155,55 +155,55 @@ namespace LanriLix
 		}
 		private static char[] SplitJongSung(char c)
 		{
-			char[] reult = new char[2];
+			char[] result = new char[2];
 			switch (c)
 			{
 				case 'ㄳ':
-					reult[0] = 'ㄱ';
-					reult[1] = 'ㅅ';
+					result[0] = 'ㄱ';
+					result[1] = 'ㅅ';
 					break;
 				case 'ㄵ':
-					reult[0] = 'ㄴ';
-					reult[1] = 'ㅈ';
+					result[0] = 'ㄴ';
+					result[1] = 'ㅈ';
 					break;
 				case 'ㄶ':
-					reult[0] = 'ㄴ';
-					reult[1] = 'ㅎ';
+					result[0] = 'ㄴ';
+					result[1] = 'ㅎ';
 					break;
 				case 'ㄺ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㄱ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㄱ';
 					break;
 				case 'ㄻ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㅁ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㅁ';
 					break;
 				case 'ㄼ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㅂ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㅂ';
 					break;
 				case 'ㄽ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㅅ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㅅ';
 					break;
 				case 'ㄾ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㅌ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㅌ';
 					break;
 				case 'ㄿ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㅍ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㅍ';
 					break;
 				case 'ㅀ':
-					reult[0] = 'ㄹ';
-					reult[1] = 'ㅎ';
+					result[0] = 'ㄹ';
+					result[1] = 'ㅎ';
 					break;
 				case 'ㅄ':
-					reult[0] = 'ㅂ';
-					reult[1] = 'ㅅ';
+					result[0] = 'ㅂ';
+					result[1] = 'ㅅ';
 					break;
 			}
-			return reult;
+			return result;
 		}
 		private static int ConCatJungSung(int index, char c2)
 		{

@@ -128,14 +128,14 @@ namespace Teigha.Geometry
           Vector2d w = pt - o1;
           Point3d back = k1.Center + s_u * w.X + s_v * w.Y;
           double ang = k1.AngleOf(back);
-          if (ang <= k1.EndAngle + 1e-12 && OnArc(k2, k1.EvaluatePoint(ang), flat) && !res.Exists(y => Math.Abs(y - ang) < 1e-9)) res.Add(ang);
+          if (ang <= k1.EndAngle + 1e-12 && OnArc(k2, k1.EvaluatePoint(ang), flat) && !res.Exists(y => Math.Abs(y - ang) < Eps)) res.Add(ang);
         }
         return res;
       }
       return res;
     }
 
-    static bool In(LinearEntity3d l, double t) => t >= l.StartParam - 1e-9 && t <= l.EndParam + 1e-9;
+    static bool In(LinearEntity3d l, double t) => t >= l.StartParam - Eps && t <= l.EndParam + Eps;
 
     static bool OnArc(CircularArc3d arc, Point3d p, Func<Point3d, Vector2d> flat)
     {
@@ -145,7 +145,7 @@ namespace Teigha.Geometry
       double a = Math.Atan2(v.DotProduct(y), v.DotProduct(x));
       while (a < arc.StartAngle - 1e-12) a += 2 * Math.PI;
       while (a > arc.StartAngle + 2 * Math.PI) a -= 2 * Math.PI;
-      return a <= arc.EndAngle + 1e-9;
+      return a <= arc.EndAngle + Eps;
     }
   }
 }

@@ -46,12 +46,12 @@ namespace LanriLix.View.Wpf.Controls.EditingControls
             #endregion
 
 
-            var wDocument = dravoTo.GetDatabase();
+            var wDatabase = dravoTo.GetDatabase();
 
             var wClonedEntities = new List<object>();
 
 
-            using (Transaction wTransaction = wDocument.TransactionManager.StartTransaction())
+            using (Transaction wTransaction = wDatabase.TransactionManager.StartTransaction())
             {
                 foreach (ObjectId wId in SelectedEntities)
                 {
@@ -187,10 +187,10 @@ namespace LanriLix.View.Wpf.Controls.EditingControls
 
         protected override void SetDatabase()
         {
-            var wDocument = dravoTo.GetDatabase();
+            var wDatabase = dravoTo.GetDatabase();
 
             var wOriginalEntities = new List<HmEntity>();
-            using (Transaction wTransaction = wDocument.TransactionManager.StartTransaction())
+            using (Transaction wTransaction = wDatabase.TransactionManager.StartTransaction())
             {
                 foreach (ObjectId wId in SelectedEntities)
                 {

@@ -89,7 +89,7 @@ public class OffsetControl : BaseEditingControl
             }
             foreach (Teigha.DatabaseServices.Entity obj in GEs)
             {
-                ((Teigha.DatabaseServices.Entity)obj).Dispose();
+                obj.Dispose();
             }
             
             

@@ -50,8 +50,7 @@ public class RotateControl : BaseEditingControl
 
         }
         moveV = moveV.GetNormal();
-        Teigha.Geometry.Vector3d yDir = new Teigha.Geometry.Vector3d(1, 0, 0);
-        double dp = yDir.DotProduct(moveV);
+        double dp = Teigha.Geometry.Vector3d.XAxis.DotProduct(moveV);
         MoveAngle = Math.Acos(dp);
         if (moveV.Y < 0)
         {

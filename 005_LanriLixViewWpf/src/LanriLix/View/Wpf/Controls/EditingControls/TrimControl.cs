@@ -131,27 +131,22 @@ namespace LanriLix.View.Wpf.Controls.EditingControls {
         }
 
         protected override void SetDatabase() {
-            var tr = dravoTo.GetDatabase();
+            var db = dravoTo.GetDatabase();
 
             List<HmEntity> tempEntities = new List<HmEntity>();
             List<HmEntity> tempCurves = new List<HmEntity>();
             List<List<HmPoint3D>> tempIntersectList = new List<List<HmPoint3D>>();
 
-            using (var trans = tr.TransactionManager.StartTransaction()) {
+            using (var trans = db.TransactionManager.StartTransaction()) {
                 foreach (ObjectId id in SelectedEntities) {
                     using (var o = trans.GetObject(id, OpenMode.ForRead)) {
-                        var handle = o.Handle;
-                        var h = handle.Value;
-                        var entity = dravoTo.Entities.GetEntityByHandle(h);
+                        var entity = dravoTo.Entities.GetEntityByHandle(o.Handle.Value);
                         tempEntities.Add(entity);
                     }
                 }
                 foreach (ObjectId id in SelectingCurveIds) {
                     using (var curve = trans.GetObject(id, OpenMode.ForRead) as Curve) {
-                        var handle = curve.Handle;
-                        var h = handle.Value;
-
-                        var entity = dravoTo.Entities.GetEntityByHandle(h);
+                        var entity = dravoTo.Entities.GetEntityByHandle(curve.Handle.Value);
                         HmGeometry.HmGEntity entityG = entity.Geometry;
 
                         List<HmVertex2D> v = new List<HmVertex2D>();
