@@ -575,17 +575,27 @@ namespace LanriLix
         public HmXData XData { get; set; }
 
         /// <summary>
+        /// Opens a drawing file in a document of its own. Opening makes that document the working database and the current
+        /// document, so this one is made both again.
+        /// </summary>
+        private DravoTo OpenBeside(string file)
+        {
+            DravoTo fileDoc = new DravoTo();
+            fileDoc.FileOpen(file, true);
+            HostApplicationServices.WorkingDatabase = database;
+            HmServiceLocator.Register<IEditableService>(this, FileName);
+            return fileDoc;
+        }
+
+        /// <summary>
         /// Add Blocks From File
         /// </summary>
         /// <param name="file"></param>
         public void AddBlocksFromFile(string file)
         {
             string tName = "Block";
-            using (DravoTo fileDoc = new DravoTo())
+            using (DravoTo fileDoc = OpenBeside(file))
             {
-            fileDoc.FileOpen(file, true);
-            HostApplicationServices.WorkingDatabase = database;
-            HmServiceLocator.Register<IEditableService>(this, FileName);
             var tempDatabase = fileDoc.GetDatabase();
             ControlFactory controlFactory = new ControlFactory();
             using (Transaction tr = tempDatabase.TransactionManager.StartTransaction())
@@ -638,11 +648,8 @@ namespace LanriLix
         public void AddLayersFromFile(string file)
         {
             string tName = "Layer";
-            using (DravoTo fileDoc = new DravoTo())
+            using (DravoTo fileDoc = OpenBeside(file))
             {
-            fileDoc.FileOpen(file, true);
-            HostApplicationServices.WorkingDatabase = database;
-            HmServiceLocator.Register<IEditableService>(this, FileName);
             var tempDatabase = fileDoc.GetDatabase();
             ControlFactory controlFactory = new ControlFactory();
             using (Transaction tr = tempDatabase.TransactionManager.StartTransaction())
@@ -695,11 +702,8 @@ namespace LanriLix
         public void AddLineTypeFromFile(string file)
         {
             string tName = "LineType";
-            using (DravoTo fileDoc = new DravoTo())
+            using (DravoTo fileDoc = OpenBeside(file))
             {
-            fileDoc.FileOpen(file, true);
-            HostApplicationServices.WorkingDatabase = database;
-            HmServiceLocator.Register<IEditableService>(this, FileName);
             var tempDatabase = fileDoc.GetDatabase();
             ControlFactory controlFactory = new ControlFactory();
             using (Transaction tr = tempDatabase.TransactionManager.StartTransaction())
