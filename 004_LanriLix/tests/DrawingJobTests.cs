@@ -70,7 +70,7 @@ namespace LanriLix.Tests
         /// <summary>One entity of each kind that has a Control, with a few properties set.</summary>
         public static IEnumerable<object[]> Kinds() => new Dictionary<string, Func<DravoTo, HmEntity>>
         {
-            ["line"] = d => new HmLine(P(0, 0), P(10, 5)) { ColorIndex = 1, Layer = "walls" },
+            ["line"] = d => new HmLine(P(0, 0), P(10, 5)) { ColorIndex = 1, Layer = "walls", Transparency = new HmTransparency(HmTransparencyMethod.kByAlpha) { Alpha = 100 } },
             ["arc"] = d => new HmArc(P(1, 1), 3, 0.5, 2),
             ["circle"] = d => new HmCircle(P(5, 5), 2) { LineTypeScale = 2 },
             ["ellipse"] = d => new HmEllipse(new HmPlane3D(), P(0, 0), 4, 2),
@@ -99,7 +99,7 @@ namespace LanriLix.Tests
                 return new HmArcLeader { Arc = new HmArc(P(0, 0), 5, 0.3, 1.2), Text = new HmMText(P(0, 0), 1, "R5") };
             },
             ["leader"] = d => new HmLeader(new HmPolyline3D(new List<HmPoint3D> { P(0, 0), P(5, 5), P(8, 5) })) { Dimgap = 1.5, Dimscale = 2, Dimtxt = 3.5 },
-            ["aligned dimension"] = d => new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3) },
+            ["aligned dimension"] = d => new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3), Arrow_Dimldrblks = "_Dot" },
             ["arc dimension"] = d => new HmArcDimension(P(0, 0), P(5, 0), P(0, 5), P(3.5355, 3.5355), "", "Standard"),
             ["diametric dimension"] = d => new HmDiametricDimension { ChordPoint = P(5, 0), FarChordPoint = P(-5, 0) },
             ["hatch"] = d => new HmHatch { PatternName = "SOLID", PatternType = HatchPatternType.PreDefined, Geometry = new HmGroup { list = { new HmPolyline2D { Closed = true, Vertices = { new HmVertex2D(0, 0), new HmVertex2D(4, 0), new HmVertex2D(4, 4) } } } } },
@@ -240,12 +240,48 @@ namespace LanriLix.Tests
         }
 
         [Fact]
-        public void AHatchBoundedByACircleComesBackWithItsCircle()
+        public void ADimensionKeepsItsLinetypeAndInDegreeModeItsAnglesWhenReadAndWhenItsStyleChanges()
+        {
+            DravoTo.Options.Instance.AngleMode = AngleMode.Degree;
+            try
+            {
+                doc.DimStyles.Add(new HmDimStyle("D3") { Symbol_Dimjogang = 45 });
+                doc.LineTypes.Add(new HmLinetype("DASHED2"));
+                var dim = new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3), Symbol_Dimjogang = 45, Text_TextRotation = 30, HorizontalRotation = 20 };
+                doc.Entities.Add(dim);
+                dim.DimLine_Dimltype = "DASHED2";
+                Assert.True(doc.Entities.Update(dim));
+                var read = doc.Entities.GetHmEntityById(doc.GetDatabase().GetObjectId(false, new Teigha.DatabaseServices.Handle(dim.Handle), 0));
+                AssertKept(dim, read);
+                Assert.True(doc.Entities.Update(read));
+                AssertKept(dim, doc.Entities.GetHmEntityById(doc.GetDatabase().GetObjectId(false, new Teigha.DatabaseServices.Handle(dim.Handle), 0)));
+                dim.DimensionStyleName = "D3";
+                dim.styleChanged = true;
+                Assert.True(doc.Entities.Update(dim));
+                Assert.Equal("45 30 20", string.Join(" ", new[] { dim.Symbol_Dimjogang, dim.Text_TextRotation, dim.HorizontalRotation }.Select(a => Math.Round(a.Value, 6))));
+            }
+            finally { DravoTo.Options.Instance.AngleMode = AngleMode.Radian; }
+        }
+
+        [Fact]
+        public void AHatchBoundedByACircleOrAnEllipticalArcComesBackWithItAndThePatternFileIsRead()
         {
             var hatch = new HmHatch { PatternName = "SOLID", PatternType = HatchPatternType.PreDefined, Geometry = new HmGroup { list = { new HmGroup { list = { new HmCircle3D(P(2, 2), 3) } } } } };
             doc.Entities.Add(hatch);
             var loop = (HmGroup)((HmGroup)doc.Entities.GetEntityByHandle(hatch.Handle).Geometry).list.Single();
             Assert.Equal(3, ((HmCircle3D)loop.list.Single()).Radius, 9);
+
+            var halfEllipse = new HmEllipse3D(new HmPlane3D(P(0, 0), new HmVector3D(1, 0, 0), new HmVector3D(0, 1, 0)), P(0, 0), 4, 2, 0, Math.PI);
+            hatch = new HmHatch { PatternName = "SOLID", PatternType = HatchPatternType.PreDefined, Geometry = new HmGroup { list = { new HmGroup { list = { halfEllipse, new HmLine3D(-4, 0, 4, 0) } } } } };
+            doc.Entities.Add(hatch);
+            loop = (HmGroup)((HmGroup)doc.Entities.GetEntityByHandle(hatch.Handle).Geometry).list.Single();
+            var arc = (HmEllipse3D)loop.list[0];
+            Assert.Equal("0 3.141593", string.Join(" ", new[] { arc.StartAngle, arc.EndAngle }.Select(a => Math.Round(a, 6))));
+
+            var cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try { Assert.Contains("ANSI31", new HatchPatternFileReader(null).NameList); } // the default pattern file beside the program
+            finally { Environment.CurrentDirectory = cwd; }
         }
 
         [Fact]
@@ -302,7 +338,9 @@ namespace LanriLix.Tests
             }
             Assert.Contains("cables", doc.Layers.ReadNames());
 
-            doc.MergeFiles(new List<string> { source });
+            var epsg = Path.ChangeExtension(source, "epsg");
+            File.WriteAllText(epsg, "5186");
+            doc.MergeFiles(new List<string> { source, epsg }); // the projection file offered beside the drawing is no drawing
             Assert.Equal("pipes", doc.Entities.OfType<HmLine>().Single().Layer);
             doc.AttachXRef(source, "plan", P(100, 0), "0");
             Assert.Contains("plan", doc.Xrefs.ReadNames());
@@ -332,6 +370,7 @@ namespace LanriLix.Tests
             }
             var group = (HmGroupEntity)read["G1"];
             Assert.False(group.Selectable);
+            Assert.True(doc.Groups.Update(group)); // written back as read: the members stay
             Assert.Equal(new[] { line.Handle, circle.Handle }, doc.Groups.GetAllHmEntities(group).Select(e => e.Handle));
             Assert.Equal(new[] { "G1" }, doc.Groups.GetHmGroupsByEntityHandle(circle.Handle).Select(g => g.Name)); // the entity knows its group
             Assert.IsType<HmMaterial>(read["M1"]);
@@ -339,6 +378,9 @@ namespace LanriLix.Tests
             Assert.Equal(HmFrameSetting.Image_frame_not_plotted_or_displayed, ((HmRasterVariables)read["RasterVariables"]).ImageFrame);
             Assert.True(doc.Materials.Remove("M1"));
             Assert.False(doc.Materials.ContainsKey("M1"));
+            doc.Materials.Add(new HmMaterial("M2"));
+            doc.Materials.Add(new HmMaterial("M3"));
+            Assert.True(doc.Materials.ContainsKey("M2") && doc.Materials.ContainsKey("M3"));
 
             Assert.True(doc.XData.RegisterApplication("LANRILIX", 2));
             Assert.True(circle.SetXData("LANRILIX", 0, 12.5) && circle.SetXData("LANRILIX", 1, "valve"));
@@ -352,11 +394,30 @@ namespace LanriLix.Tests
 
             Assert.Equal(line.Handle, doc.Entities.GetEntitiesByLabel("pipe").Single().Handle);
             var db = doc.GetDatabase();
+            var lineId = db.GetObjectId(false, new Teigha.DatabaseServices.Handle(line.Handle), 0);
+            int type = 0;
+            List<string> values = null;
+            var points = new Teigha.Geometry.Point3dCollection(new[] { new Teigha.Geometry.Point3d(0.1 + 0.2, 1.0 / 3, -2.5) });
+            XDataManager.SetXData(lineId, "LANRILIX", 7, new List<string> { "a" }, points);
+            Assert.True(XDataManager.GetXData(lineId, "LANRILIX", ref type, ref values, ref points));
+            Assert.Equal((0.1 + 0.2, 1.0 / 3, -2.5), (points[0].X, points[0].Y, points[0].Z)); // every digit, as a point and not a string
+
             using (var tr = db.TransactionManager.StartTransaction())
             {
-                var entity = (Teigha.DatabaseServices.Entity)tr.GetObject(db.GetObjectId(false, new Teigha.DatabaseServices.Handle(line.Handle), 0), Teigha.DatabaseServices.OpenMode.ForRead);
-                var record = (Teigha.DatabaseServices.Xrecord)tr.GetObject(((Teigha.DatabaseServices.DBDictionary)tr.GetObject(entity.ExtensionDictionary, Teigha.DatabaseServices.OpenMode.ForRead)).GetAt("spec"), Teigha.DatabaseServices.OpenMode.ForRead);
-                Assert.Equal("PN16", record.Data.AsArray().Single().Value);
+                var entity = (Teigha.DatabaseServices.Entity)tr.GetObject(lineId, Teigha.DatabaseServices.OpenMode.ForRead);
+                var size = new Teigha.DatabaseServices.Xrecord { Data = new Teigha.DatabaseServices.ResultBuffer(new Teigha.DatabaseServices.TypedValue(1040, 2.5)) };
+                ((Teigha.DatabaseServices.DBDictionary)tr.GetObject(entity.ExtensionDictionary, Teigha.DatabaseServices.OpenMode.ForWrite)).SetAt("size", size);
+                tr.AddNewlyCreatedDBObject(size, true);
+                tr.Commit();
+            }
+            var readLine = doc.Entities.GetHmEntityById(lineId);
+            Assert.Equal(2.5, readLine.ExtensionData["size"]);
+            Assert.True(doc.Entities.Update(readLine)); // a number read from an extension record is written back as that number
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var entity = (Teigha.DatabaseServices.Entity)tr.GetObject(lineId, Teigha.DatabaseServices.OpenMode.ForRead);
+                var dictionary = (Teigha.DatabaseServices.DBDictionary)tr.GetObject(entity.ExtensionDictionary, Teigha.DatabaseServices.OpenMode.ForRead);
+                Assert.Equal(new object[] { "PN16", 2.5 }, new[] { "spec", "size" }.Select(key => ((Teigha.DatabaseServices.Xrecord)tr.GetObject(dictionary.GetAt(key), Teigha.DatabaseServices.OpenMode.ForRead)).Data.AsArray().Single().Value));
             }
         }
     }

@@ -259,6 +259,9 @@ namespace LanriLix.Tests
             }
             Assert.Equal(new HmPoint2D(10, 0), Snap(9, 1, HmObjectSnapModes.EndPoint));
             Assert.Equal(new HmPoint2D(5, 0), Snap(6, 1, HmObjectSnapModes.MidPoint));
+            Assert.Null(Snap(6, 1, HmObjectSnapModes.EndPoint)); // the midpoint only with its own mode
+            doc.Entities.QuadTree.FindOSnapPoint(new HmBounds2D(4, 8, -1, 3), HmObjectSnapModes.EndPoint | HmObjectSnapModes.MidPoint, 2, 0, out _, out var snapped);
+            Assert.Single(snapped);
             Assert.Null(Snap(6, 1, HmObjectSnapModes.Center));
             Assert.Equal(new HmPoint2D(30, 0), Snap(31, 1, HmObjectSnapModes.Center));
             Assert.Equal(new HmPoint2D(50, 0), Snap(49, 1, HmObjectSnapModes.Insertion));

@@ -36,6 +36,8 @@ namespace TD_Mgd.Tests
                 Assert.Equal(0x030201u, p.pal[0]);
                 Assert.Equal(new[] { "Model", "Layout1" }, new[] { p.Layouts[0], p.Layouts[1] });
                 Assert.Equal(new[] { 100.0, 101.0 }, new[] { p.PageParams[0].GetImpObj()->m_dPaperWidth, p.PageParams[1].GetImpObj()->m_dPaperWidth });
+                p.PageParams = pages; // set again: the pages are replaced, not added
+                Assert.Equal(2, p.PageParams.Count);
             }
         }
 

@@ -38,6 +38,12 @@ internal static unsafe partial class NativeModule
 
   internal static void PageParamsAppend(ParamsArray* a, OdGsPageParams* item) => a->m_pData = NativeArray.Append(a->m_pData, item, sizeof(OdGsPageParams));
 
+  internal static void PageParamsClear(ParamsArray* a)
+  {
+    NativeArray.Free(a->m_pData);
+    a->m_pData = null;
+  }
+
   internal static void AssignRxObject(OdRxObjectPtr* target, OdRxObject* value) => target->m_pRawPtr = value;
 
   /// <summary>A new PDFExportParams block with the stand-in module's defaults.</summary>

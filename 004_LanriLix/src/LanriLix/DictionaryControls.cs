@@ -129,6 +129,15 @@ namespace LanriLix
 
         protected override HmDBDictionaryEntry ReadObject(Transaction i_tr, DBObject i_obj, string i_name)
             => new HmGroupEntity(i_name) { Selectable = ((Group)i_obj).Selectable };
+
+        /// <summary>구성 객체도 읽는다: 읽은 항목을 그대로 Update해도 구성이 남는다.</summary>
+        public override bool GetItembyEntry(DravoTo i_document, string i_name, ref HmDBDictionaryEntry o_entry)
+        {
+            if (!base.GetItembyEntry(i_document, i_name, ref o_entry)) return false;
+            var hmGroup = (HmGroupEntity)o_entry;
+            hmGroup.Entities = i_document.Groups.GetAllHmEntities(hmGroup);
+            return true;
+        }
     }
 
     /// <summary>다중 지시선 스타일 (MLeaderStyle 사전)</summary>

@@ -91,10 +91,10 @@ namespace LanriLix
 
             if (!string.IsNullOrEmpty(drHmDimension.Arrow_Dimblks)) dimension.Dimblks = drHmDimension.Arrow_Dimblks;
 
-            if (!string.IsNullOrEmpty(drHmDimension.Arrow_Dimblks))
+            if (!string.IsNullOrEmpty(drHmDimension.Arrow_Dimldrblks))
             {
                 if (!(dimension.Dimldrblks.Equals(drHmDimension.Arrow_Dimldrblks, System.StringComparison.CurrentCultureIgnoreCase)))
-                    dimension.Dimldrblks = drHmDimension.Arrow_Dimblks;
+                    dimension.Dimldrblks = drHmDimension.Arrow_Dimldrblks;
             }
 
             if (null != drHmDimension.Arrow_Dimsah) dimension.Dimsah = (bool)drHmDimension.Arrow_Dimsah;
@@ -449,7 +449,7 @@ namespace LanriLix
 
             drHmDimension.DimLine_Dimdli = dimension.Dimdli;
 
-            drHmDimension.DimLine_Dimltype = dimension.Dimltype.Handle.Value.ToString();
+            drHmDimension.DimLine_Dimltype = dimension.Dimltype.IsNull ? "" : ((LinetypeTableRecord)dimension.Dimltype.GetObject(OpenMode.ForRead, false)).Name;
 
             drHmDimension.DimLine_Dimlwd = dimension.Dimlwd;
 
@@ -529,7 +529,7 @@ namespace LanriLix
 
             drHmDimension.Symbol_Dimcen = dimension.Dimcen;
 
-            drHmDimension.Symbol_Dimjogang = MathExtension.AngRad(dimension.Dimjogang);
+            drHmDimension.Symbol_Dimjogang = MathExtension.RadAng(dimension.Dimjogang);
             
             drHmDimension.Text_Dimclrt = dimension.Dimclrt.ColorIndex;
 
@@ -561,7 +561,7 @@ namespace LanriLix
 
             drHmDimension.Text_TextPosition = dimension.TextPosition.ToHmPoint3d();
 
-            drHmDimension.Text_TextRotation = MathExtension.AngRad(dimension.TextRotation);
+            drHmDimension.Text_TextRotation = MathExtension.RadAng(dimension.TextRotation);
 
             drHmDimension.Text_TextStyleId = dimension.TextStyleId.Handle.Value.ToString();
 
@@ -611,7 +611,7 @@ namespace LanriLix
 
             drHmDimension.Elevation = dimension.Elevation;
 
-            drHmDimension.HorizontalRotation = MathExtension.AngRad(dimension.HorizontalRotation);
+            drHmDimension.HorizontalRotation = MathExtension.RadAng(dimension.HorizontalRotation);
 
             drHmDimension.Normal = dimension.Normal.ToHmVector3d();
 
@@ -667,7 +667,7 @@ namespace LanriLix
 
             hmDim.DimLine_Dimdli = dim.Dimdli;
 
-            hmDim.DimLine_Dimltype = dim.Dimltype.Handle.Value.ToString();
+            hmDim.DimLine_Dimltype = dim.Dimltype.IsNull ? "" : ((LinetypeTableRecord)dim.Dimltype.GetObject(OpenMode.ForRead, false)).Name;
 
             hmDim.DimLine_Dimlwd = dim.Dimlwd;
 
@@ -747,7 +747,7 @@ namespace LanriLix
 
             hmDim.Symbol_Dimcen = dim.Dimcen;
 
-            hmDim.Symbol_Dimjogang = MathExtension.AngRad(dim.Dimjogang);
+            hmDim.Symbol_Dimjogang = MathExtension.RadAng(dim.Dimjogang);
 
             hmDim.Text_Dimclrt = dim.Dimclrt.ColorIndex;
 
@@ -779,7 +779,7 @@ namespace LanriLix
 
             hmDim.Text_TextPosition = dim.TextPosition.ToHmPoint3d();
 
-            hmDim.Text_TextRotation = MathExtension.AngRad(dim.TextRotation);
+            hmDim.Text_TextRotation = MathExtension.RadAng(dim.TextRotation);
 
             hmDim.Text_TextStyleId = dim.TextStyleId.Handle.Value.ToString();
 
@@ -829,7 +829,7 @@ namespace LanriLix
 
             hmDim.Elevation = dim.Elevation;
 
-            hmDim.HorizontalRotation = MathExtension.AngRad(dim.HorizontalRotation);
+            hmDim.HorizontalRotation = MathExtension.RadAng(dim.HorizontalRotation);
 
             hmDim.Normal = dim.Normal.ToHmVector3d();
 

@@ -564,9 +564,9 @@ namespace LanriLix
                             }
 
                             segmentIdCol.Dispose();
-                    }
 
-                    hostCurv.Erase();
+                            hostCurv.Erase();
+                    }
                 }
 
                 trans.Commit();

@@ -285,7 +285,7 @@ namespace LanriLix
 
             foreach (string sFilePath in i_files)
             {
-                if (System.IO.File.Exists(sFilePath))
+                if (System.IO.File.Exists(sFilePath) && !epsgPaths.Contains(sFilePath))
                 {
                     string sBlockName = string.Format("FRMFIL{0}", Guid.NewGuid());
                     HmBlock block = new HmBlock(sBlockName);

@@ -118,7 +118,7 @@ namespace LanriLix
             if (ent.Transparency.IsByAlpha) method = HmTransparencyMethod.kByAlpha;
             else if (ent.Transparency.IsByBlock) method = HmTransparencyMethod.kByBlock;
             else if (ent.Transparency.IsByLayer) method = HmTransparencyMethod.kByLayer;
-            hmEnt.Transparency = new HmTransparency(method);
+            hmEnt.Transparency = new HmTransparency(method) { Alpha = ent.Transparency.Alpha };
 
             var xData = ent.GetXDataForApplication("Label");
             if (xData != null)
@@ -321,6 +321,11 @@ namespace LanriLix
                             {
                                 resultBuffer.Add(new TypedValue((int)DxfCode.ExtendedDataAsciiString, v));
                             }
+                        }
+                        else if (value is double || value is int || value is short || value is Point3d)
+                        {
+                            var code = value is double ? DxfCode.ExtendedDataReal : value is int ? DxfCode.ExtendedDataInteger32 : value is short ? DxfCode.ExtendedDataInteger16 : DxfCode.ExtendedDataXCoordinate;
+                            resultBuffer.Add(new TypedValue((int)code, value));
                         }
 
                         xrecord.Data = resultBuffer;

@@ -416,7 +416,7 @@ namespace LanriLix
                                 Teigha.Geometry.Vector2d minorAxis = new Teigha.Geometry.Vector2d(hEllipse3D.Plane.AxisY.X, hEllipse3D.Plane.AxisY.Y);
                                 double radiusx = hEllipse3D.RadiusX;
                                 double radiusy = hEllipse3D.RadiusY;
-                                Teigha.Geometry.EllipticalArc2d curve2 = new Teigha.Geometry.EllipticalArc2d(ellipseCenter, majorAxis, minorAxis, radiusx, radiusy);
+                                Teigha.Geometry.EllipticalArc2d curve2 = new Teigha.Geometry.EllipticalArc2d(ellipseCenter, majorAxis, minorAxis, radiusx, radiusy, hEllipse3D.StartAngle, hEllipse3D.EndAngle);
                                 hatchLoop.Curves.Add(curve2);
                             }
                         }

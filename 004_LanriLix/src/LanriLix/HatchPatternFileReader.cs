@@ -43,7 +43,7 @@ namespace LanriLix
             // 기본 Pattern acad.pat 파일 사용
             if (null == m_patterns )
             {
-                m_patterns = ParsePatternFile(@"D:\git\trunk\TestSource\LanriLix\EditingSample\ResourceFile\acad.pat");
+                m_patterns = ParsePatternFile(Path.Combine(System.Environment.CurrentDirectory, "ResourceFile", "acad.pat"));
             }
         }
 
@@ -56,14 +56,14 @@ namespace LanriLix
                 return null;
             }
 
-            if (false == File.Exists(strfileName))
+            if (false == File.Exists(i_fileName))
             {
                 return null;
             }
 
             Dictionary<string, PatternItem> patterns = null;
 
-            var sr = new StreamReader(strfileName);
+            var sr = new StreamReader(i_fileName);
 
             string inpStr = null;
 

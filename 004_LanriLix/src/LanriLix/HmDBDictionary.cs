@@ -65,9 +65,9 @@ namespace LanriLix
                 return;
             }
 
-            if (!Original.Contains(this.DictionaryName))
+            if (!Original.Contains(hmDBDictionaryEntry.Name))
             {
-                Original.Add(this.DictionaryName, hmDBDictionaryEntry);
+                Original.Add(hmDBDictionaryEntry.Name, hmDBDictionaryEntry);
             }
         }
 

@@ -359,22 +359,6 @@ namespace LanriLix
                     {
                         entities.Add(qTreeObj.SourceEntity);
                     }
-
-                    if (midPoint != default)
-                    {
-                        var dist_mid = (midPoint - pickPoint).AbsoluteValue;
-                        if (dist_mid < distance)
-                        {
-                            distance = dist_mid;
-                            point    = midPoint;
-                            entities.Clear();
-                            entities.Add(qTreeObj.SourceEntity);
-                        }
-                        else if (dist_mid == distance)
-                        {
-                            entities.Add(qTreeObj.SourceEntity);
-                        }
-                    }
                 }
 
                 if ((snapMode & HmObjectSnapModes.MidPoint) == HmObjectSnapModes.MidPoint && midPoint != default)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
@@ -49,15 +50,15 @@ namespace LanriLix
                                     double x = 0;
                                     double y = 0;
                                     double z = 0;
-                                    if(!double.TryParse(corndinates[0], out x))
+                                    if(!double.TryParse(corndinates[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
                                     {
                                         return false;
                                     }
-                                    if(!double.TryParse(corndinates[1], out y))
+                                    if(!double.TryParse(corndinates[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                                     {
                                         return false;
                                     }
-                                    if(!double.TryParse(corndinates[2], out z))
+                                    if(!double.TryParse(corndinates[2], NumberStyles.Float, CultureInfo.InvariantCulture, out z))
                                     {
                                         return false;
                                     }
@@ -122,15 +123,15 @@ namespace LanriLix
                                 double x = 0;
                                 double y = 0;
                                 double z = 0;
-                                if (!double.TryParse(corndinates[0], out x))
+                                if (!double.TryParse(corndinates[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
                                 {
                                     return false;
                                 }
-                                if (!double.TryParse(corndinates[1], out y))
+                                if (!double.TryParse(corndinates[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                                 {
                                     return false;
                                 }
-                                if (!double.TryParse(corndinates[2], out z))
+                                if (!double.TryParse(corndinates[2], NumberStyles.Float, CultureInfo.InvariantCulture, out z))
                                 {
                                     return false;
                                 }
@@ -173,7 +174,7 @@ namespace LanriLix
                     TypedValue[] typeValues = new TypedValue[i_points.Count];
                     for (int i = 0; i < i_points.Count; ++i)
                     {
-                        string strVal = i_points[i].X.ToString() + "," + i_points[i].Y.ToString() + "," + i_points[i].Z.ToString();
+                        string strVal = i_points[i].X.ToString("R", CultureInfo.InvariantCulture) + "," + i_points[i].Y.ToString("R", CultureInfo.InvariantCulture) + "," + i_points[i].Z.ToString("R", CultureInfo.InvariantCulture);
                         typeValues[i] = new TypedValue((int)DxfCode.ExtendedDataAsciiString, strVal);
                         buffer.Add(typeValues[i]);
                     }
@@ -197,7 +198,7 @@ namespace LanriLix
                 TypedValue[] typeValues = new TypedValue[i_points.Count];
                 for (int i = 0; i < i_points.Count; ++i)
                 {
-                    string strVal = i_points[i].X.ToString() + "," + i_points[i].Y.ToString() + "," + i_points[i].Z.ToString();
+                    string strVal = i_points[i].X.ToString("R", CultureInfo.InvariantCulture) + "," + i_points[i].Y.ToString("R", CultureInfo.InvariantCulture) + "," + i_points[i].Z.ToString("R", CultureInfo.InvariantCulture);
                     typeValues[i] = new TypedValue((int)DxfCode.ExtendedDataAsciiString, strVal);
                     buffer.Add(typeValues[i]);
                 }

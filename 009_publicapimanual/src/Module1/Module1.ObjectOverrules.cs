@@ -192,7 +192,7 @@ internal partial class Module1 {
     }
     internal static unsafe void InitMemStream(cgt* stream, void* buffer, ulong numBytes, ulong curPosition) {
         *(void**)((byte*)stream + 24) = buffer;
-        *(long*)((byte*)stream + 8) = (long)(numBytes + curPosition);
+        *(long*)((byte*)stream + 8) = (long)numBytes;
         *(long*)((byte*)stream + 16) = (long)curPosition;
     }
     internal static unsafe byte* GetMemStreamData(cgt* stream) {

@@ -6,7 +6,7 @@ namespace LanriLix.Entities
     /// <summary>
     /// 치수 객체의 기반. 속성 이름은 치수 스타일 대화상자의 탭(AltUnit_, Arrow_, DimLine_, ExLine_, Fit_, PrimUnits_, Symbol_, Text_, Tolerance_)과
     /// Teigha의 치수 변수명을 따른다. null인 속성은 도면에 쓰지 않는다(치수 스타일 값 유지).
-    /// 핸들 값(…Id, Dimltype, Dimltex1/2)은 문자열로 가진다.
+    /// 핸들 값(…Id, Dimltex1/2)은 문자열로, DimLine_Dimltype은 선종류 이름으로 가진다.
     /// </summary>
     public abstract class HmDimension : HmEntity
     {

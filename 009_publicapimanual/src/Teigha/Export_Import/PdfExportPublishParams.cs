@@ -770,6 +770,7 @@ namespace Teigha.Export_Import
             }
             set
             {
+                NativeModule.PageParamsClear(&GetImpObj()->m_PageParams);
                 System.Collections.IEnumerator it = value.GetEnumerator();
                 try
                 {

@@ -97,7 +97,7 @@ namespace RENNEREN.Adapter.Lanvinex.Extensions
             if (attrCollection == null)
                 return null;
 
-            AttributeReference result = null;
+            var resultId = ObjectId.Null;
 
             source.Database.DoTransaction(ta =>
             {
@@ -110,14 +110,15 @@ namespace RENNEREN.Adapter.Lanvinex.Extensions
                     var attref = obj as AttributeReference;
                     if (attref?.Tag == tag)
                     {
-                        result = attref;
+                        resultId = item;
                         return;
                     }
                     obj.Dispose();
                 }
             }, OpenMode.ForRead);
 
-            return result;
+            //在事务外(或调用方的事务中)打开, 由调用方Dispose
+            return resultId.IsNull ? null : resultId.GetObject(OpenMode.ForRead) as AttributeReference;
         }
 
         /// <summary>
@@ -127,7 +128,7 @@ namespace RENNEREN.Adapter.Lanvinex.Extensions
         /// <returns>块参照集合</returns>
         public static BlockReference[] GetBlockReferences(this Layout source)
         {
-            var list = new List<BlockReference>();
+            var ids = new List<ObjectId>();
 
             if (source.BlockTableRecordId.IsNullOrInvalid())
                 return null;
@@ -150,8 +151,8 @@ namespace RENNEREN.Adapter.Lanvinex.Extensions
                         if (id.ObjectClass.DxfName.EqualIgnoreCase(blockDxfName))
                         {
                             var tmpObj = ta.GetObject(id, OpenMode.ForRead, false, true);
-                            if (tmpObj is BlockReference br)
-                                list.Add(br);
+                            if (tmpObj is BlockReference)
+                                ids.Add(id);
                             else
                                 tmpObj.Dispose();
                         }
@@ -160,7 +161,8 @@ namespace RENNEREN.Adapter.Lanvinex.Extensions
 
             }, OpenMode.ForRead);
 
-            return list?.ToArray();
+            //在事务外(或调用方的事务中)打开, 由调用方Dispose
+            return ids.Select(id => id.GetObject(OpenMode.ForRead) as BlockReference).ToArray();
         }
 
         /// <summary>
