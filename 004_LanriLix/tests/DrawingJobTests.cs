@@ -249,12 +249,13 @@ namespace LanriLix.Tests
                 doc.LineTypes.Add(new HmLinetype("DASHED2"));
                 var dim = new HmAlignedDimension { XLine1Point = P(0, 0), XLine2Point = P(10, 0), DimLinePoint = P(5, 3), Symbol_Dimjogang = 45, Text_TextRotation = 30, HorizontalRotation = 20 };
                 doc.Entities.Add(dim);
+                HmEntity ReadFromDrawing() => doc.Entities.GetHmEntityById(doc.GetDatabase().GetObjectId(false, new Teigha.DatabaseServices.Handle(dim.Handle), 0));
                 dim.DimLine_Dimltype = "DASHED2";
                 Assert.True(doc.Entities.Update(dim));
-                var read = doc.Entities.GetHmEntityById(doc.GetDatabase().GetObjectId(false, new Teigha.DatabaseServices.Handle(dim.Handle), 0));
+                var read = ReadFromDrawing();
                 AssertKept(dim, read);
                 Assert.True(doc.Entities.Update(read));
-                AssertKept(dim, doc.Entities.GetHmEntityById(doc.GetDatabase().GetObjectId(false, new Teigha.DatabaseServices.Handle(dim.Handle), 0)));
+                AssertKept(dim, ReadFromDrawing());
                 dim.DimensionStyleName = "D3";
                 dim.styleChanged = true;
                 Assert.True(doc.Entities.Update(dim));

@@ -64,7 +64,7 @@ internal static unsafe partial class NativeModule
   internal static void DeletePdfExportParams(PDFExportParams* p)
   {
     StringArrayClear(&p->m_Layouts._NameArr);
-    NativeArray.Free(p->m_PageParams.m_pData);
+    PageParamsClear(&p->m_PageParams);
     if (p->m_Palette != null) Marshal.FreeHGlobal(new IntPtr(p->m_Palette));
     Marshal.FreeHGlobal(new IntPtr(p));
   }
